@@ -1,0 +1,52 @@
+namespace MeterDataWindow
+{
+    public enum LangName
+    {
+        PL,
+        EN,
+        DE,
+        RU,
+        PT,
+        TR,
+        RO,
+        GR,
+    }
+
+    public enum TypyMiernikow
+    {
+        EMPTY,
+        Nowy,
+        MPI510_MPI511,
+        MRP200,
+        MZC310S,
+        MIC5000,
+        MMR600_MMR610,
+        MZC303E,
+        MIC1000,
+        MIC2500,
+        MIE500,
+        MRP120,
+        MRU101,
+        MPI505,
+        MRU103,
+        MRU200,
+        MPI520,
+        MMR620,
+        MMR630,
+        MPI508,
+        MRU105,
+        MRU106,
+        MRU120,
+        MPI51X_Logger,
+        MPI525,
+        MPI502,
+        MRU21,
+        MZC304,
+        PAT80X,
+        MZC305,
+        MZC306,
+        MIC30,
+        MRP201,
+        MIC2510
+    }
+}

@@ -1,0 +1,13 @@
+namespace MeterDataWindow
+{
+    class myDefaultSetting : defaultSetting
+    {
+        /// <summary>
+        /// Adds nothing; the base defaultSetting constructor still runs first.
+        /// </summary>
+        public myDefaultSetting()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using mRibbon;
+
+namespace Ralnenex
+{
+    public partial class frmPopUp : RibbonPopup
+    {
+        /// <summary>
+        /// This form's whole layout comes from the designer file.
+        /// </summary>
+        public frmPopUp()
+        {
+            InitializeComponent();
+        }
+    }
+}
