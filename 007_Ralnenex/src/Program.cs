@@ -6,7 +6,7 @@ using System.IO;
 using System.Threading;
 using mRibbon;
 using System.ComponentModel;
-using Ralnenex.Okno_Glowne;
+using RalneNex.Okno_Glowne;
 using System.Diagnostics;
 
 
@@ -63,8 +63,8 @@ static class Program
     public static string RegMail = "";
     #endregion
 
-    public static Ralnenex.FrmMain MainForm;
-    public static Ralnenex.FrmSplash splash = null;
+    public static RalneNex.FrmMain MainForm;
+    public static RalneNex.FrmSplash splash = null;
 
     public static Napisy plikPowiazan;
 
@@ -74,7 +74,7 @@ static class Program
 
     public static ClassSlowniki slowniki;
     public static string haszWywolania = "";
-    public static Ralnenex.RalnenexdefaultSetting defaultSetting = null;
+    public static RalneNex.RalneNexdefaultSetting defaultSetting = null;
     public static BackgroundWorker WatekSplash;//watek splashScreen
 
     #region private methods
@@ -162,7 +162,7 @@ static class Program
             // with a separator.
             KatalogRoboczyLocalData = Program.CreateLocalWorkDirectory();
 
-            defaultSetting = new Ralnenex.RalnenexdefaultSetting(global::defaultSetting.Directory.AllUser);
+            defaultSetting = new RalneNex.RalneNexdefaultSetting(global::defaultSetting.Directory.AllUser);
 
             slowniki = new ClassSlowniki(KatalogRoboczyLocalData + "slownik.xml");
 
@@ -177,7 +177,7 @@ static class Program
             else
                 Logger.WriteError("Nie ma dostępu do bazy danych pliku " + plikBazyFuses + " z dostępem do bezpieczników\n");
             mergeUpdateClass.Merge();
-            MainForm = new Ralnenex.FrmMain();
+            MainForm = new RalneNex.FrmMain();
 
             MainForm.komendyStartowe = args;
 
@@ -214,7 +214,7 @@ static class Program
     static void WatekSplash_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
         BackgroundWorker watek = (BackgroundWorker)sender;
-        splash = new Ralnenex.FrmSplash(wersja);
+        splash = new RalneNex.FrmSplash(wersja);
         splash.TopLevel = true;
         splash.Show();
         splash.TopLevel = true;

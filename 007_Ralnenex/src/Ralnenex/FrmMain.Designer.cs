@@ -4,15 +4,15 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ralnenex.OknaDialogowe.Mierniki;
-using Ralnenex.OknaDialogowe.Pomiarowcy;
-using Ralnenex.Harmonogram;
-using Ralnenex.DodatkowaProgramy;
+using RalneNex.OknaDialogowe.Mierniki;
+using RalneNex.OknaDialogowe.Pomiarowcy;
+using RalneNex.Harmonogram;
+using RalneNex.DodatkowaProgramy;
 using OknoZabezpieczenv2;
 using System.Resources;
-using Ralnenex.OknaDialogowe.WlascicieleIMiejscaPomiarowe;
+using RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe;
 
-namespace Ralnenex
+namespace RalneNex
 {
  	///<summary>
 	/// Main Form Class. This is where it starts...
@@ -21,11 +21,11 @@ namespace Ralnenex
 	{
 		void frmDanych_NadpiszPomiarClick(MeterDataWindow.EventArgDaneZmiernika e)
         {
-            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 bool czyInsertMade = false;
 
-                if (!(Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                 {
                     Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "UpDateDataFromMeter", "UpDateDataFromMeter"));
                     Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
@@ -33,12 +33,12 @@ namespace Ralnenex
                     Program.MainForm.GlassButtonDodajTytul_Click(Program.MainForm.GlassButtonWstawTytul, new EventArgs());
                 }
 
-                if (czyInsertMade == false && (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                if (czyInsertMade == false && (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                 {
                     Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "AddDataFromMeter", "AddDataFromMeter"));
                     Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
                     czyInsertMade = true;
-                    (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznie(e.miernik, e.dane);
+                    (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznie(e.miernik, e.dane);
                 }
 
                 if (czyInsertMade == true)
@@ -50,9 +50,9 @@ namespace Ralnenex
 
         void frmDanych_CellCopyClick(MeterDataWindow.EventArgDaneZmiernika e)
         {
-            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null && e.dane.Count > 0 && e.dane[0].ContainsKey("Cell_0"))
+            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null && e.dane.Count > 0 && e.dane[0].ContainsKey("Cell_0"))
             {
-                (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszCell(e.dane[0]["Cell_0"]);
+                (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszCell(e.dane[0]["Cell_0"]);
             }           
         }
 
@@ -80,7 +80,7 @@ namespace Ralnenex
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             if (Program.MainForm.ActiveMdiChild != null)
             {
-                if (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR07 != null || Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR08 != null)
+                if (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR07 != null || Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR08 != null)
                 {
                     Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "Inser1LineFromMeter", "Inser1LineFromMeter") + linia.ToString());
                     Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
@@ -88,20 +88,20 @@ namespace Ralnenex
                     if (daneDoWstawienia != null && daneDoWstawienia.Count != 0)
                     {
                     
-                        if (!(Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                        if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                         {
                             Program.MainForm.GlassButtonDodajTytul_Click(Program.MainForm.GlassButtonWstawTytul, new EventArgs());
                         }
                     
-                        if ((Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                        if ((Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                         {
-                            daneDoWstawienia = (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).PrzypiszDaneFazowe(linia, daneDoWstawienia);
+                            daneDoWstawienia = (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzypiszDaneFazowe(linia, daneDoWstawienia);
                         
-                            int column = (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell.ColumnIndex;
+                            int column = (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell.ColumnIndex;
 
-                            (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznieBezMiernika(daneDoWstawienia, 1);
+                            (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznieBezMiernika(daneDoWstawienia, 1);
 
-                            (Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).GoToNextRow(true, false, false, column);
+                            (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GoToNextRow(true, false, false, column);
                         }
                     }
 
@@ -113,7 +113,7 @@ namespace Ralnenex
 
         public void GlassButtonDodajTytul_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 string tekst;
                 DateTime? date = null;
@@ -124,14 +124,14 @@ namespace Ralnenex
                 harmonogram.OwnerName = protokol.DajWlasciciela();
                 harmonogram.PlaceName = protokol.DajNazweObiektu();
                 harmonogram.FilePath = protokol.Plik;
-                harmonogram.EnumRaport = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
-                harmonogram.RaportDescription = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
+                harmonogram.EnumRaport = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
+                harmonogram.RaportDescription = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
 
                 if (EditTytul.ShowEditTytul.ShowEditDialog(Program.lang.ReadString(this.Name, "DodajTytul", "WSTAW TYTUL"), Program.MainForm.imageList32.Images["AddTitle"], null, ref date, ref count, ref bylStart, out tekst, ref harmonogram) == DialogResult.OK)
 				{
 					this.Cursor = Cursors.WaitCursor;
 
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).DodajTytulSQL(tekst, date, count, bylStart, true);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).DodajTytulSQL(tekst, date, count, bylStart, true);
                     if (harmonogram.ToAdd)
                     {
                         Program.BazaData.AddHarmonogram(harmonogram);
@@ -143,38 +143,38 @@ namespace Ralnenex
 
         private void GlassButtonWarning_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).DodajUwagi();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).DodajUwagi();
             }
         }
         private void GlassButtonUP_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWGoreSQL();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWGoreSQL();
             }
         }
 
         private void GlassButtonDown_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWDolSQL();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWDolSQL();
             }
         }
         private void WstawPomiar(object sender, EventArgs e,int ilosc)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
-                if (!(Program.MainForm.ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                 {
                     GlassButtonDodajTytul_Click(GlassButtonWstawTytul, new EventArgs());
                 }
 
-                if ((ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
+                if ((ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
                 {
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).WstawPomiarManualnieSQL(ilosc);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).WstawPomiarManualnieSQL(ilosc);
                 }
             }
         }
@@ -183,9 +183,9 @@ namespace Ralnenex
         {
             try
             {
-                if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
                 {
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).UsunSQL();
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).UsunSQL();
                 }
             }
             catch (Exception ex)
@@ -196,7 +196,7 @@ namespace Ralnenex
 
         private void GlassButtonWstawTytul_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 string tekst;
                 DateTime? date = null;
@@ -207,14 +207,14 @@ namespace Ralnenex
                 harmonogram.OwnerName = protokol.DajWlasciciela();
                 harmonogram.PlaceName = protokol.DajNazweObiektu();
                 harmonogram.FilePath = protokol.Plik;
-                harmonogram.EnumRaport = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
-                harmonogram.RaportDescription = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
+                harmonogram.EnumRaport = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
+                harmonogram.RaportDescription = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
 
                 if (EditTytul.ShowEditTytul.ShowEditDialog(Program.lang.ReadString(this.Name, "WstawTytul", "WSTAW TYTUL"), Program.MainForm.imageList32.Images["InsertTitle"], null, ref date, ref count, ref bylStart, out tekst, ref harmonogram) == DialogResult.OK)
                 {
                     this.Cursor = Cursors.WaitCursor;
 
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).WstawTytulSQL(tekst, date, count, bylStart, true);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).WstawTytulSQL(tekst, date, count, bylStart, true);
 
                     if (harmonogram.ToAdd)
                     {
@@ -230,45 +230,45 @@ namespace Ralnenex
 
         private void GlassButtonWczytajDefault_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport).WczytajdomyslneUstawienia();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).WczytajdomyslneUstawienia();
             }
         }
 
         private void GlassButtonZapiszDefault_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport).ZapiszdomyslneUstawienia();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).ZapiszdomyslneUstawienia();
             }
         }
 
         private void ribbonButtonOpcjeKolumn_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
             {
-                Ralnenex.Okno_Glowne.frmOpcjeKolumn opcjeKolumn = new Ralnenex.Okno_Glowne.frmOpcjeKolumn();
-                opcjeKolumn.ZaladujUstawienia(Program.OpcjeKolumn, (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport).TypRaportu());
+                RalneNex.Okno_Glowne.frmOpcjeKolumn opcjeKolumn = new RalneNex.Okno_Glowne.frmOpcjeKolumn();
+                opcjeKolumn.ZaladujUstawienia(Program.OpcjeKolumn, (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).TypRaportu());
 
-                if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
                 {
-                    DataGridViewCell cell = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell;
+                    DataGridViewCell cell = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell;
                     if (cell != null)
                     {
                         int columnIndex = cell.ColumnIndex;
-                        opcjeKolumn.selectedCell = (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.Columns[columnIndex].Name;
+                        opcjeKolumn.selectedCell = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.Columns[columnIndex].Name;
                     }
                 }
 
                 if (opcjeKolumn.ShowDialog() == DialogResult.OK)
                 {
                     protokol.Modified = true;
-                    if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+                    if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
                     {
-                        (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).PrzeliczDane(opcjeKolumn.DajInfoOZmianachWartosc());
+                        (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzeliczDane(opcjeKolumn.DajInfoOZmianachWartosc());
                         opcjeKolumn.ZaktualizujOpcje();
-                        (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).ReloadOkno(); 
+                        (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ReloadOkno(); 
                     }
                 }
 
@@ -280,12 +280,12 @@ namespace Ralnenex
         {
             this.Cursor = Cursors.WaitCursor;
 
-            if (ActiveMdiChild != null && ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport != null)
+            if (ActiveMdiChild != null && ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport).Zapisz();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).Zapisz();
             }
 
-            Wydruk.FrmChosePrintElements frmPrintElements = new Ralnenex.Wydruk.FrmChosePrintElements(ZrobPrzekazanie(), DajTabeleMierniki(), DajTabelaGlobalne(), DajNosicieTlitle(), DajListaOsoby(), true);
+            Wydruk.FrmChosePrintElements frmPrintElements = new RalneNex.Wydruk.FrmChosePrintElements(ZrobPrzekazanie(), DajTabeleMierniki(), DajTabelaGlobalne(), DajNosicieTlitle(), DajListaOsoby(), true);
             frmPrintElements.ShowDialog();
 
             this.Cursor = Cursors.Default;
@@ -295,8 +295,8 @@ namespace Ralnenex
         {
             if (comboBoxJumpToGroup.SelectedValue != null && comboBoxJumpToGroup.SelectedValue.ToString() != "-1")
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).ScrollToRowID(comboBoxJumpToGroup.SelectedValue.ToString());
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ScrollToRowID(comboBoxJumpToGroup.SelectedValue.ToString());
                 comboBoxJumpToGroup.SelectedValueChanged -= comboBoxJumpToGroup_SelectedValueChanged;
                 comboBoxJumpToGroup.SelectedValue = "-1";
                 comboBoxJumpToGroup.SelectedValueChanged += comboBoxJumpToGroup_SelectedValueChanged;
@@ -307,9 +307,9 @@ namespace Ralnenex
         {
             try
             {
-                if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
                 {
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).ShowEditSchematy();
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ShowEditSchematy();
                 }
             }
             catch (Exception ex)
@@ -424,9 +424,9 @@ namespace Ralnenex
                 case Keys.Z:
                     if (e.Control == true && e.Alt == false && GlassButtonCofnij.Enabled == true)
                     {
-                        if (ActiveMdiChild != null && ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+                        if (ActiveMdiChild != null && ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
                         {
-                            (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CancelEdit();
+                            (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CancelEdit();
                         }
                         if (MessageBox.Show(protokol.SavePoint.OpisCofniecia, GlassButtonCofnij.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                         {
@@ -488,25 +488,25 @@ namespace Ralnenex
 
         private void ribbonButtonOgledzinaAdd_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmOgledziny != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmOgledziny).Dodaj();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny).Dodaj();
             }
         }
 
         private void ribbonButtonOgledzinaDelete_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmOgledziny != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmOgledziny).Usun();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny).Usun();
             }
         }
 
         private void ribbonButtonCopy_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).Copy();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).Copy();
             }
         }
 
@@ -518,23 +518,23 @@ namespace Ralnenex
 
         private void ribbonButtonPast_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).PastIntelligent();
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PastIntelligent();
                 else
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).Past();
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).Past();
             }
         }
 
         private void ribbonButtonInsert_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(false);                
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(false);                
                 else
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(false);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(false);
             }
         }
 
@@ -564,12 +564,12 @@ namespace Ralnenex
 
         private void ribbonButtonInsertOnEnd_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
             {
                 if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(true);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(true);
                 else
-                    (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(true);
+                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(true);
             }
         }
 
@@ -587,9 +587,9 @@ namespace Ralnenex
 
         private void RestartElements()
         {
-            if (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport != null)
+            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
             {
-                (ActiveMdiChild as Ralnenex.Okna_Dzieci.classFormRaport).RestartujDomyslneUstawienia();
+                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).RestartujDomyslneUstawienia();
             }
         }
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R10; derived value Rs × Kg, which passes when it does not exceed the maximum in

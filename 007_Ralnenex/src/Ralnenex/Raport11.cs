@@ -1,6 +1,6 @@
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R11 with no rating logic of its own.

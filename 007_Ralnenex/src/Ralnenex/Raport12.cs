@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R12; gives a rating only when all eight resistances and the external rating are

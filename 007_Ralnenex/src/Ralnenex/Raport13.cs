@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R13; the measured UVW resistance must be at least the required one.

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R08; same rule as R07, with separate PE and N columns and an extra PEN value in

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 
-namespace Ralnenex
+namespace RalneNex
 {
     /// <summary>
     /// Report type R09; works out a corrected resistance from Rs, K20 and length L and checks it

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Ralnenex
+namespace RalneNex
 {
     partial class frmMainMenu
     {

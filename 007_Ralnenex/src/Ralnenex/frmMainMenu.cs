@@ -4,7 +4,7 @@ using mRibbon;
 using System.Diagnostics;
 using System.Threading;
 
-namespace Ralnenex
+namespace RalneNex
 {
     public partial class frmMainMenu : RibbonPopup
     {
@@ -88,7 +88,7 @@ namespace Ralnenex
 
         private void GlassButtonAktualizacja_Click(object sender, EventArgs e)
         {
-            Program.MainForm.UpdateRalnenex();
+            Program.MainForm.UpdateRalneNex();
         }
 
         private void GlassButtonAbout_Click(object sender, EventArgs e)

@@ -1,4 +1,4 @@
-namespace Ralnenex
+namespace RalneNex
 {
     partial class frmPopUp
     {

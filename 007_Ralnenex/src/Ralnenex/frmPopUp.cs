@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using mRibbon;
 
-namespace Ralnenex
+namespace RalneNex
 {
     public partial class frmPopUp : RibbonPopup
     {

@@ -1,4 +1,4 @@
-namespace Ralnenex.Wydruk
+namespace RalneNex.Wydruk
 {
     class ReportGroupingObject
     {

@@ -1,6 +1,6 @@
 using System.Data;
 
-namespace Ralnenex.Wydruk
+namespace RalneNex.Wydruk
 {
     /// <summary>
     /// Plain holder with no validation: booleans start false and tables null, so every option is

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-namespace Ralnenex.Wydruk 
+namespace RalneNex.Wydruk 
 { 
     /// <summary>
     /// Page layer that adds embedded images and title and global cell lookups to the report

@@ -1,4 +1,4 @@
-namespace Ralnenex.Wydruk
+namespace RalneNex.Wydruk
 {
     /// <summary>
     /// Pairs a row number with a value of any type.

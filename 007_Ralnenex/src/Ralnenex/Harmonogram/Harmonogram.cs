@@ -1,6 +1,6 @@
 using System;
 
-namespace Ralnenex.Harmonogram
+namespace RalneNex.Harmonogram
 {
     /// <summary>
     /// A planned report for one owner and place on a given date.

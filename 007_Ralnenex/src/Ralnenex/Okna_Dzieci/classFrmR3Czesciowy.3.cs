@@ -6,12 +6,12 @@ using MeterDataWindow;
 using Microsoft.VisualBasic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Ralnenex.Harmonogram;
-using Ralnenex.Harmonogram.UI;
+using RalneNex.Harmonogram;
+using RalneNex.Harmonogram.UI;
 using System.Xml.XPath;
-using Ralnenex.Service;
+using RalneNex.Service;
 
-namespace Ralnenex.Okna_Dzieci
+namespace RalneNex.Okna_Dzieci
 {
 	///<summary>
 	/// ta klasa BYŁA np. do R3

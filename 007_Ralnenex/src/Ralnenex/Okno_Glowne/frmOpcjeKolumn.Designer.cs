@@ -1,4 +1,4 @@
-namespace Ralnenex.Okno_Glowne
+namespace RalneNex.Okno_Glowne
 {
     partial class frmOpcjeKolumn
     {

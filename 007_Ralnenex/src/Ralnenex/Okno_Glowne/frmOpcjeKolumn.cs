@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ralnenex.Okna_Dzieci;
+using RalneNex.Okna_Dzieci;
 
-namespace Ralnenex.Okno_Glowne
+namespace RalneNex.Okno_Glowne
 {
     public partial class frmOpcjeKolumn : Form
     {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 
-namespace Ralnenex.Okno_Glowne
+namespace RalneNex.Okno_Glowne
 {
     class mergeUpdateClass
     {

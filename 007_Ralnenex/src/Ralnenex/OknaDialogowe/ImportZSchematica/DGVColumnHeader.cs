@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 
-namespace Ralnenex.OknaDialogowe.ImportZSchematica
+namespace RalneNex.OknaDialogowe.ImportZSchematica
 {
     /// <summary>
     /// Column header cell that paints a checkbox at the left edge and custom sort images at the

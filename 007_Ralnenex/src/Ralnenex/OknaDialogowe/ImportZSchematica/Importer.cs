@@ -8,7 +8,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.IO;
 
-namespace Ralnenex.OknaDialogowe.ImportZSchematica
+namespace RalneNex.OknaDialogowe.ImportZSchematica
 {
     /// <summary>
     /// Wraps the native schematicImport.dll, which reads objects from a schematic file one record

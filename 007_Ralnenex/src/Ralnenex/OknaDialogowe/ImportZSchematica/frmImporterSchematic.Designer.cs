@@ -1,4 +1,4 @@
-namespace Ralnenex.OknaDialogowe.ImportZSchematica
+namespace RalneNex.OknaDialogowe.ImportZSchematica
 {
     partial class frmImporterSchematic
     {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Ralnenex.OknaDialogowe.ImportZSchematica
+namespace RalneNex.OknaDialogowe.ImportZSchematica
 {
     public partial class frmImporterSchematic : Form
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Ralnenex.OknaDialogowe.OknoPunktyPomiarowe
+namespace RalneNex.OknaDialogowe.OknoPunktyPomiarowe
 {
     /// <summary>
     /// CheckedListBox that draws its own items. Text colours are taken from the selection state,
