@@ -28,5 +28,13 @@ public enum EnumRaportow
     UWAGI = 20,
     TEORIAPOMIAROW = 21,
     SPIS_TRESCI = 22,
-    SKROCONY = 100
+    SKROCONY = 100,
+    // Rodzaje formularzy opisywane w harmonogramie (GetRaportDescription); własne wartości,
+    // żeby Enum.GetName dla raportów tego programu dawał zawsze ich nazwy tabel.
+    Nieznany = 101,
+    R1Normalny = 102,
+    R1NNormalny = 103,
+    R2 = 104,
+    R3Normalny = 105,
+    ProtokolBadanRcd = 106
 }

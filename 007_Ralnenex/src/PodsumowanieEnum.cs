@@ -4,6 +4,7 @@
 public enum EnumOrientacja
 {
     Pionowa,
+    pionowo = Pionowa,
     Pozioma
 }
 

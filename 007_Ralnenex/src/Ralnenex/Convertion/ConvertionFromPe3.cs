@@ -53,7 +53,7 @@ namespace RalneNex.Convertion
 
                         if (rap != null)
                         {
-                            if (rap.NazwaEnumRaportu != EnumRaportow.Null)
+                            if (rap.NazwaEnumRaportu != EnumRaportow.TITLE)
                             {
                                 rap.FillColumnSetup();
 
@@ -171,7 +171,7 @@ namespace RalneNex.Convertion
                                     GetExtraInfo(rap, tabele);
                                 }
 
-                            }else if (rap.NazwaEnumRaportu == EnumRaportow.Null) //obsluga dla tytulu
+                            }else if (rap.NazwaEnumRaportu == EnumRaportow.TITLE) //obsluga dla tytulu
                             {
                                 RaportTITLE rTitle=rap as RaportTITLE;
                                 // Indexing Rows[0] assumes the title table holds at least one row.

@@ -48,6 +48,7 @@ namespace RalneNex.Okna_Dzieci
 			};
 
 		internal EnumRaportow GetEnumRaportow { get { return ((classFrmR3)this).EnumRaportType; } }
+		internal string GetRaportEnumName { get { return t.NazwaStringRaportu; } }
 		
 		internal string GetRaportDescription 
 		{ 
