@@ -7,6 +7,7 @@ namespace About
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;
+    using Programs = global::About.About.Programs;
 
     internal class FrmAbout : KryptonForm
     {

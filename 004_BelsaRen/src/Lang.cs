@@ -245,7 +245,91 @@ class Lang
         }
     }
 
+    /// <summary>
+    /// Filtr okien otwierania i zapisu plików protokołu (wczytywany w LadujStringi).
+    /// </summary>
+    public string _Filtr = "*.dsl4|*.dsl4";
+
+    /// <summary>
+    /// ToolTip, któremu WczytajAutoDlaKontenera przypisuje podpowiedzi kontrolek (atrybut
+    /// "tooltip" wpisu kontrolki). Null - podpowiedzi nie są czytane.
+    /// </summary>
+    public ToolTip ToolTiper = null;
+
+    /// <summary>
+    /// Tłumaczy kontrolki kontenera (rekurencyjnie, wszystkie w sekcji FormName).
+    /// </summary>
+    /// <param name="controls">Kontrolki kontenera</param>
+    /// <param name="ReadCaption">Zmienia również Captionbar formy, do której należy kontener</param>
+    /// <param name="FormName">Sekcja w pliku tłumaczeń</param>
+    public void WczytajAutoDlaKontenera(Control.ControlCollection controls, bool ReadCaption, string FormName)
+    {
+        if (ReadCaption && controls.Owner != null)
+        {
+            Form form = controls.Owner as Form;
+            if (form == null) form = controls.Owner.FindForm();
+            // Like AutoRead: the caption key is the section name and the current caption is the
+            // fallback.
+            if (form != null)
+                form.Text = langfile.ReadString(FormName, FormName, form.Text);
+        }
+        AutoReadForControls(controls, FormName);
+        if (ToolTiper != null)
+            WczytajPodpowiedzi(controls, FormName);
+    }
+
+    /// <summary>
+    /// Jak wyżej, a podpowiedzi kontrolek trafiają do podanego ToolTipa (zostaje w ToolTiper).
+    /// </summary>
+    public void WczytajAutoDlaKontenera(Control.ControlCollection controls, bool ReadCaption, string FormName, ToolTip toolTip)
+    {
+        ToolTiper = toolTip;
+        WczytajAutoDlaKontenera(controls, ReadCaption, FormName);
+    }
+
+    private void WczytajPodpowiedzi(Control.ControlCollection controls, string FormName)
+    {
+        foreach (Control con in controls)
+        {
+            string s = null;
+            try
+            {
+                s = langfile.ReadStringExactValue(FormName, con.Name, "tooltip", null);
+            }
+            catch (Exception)
+            {
+                // A control name that is not a valid element name has no tooltip.
+            }
+            if (s != null) ToolTiper.SetToolTip(con, s);
+            if (con.Controls.Count > 0) WczytajPodpowiedzi(con.Controls, FormName);
+        }
+    }
+
+    /// <summary>
+    /// Tłumaczy menu podręczne (wszystkie poziomy) z sekcji FormName.
+    /// </summary>
+    public void WczytajAutoDlaMenuPodrecznego(ContextMenuStrip menu, string FormName)
+    {
+        AutoReadContextMenuStrip(menu, FormName);
+    }
+
     #region specialne metody
+
+    /// <summary>
+    /// Kod języka pliku tłumaczeń (sekcja Lang, wpis Lang, np. "PL"); pusty gdy go nie ma.
+    /// </summary>
+    public string WczytajJezyk()
+    {
+        return langfile.ReadString("Lang", "Lang", "");
+    }
+
+    /// <summary>
+    /// Wczytuje najczęściej używane napisy do pól klasy.
+    /// </summary>
+    public void LadujStringi()
+    {
+        _Filtr = langfile.ReadString("Other", "_Filtr", "*.dsl4|*.dsl4");
+    }
 
     public string ReadLanguage()
     {

@@ -125,7 +125,7 @@ static class Program
             lang.LadujStringi();
 
             Registration.Initialise(512, false, lang.WczytajJezyk());
-            while (!Registration.CheckRegisterData(null)) ;
+            Registration.CheckRegisterData(null);
 
             if (Registration.CheckRegistration())
             {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.Data.OleDb;
+using RalneNex;
 using System.Data.OleDb;
 using System.Reflection;
 using System.Text;

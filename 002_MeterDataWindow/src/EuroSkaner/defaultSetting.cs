@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-namespace EuroSkaner 
-{
     /// <summary>
     /// Класс, который предоставляет доступ к конфигированию программы.
     /// </summary>
@@ -355,4 +353,3 @@ namespace EuroSkaner
 
         #endregion
     }
-}

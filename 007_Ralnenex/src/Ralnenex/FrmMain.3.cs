@@ -8,7 +8,6 @@ using System.Xml;
 using RalneNex;
 using RalneNex.Okna_Dzieci;
 using RalneNex.OknaDialogowe.ImportZSchematica;
-using RalneNex.Lang;
 using RalneNex.Wydruk;
 using RalneNex.Okno_Glowne;
 using RalneNex.Okno_Sending;
