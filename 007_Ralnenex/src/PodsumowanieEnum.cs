@@ -4,7 +4,6 @@
 public enum EnumOrientacja
 {
     Pionowa,
-    pionowo = Pionowa,
     Pozioma
 }
 
