@@ -14,7 +14,6 @@ using RalneNex.Okna_Dzieci;
 using mRibbon;
 using VistaStyleProgressBar;
 using MeterDataWindow;
-using RalneNex.Classes;
 
 internal class Raport : IDisposable
 {

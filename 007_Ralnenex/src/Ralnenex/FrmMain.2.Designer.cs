@@ -2,7 +2,6 @@ namespace RalneNex
 {
     partial class FrmMain
     {
-        private System.ComponentModel.IContainer components = null;
 
         private void InitializeComponent()
         {
@@ -1812,134 +1811,10 @@ namespace RalneNex
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.OpenFileDialog oFDOtworzPlik;
 
-        private System.Windows.Forms.SaveFileDialog sFDZapisz;
 
-        private System.Windows.Forms.ImageList imageList64;
-        private System.Windows.Forms.ImageList imageList128;
 
-        private Ascend.Windows.Forms.GradientSplitBar splitter;
-        private System.Windows.Forms.ToolTip toolTip1;
-        private System.Windows.Forms.MenuStrip menuStrip1;
 
-        private System.Windows.Forms.TreeView treeViewMenu;
 
-        private System.Windows.Forms.ToolTip toolTip2;
-        private mRibbon.RibbonControl ribbonControl;
-        private mRibbon.RibbonTab tabPage1;
-        private mRibbon.RibbonTab ribbonTab1;
-        private mRibbon.RibbonTab ribbonTab2;
-        private mRibbon.RibbonTab ribbonTab3;
-        private mRibbon.RibbonTab ribbonTab4;
-        private mRibbon.RibbonTab ribbonTab5;
-        private mRibbon.RibbonGroup ribbonGroup1;
-        private mRibbon.RibbonButton rBListaGotowych;
-        private mRibbon.RibbonGroup ribbonGroup5;
-        private mRibbon.RibbonGroup ribbonGroup8;
-        private mRibbon.RibbonGroup ribbonGroup9;
-        private mRibbon.RibbonButton ribbonButton1;
-        private mRibbon.RibbonButton ribbonButton19;
-        private mRibbon.RibbonButton ribbonButton18;
-        private mRibbon.RibbonButton ribbonButton17;
-        private mRibbon.RibbonButton ribbonButton15;
-        private mRibbon.RibbonButton ribbonButton16;
-        private mRibbon.RibbonButton GlassButtonZapiszDefault;
-        private mRibbon.RibbonButton GlassButtonWczytajDefault;
-        private mRibbon.RibbonButton GlassButtonDefault;
-        private mRibbon.RibbonButton ribbonButtonStatystyki;
-        private mRibbon.RibbonButton ribbonButtonHarmonogram;
-        private mRibbon.RibbonButton GlassButtonDrukujSkrocony;
-        private mRibbon.RibbonButton GlassButtonCofnij;
-        private mRibbon.RibbonButton GlassButtonDrukuj;
-        private mRibbon.RibbonButton ribbonButtonZakotwicz;
-        private System.Windows.Forms.ImageList imageList32;
-        private mRibbon.RibbonButton ribbonButton9;
-        private mRibbon.RibbonButton ribbonButton5;
-        private mRibbon.RibbonButton ribbonButton10;
-        private System.Windows.Forms.ImageList imageList16;
-        private System.Windows.Forms.ImageList imageList42;
-        private mRibbon.RibbonButton ribbonButton2;
-        private mRibbon.RibbonButton ribbonButtonConvertBackup;
-        private mRibbon.RibbonButton ribbonButtonConvertDb;
-        private mRibbon.RibbonButton ribbonButtonOgledzinaAdd;
-        private mRibbon.RibbonButton ribbonButtonOgledzinaDelete;
-        private mRibbon.RibbonPanel ribbonPanel2;
-        private System.Windows.Forms.Panel ribbonPanelBoczny;
-        private mRibbon.RibbonPanel ribbonPanel3;
-        internal mRibbon.RibbonGroup ribbonGroupOgledziny;
-        internal mRibbon.RibbonGroup ribbonGroupConver;
-        private mRibbon.RibbonTab tabPageGlowne;
-        private mRibbon.RibbonGroup ribbonGroupTools;
-        private mRibbon.RibbonGroup ribbonGroupProtokol;
-        private mRibbon.RibbonTab tabPageFrmR3Czesciowy;
-        internal mRibbon.RibbonGroup ribbonGroup6;
-        internal mRibbon.RibbonGroup ribbonGroup7;
-        internal mRibbon.RibbonGroup ribbonGroup3;
-        internal mRibbon.RibbonGroup ribbonGroup4;
-        internal mRibbon.RibbonGroup ribbonGroup2;
-        private mRibbon.RibbonTab tabPageFrmChild;
-        internal mRibbon.RibbonGroup ribbonGroupDomyslne;
-        private mRibbon.RibbonGroup ribbonGroupClipBoard;
-        private System.Windows.Forms.CheckBox checkBoxIntelligentPast;
-        private mRibbon.RibbonButton ribbonButtonInsert;
-        private mRibbon.RibbonButton ribbonButtonCopy;
-        private mRibbon.RibbonButton ribbonButtonPast;
-        private mRibbon.RibbonGroup ribbonGroupWiersz;
-        private mRibbon.RibbonComboButton ribbonComboButtonAutomatyzacje;
-        private mRibbon.RibbonButton GlassButtonWarning;
-        private mRibbon.RibbonButton GlassButtonUsun;
-        private mRibbon.RibbonButton GlassButtonUP;
-        private mRibbon.RibbonButton GlassButtonDown;
-        private mRibbon.RibbonGroup ribbonGroupPomiar;
-        private mRibbon.RibbonComboButton ribbonButtonWstawPomiar;
-        private mRibbon.RibbonComboButton ribbonButtonDodajPomiar;
-        private mRibbon.RibbonGroup ribbonGroupTytul;
-        private System.Windows.Forms.Label labelJumptoGroup;
-        private System.Windows.Forms.ComboBox comboBoxJumpToGroup;
-        private mRibbon.RibbonComboButton GlassButtonWstawTytul;
-        internal mRibbon.RibbonGroup ribbonGroupInne;
-        internal mRibbon.RibbonButton ribbonButtonImageList;
-        private mRibbon.RibbonButton ribbonButton20;
-        private mRibbon.RibbonButton ribbonButton21;
-        private mRibbon.RibbonButton ribbonButton22;
-        internal mRibbon.RibbonGroup ribbonGroupUstawienia;
-        internal mRibbon.RibbonButton ribbonButtonAutoFindFreeCell;
-        internal mRibbon.RibbonButton ribbonButtonAutoSymbol;
-        internal mRibbon.RibbonButton ribbonButtonOpcjeKolumn;
-        private mRibbon.RibbonButton ribbonButtonInsertOnEnd;
-        private mRibbon.RibbonTab tabPageFrmR3Czesciowy2;
-        private mRibbon.RibbonTab tabPageData;
-        internal mRibbon.RibbonGroup ribbonGroupImport;
-        private mRibbon.RibbonGroup ribbonGroupBaza;
-        private mRibbon.RibbonButton ribbonButtonFuses;
-        private mRibbon.RibbonButton ribbonButtonPunktyPomiarowe;
-        private mRibbon.RibbonButton ribbonButtonMierniki;
-        private mRibbon.RibbonButton ribbonButtonPomiarowcy;
-        private mRibbon.RibbonButton ribbonButtonObiekty;
-        internal mRibbon.RibbonButton ribbonButtonImportFromSchematic;
-        private mRibbon.RibbonButton GlassButtonPrzegladDanych;
-        private mRibbon.RibbonButton ribbonButton23;
-        private mRibbon.RibbonButton ribbonButton24;
-        private mRibbon.RibbonButton ribbonButton25;
-        private mRibbon.RibbonButton ribbonButton26;
-        private mRibbon.RibbonButton ribbonButton27;
-        private mRibbon.RibbonButton ribbonButton28;
-        private mRibbon.RibbonButton ribbonButton29;
-        private mRibbon.RibbonButton ribbonButton30;
-        private mRibbon.RibbonButton ribbonButton31;
-        private mRibbon.RibbonButton ribbonButton32;
-        private mRibbon.RibbonButton ribbonButton33;
-        private mRibbon.RibbonButton ribbonButton34;
-        private mRibbon.RibbonButton ribbonButton35;
-        private mRibbon.RibbonButton ribbonButton36;
-        private mRibbon.RibbonButton ribbonButton4;
-        private mRibbon.RibbonButton ribbonButton12;
-        private mRibbon.RibbonButton ribbonButton13;
-        private mRibbon.RibbonButton ribbonButton14;
-        private mRibbon.RibbonButton ribbonButton8;
-        private mRibbon.RibbonButton ribbonButton7;
-        private mRibbon.RibbonButton ribbonButton6;
-        private mRibbon.RibbonButton ribbonButton11;
     }
 }

@@ -8,10 +8,8 @@ using System.Xml;
 using RalneNex;
 using RalneNex.Okna_Dzieci;
 using RalneNex.OknaDialogowe.ImportZSchematica;
-using RalneNex.Lang;
 using RalneNex.Wydruk;
 using RalneNex.Okno_Glowne;
-using RalneNex.Okno_Sending;
 using Ascend.Windows.Forms;
 namespace RalneNex
 {

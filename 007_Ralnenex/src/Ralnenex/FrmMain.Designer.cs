@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RalneNex.OknaDialogowe.Mierniki;
 using RalneNex.OknaDialogowe.Pomiarowcy;
 using RalneNex.Harmonogram;
-using RalneNex.DodatkowaProgramy;
 using OknoZabezpieczenv2;
 using System.Resources;
 using RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe;

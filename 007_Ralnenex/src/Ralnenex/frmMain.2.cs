@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Ascend.Windows.Forms;
-using MeterData;
 using mRibbon;
 using Nini.Config;
 using System.IO;
@@ -16,9 +15,7 @@ namespace RalneNex
 {
     public partial class FrmMain : Form
     {
-        public Protokol protokol;
     
-        public ToolStripMenuItem ribbonButtonWypelnij;
 
         #region INTERFEJS
 

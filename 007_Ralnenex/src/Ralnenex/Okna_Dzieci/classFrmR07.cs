@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
-using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 
 namespace RalneNex.Okna_Dzieci
