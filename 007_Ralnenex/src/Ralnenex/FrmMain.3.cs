@@ -10,7 +10,6 @@ using RalneNex.Okna_Dzieci;
 using RalneNex.OknaDialogowe.ImportZSchematica;
 using RalneNex.Wydruk;
 using RalneNex.Okno_Glowne;
-using RalneNex.Okno_Sending;
 using Ascend.Windows.Forms;
 namespace RalneNex
 {
