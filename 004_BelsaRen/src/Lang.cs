@@ -36,6 +36,14 @@ class Lang
     }
     public Lang(System.IO.Stream file) : this(file, "Settings") { }
 
+    /// <summary>
+    /// Jak Napisy.ReadString: gdy wpisu nie ma, zwraca jego nazwę.
+    /// </summary>
+    public string ReadString(string section, string name)
+    {
+        return ReadString(section, name, name);
+    }
+
     public string ReadString(string section, string name, string defaultValue)
     {
         string o = langfile.ReadString(section, name, defaultValue);
