@@ -17,7 +17,7 @@ class ApplicationDataAndAccesInSystem
     if (!File.Exists(plik)) 
       return;
     // Versions below 6 skip access changes.
-    if (Environment.OSVersion.Version.Major < 6) 
+    if (Environment.OSVersion.Platform != PlatformID.Win32NT || Environment.OSVersion.Version.Major < 6) 
       return;
 
     FileSecurity fS = File.GetAccessControl(plik);
@@ -42,7 +42,7 @@ class ApplicationDataAndAccesInSystem
   {
     if (!Directory.Exists(directory)) 
       return;
-    if (Environment.OSVersion.Version.Major < 6) 
+    if (Environment.OSVersion.Platform != PlatformID.Win32NT || Environment.OSVersion.Version.Major < 6) 
       return;
 
     DirectorySecurity fS = Directory.GetAccessControl(directory);
