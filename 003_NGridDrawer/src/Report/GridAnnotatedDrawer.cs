@@ -170,7 +170,7 @@ namespace NGridDrawer.Report
 
                 // Inserting at the front and reversing afterwards leaves the heights in page
                 // order.
-                heights.Insert(0, height);
+                heights.Insert(0, height - GetHeaderHeight(graphic));
 
                 // Past the last clip height, the last page size is reused for all remaining pages.
                 if (++clipKey < clipHeights.Length)

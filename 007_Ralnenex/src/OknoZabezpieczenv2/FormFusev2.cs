@@ -363,7 +363,7 @@ namespace OknoZabezpieczenv2
 			{
 				if (FuseUsed.DB_NameId > -1)
 				{
-					FormFuses2Character okno = new FormFuses2Character(FuseUsed.DB_NameId.ToString(), _BazaFusesMdb2);
+					FormFuses2CharacterAdder okno = new FormFuses2CharacterAdder(FuseUsed.DB_NameId.ToString(), _BazaFusesMdb2);
 
 					if (okno.ShowDialog() == DialogResult.OK)
 					{

@@ -347,7 +347,7 @@ namespace RalneNex
             this.dgvNativeDrawerComponent.MustFitColumnsToBounds = true;
             this.dgvNativeDrawerComponent.MustPrintSelectedColumns = false;
             this.dgvNativeDrawerComponent.MustPrintSelectedRows = false;
-            this.dgvNativeDrawerComponent.PrintOrder = NGridDrawer.Partitions.PartitionOrder.DownThenOver;
+            this.dgvNativeDrawerComponent.PrintOrder = NGridDrawer.Partitions.PartitionOrder.OrderByColumnFirst;
             // 
             // dgvDrawerComponent
             // 
@@ -358,7 +358,7 @@ namespace RalneNex
             this.dgvDrawerComponent.MustFitColumnsToBounds = true;
             this.dgvDrawerComponent.MustPrintSelectedColumns = false;
             this.dgvDrawerComponent.MustPrintSelectedRows = false;
-            this.dgvDrawerComponent.PrintOrder = NGridDrawer.Partitions.PartitionOrder.DownThenOver;
+            this.dgvDrawerComponent.PrintOrder = NGridDrawer.Partitions.PartitionOrder.OrderByColumnFirst;
             // 
             // pPrevDialog
             // 

@@ -11,7 +11,6 @@ using NGridDrawer.Report.Layout;
 using RalneNex.Harmonogram;
 using RalneNex.Okna_Dzieci;
 using RalneNex.Okno_Glowne;
-using RalneNex.Raport;
 
 namespace RalneNex
 {
