@@ -116,7 +116,7 @@ namespace OknoPunktyPomiarowev3
 
         private static DataGridView NowaTabela()
         {
-            return new DataGridView
+            var tabela = new DataGridView
             {
                 Dock = DockStyle.Fill,
                 ReadOnly = true,
@@ -126,6 +126,18 @@ namespace OknoPunktyPomiarowev3
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
             };
+            tabela.ColumnAdded += tabela_ColumnAdded;
+            return tabela;
+        }
+
+        /// <summary>
+        /// Widoczne są tylko nazwa i typ punktu; identyfikatory są potrzebne, ale ukryte.
+        /// </summary>
+        private static void tabela_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            e.Column.Visible = e.Column.Name == "ITE_Nazwa" || e.Column.Name == "ITE_Typ";
+            if (e.Column.Name == "ITE_Nazwa") e.Column.HeaderText = "Punkt";
+            if (e.Column.Name == "ITE_Typ") e.Column.HeaderText = "Typ";
         }
 
         private static FlowLayoutPanel NowyPanel()
@@ -174,7 +186,6 @@ namespace OknoPunktyPomiarowev3
             var typy = new List<string>();
             foreach (object typ in listBoxTyp.SelectedItems) typy.Add(typ.ToString());
             dataGridViewTyp.DataSource = _baza.PokazPunktyPomiaroweTyp(typy, textBoxSzukaj.Text, "ITE_Nazwa", SortOrder.Ascending);
-            UkryjKolumny(dataGridViewTyp, "ITE_Nazwa", "ITE_Typ");
         }
 
         private void dataGridViewTyp_SelectionChanged(object sender, EventArgs e)
@@ -270,7 +281,6 @@ namespace OknoPunktyPomiarowev3
             string grupa = listBoxGrupa.SelectedItem == null ? "" : listBoxGrupa.SelectedItem.ToString();
             widok.RowFilter = tabela.Columns.Contains("GRU_Nazwa") ? "GRU_Nazwa = '" + grupa.Replace("'", "''") + "'" : "";
             dataGridViewGrupa.DataSource = widok;
-            UkryjKolumny(dataGridViewGrupa, "ITE_Nazwa", "ITE_Typ");
         }
 
         private string WybranaGrupa()
@@ -323,14 +333,5 @@ namespace OknoPunktyPomiarowev3
         }
 
         #endregion
-
-        /// <summary>
-        /// Zostawia widoczne tylko podane kolumny (identyfikatory są potrzebne, ale ukryte).
-        /// </summary>
-        private static void UkryjKolumny(DataGridView tabela, params string[] widoczne)
-        {
-            foreach (DataGridViewColumn kolumna in tabela.Columns)
-                kolumna.Visible = Array.IndexOf(widoczne, kolumna.Name) >= 0;
-        }
     }
 }
