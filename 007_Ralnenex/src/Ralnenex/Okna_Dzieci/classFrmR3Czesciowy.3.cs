@@ -7,7 +7,9 @@ using Microsoft.VisualBasic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using RalneNex.Harmonogram;
+using RalneNex.Harmonogram.UI;
 using System.Xml.XPath;
+using RalneNex.Service;
 
 namespace RalneNex.Okna_Dzieci
 {
@@ -46,7 +48,6 @@ namespace RalneNex.Okna_Dzieci
 			};
 
 		internal EnumRaportow GetEnumRaportow { get { return ((classFrmR3)this).EnumRaportType; } }
-		internal string GetRaportEnumName { get { return t.NazwaStringRaportu; } }
 		
 		internal string GetRaportDescription 
 		{ 
