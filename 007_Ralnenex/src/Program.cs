@@ -234,6 +234,8 @@ static class Program
         splash.Dispose();
         e.Cancel = true;
         watek.Dispose();
+        // Mono's BackgroundWorker does not raise Disposed, so the handler is called here too.
+        WatekSplash_Disposed(watek, EventArgs.Empty);
     }
     #endregion
 }
