@@ -152,18 +152,23 @@ namespace About
 
         /// <summary>
         /// Sprawdza w tle, czy na serwerze jest nowsza wersja; jeśli tak, wywołuje callback w
-        /// wątku wołającego. Bez połączenia nic się nie dzieje.
+        /// wątku okna, do którego należy (albo pierwszego otwartego okna). Bez połączenia nic się
+        /// nie dzieje.
         /// </summary>
         public static void CheckExistsNewWersion(Programs program, string version, string language, DelegateCallbackDetectNewVerision callback)
         {
-            SynchronizationContext watekOkna = SynchronizationContext.Current;
+            // The window is taken here, in the caller's thread. Under Mono the synchronization
+            // context can belong to another thread (the splash), so the window marshals the call.
+            Control okno = callback == null ? null : callback.Target as Control;
+            if (okno == null && Application.OpenForms.Count > 0)
+                okno = Application.OpenForms[0];
             Thread watek = new Thread(delegate()
             {
                 string adresPobrania;
                 if (CzyNowsza(DajWersjeZSerwera(program, out adresPobrania), version) && callback != null)
                 {
-                    if (watekOkna != null)
-                        watekOkna.Post(delegate(object o) { callback(); }, null);
+                    if (okno != null && okno.IsHandleCreated)
+                        okno.BeginInvoke(callback);
                     else
                         callback();
                 }

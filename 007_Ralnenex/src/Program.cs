@@ -112,6 +112,9 @@ static class Program
             // reads strings from it.
             lang = new Lang(KatalogRoboczy + "\\Data\\lang.xml");
             ColorComboBox.moreText = Program.lang.ReadString("Other", "more", "more!!!");
+            // The main thread's context is made first: under Mono the first control (here the splash,
+            // on its own thread) would otherwise own the context, and posts to it would never run.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             WatekSplash = new BackgroundWorker();
             WatekSplash.DoWork += new System.ComponentModel.DoWorkEventHandler(WatekSplash_DoWork);
             WatekSplash.WorkerSupportsCancellation = true;
