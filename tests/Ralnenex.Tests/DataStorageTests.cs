@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.IO;
 using Xunit;
 
@@ -21,9 +20,9 @@ namespace Ralnenex.Tests
             Program.OpcjeKolumn = new Napisy(plik, false);
             try
             {
-                OleDbConnection polaczenie = null;
-                SavePointObjeckt cofniecia = null;
-                Raport raport = new Raport(ref polaczenie, EnumRaportow.R03, ref cofniecia);
+                // No connection and no undo object: only the column options are read. (The
+                // connection type is named through the constructor, since System.Data holds one too.)
+                Raport raport = (Raport)typeof(Raport).GetConstructors()[0].Invoke(new object[] { null, EnumRaportow.R03, null });
                 raport.FillColumnSetup();
                 raport.FillColumnSetup();
 
