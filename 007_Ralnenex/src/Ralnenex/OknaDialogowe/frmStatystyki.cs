@@ -31,6 +31,7 @@ namespace RalneNex.OknaDialogowe
                 textBoxStatystyki.Lines = Program.MainForm.protokol.GenerujStatystyki().ToArray();
             else
                 textBoxStatystyki.Text = "";
+            textBoxStatystyki.Select(0, 0);
             Cursor = Cursors.Default;
         }
 
