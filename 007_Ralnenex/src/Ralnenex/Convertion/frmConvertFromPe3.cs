@@ -57,7 +57,7 @@ namespace RalneNex.Convertion
             this.MinimizeBox = false;
             this.Name = "frmConvertFromPe3";
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "frmConvertFromPe3";
             this.ResumeLayout(false);
         }
