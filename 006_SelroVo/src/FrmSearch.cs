@@ -6,7 +6,6 @@ using System.IO;
 using System.Data;
 using ComponentFactory.Krypton.Toolkit;
 using Telbetor;
-using TelbetorFetcher.Language;
 using System.Drawing;
 using System.ComponentModel;
 

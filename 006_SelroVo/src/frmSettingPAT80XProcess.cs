@@ -4,6 +4,7 @@ using Telbetor;
 using ComponentFactory.Krypton.Toolkit;
 using System.IO;
 using System.Threading;
+using static SelroVo.SelroVo;
 
 namespace SelroVo
 {

@@ -11,6 +11,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using EuroSkaner;
 
 namespace MeterDataWindow
 {

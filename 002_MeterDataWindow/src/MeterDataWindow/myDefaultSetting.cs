@@ -1,3 +1,4 @@
+using EuroSkaner;
 namespace MeterDataWindow
 {
     class myDefaultSetting : defaultSetting

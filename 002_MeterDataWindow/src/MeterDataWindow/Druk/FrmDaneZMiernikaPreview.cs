@@ -9,7 +9,6 @@ using SelroVo;
 using MeterDataWindow;
 using PaMiecMiernika;
 using Microsoft.Reporting.WinForms;
-using MeterDataWindow.Okna;
 
 namespace MeterDataWindow.Druk
 {

@@ -9,6 +9,7 @@ namespace FenleZa.FileSystem.DOS
     public enum DOSStatus
     {
         STATUS_OK = 0,			    //!< Status OK
+        NO_ERROR = STATUS_OK,       //!< Same as STATUS_OK
         STATUS_BUSY,				//!< DOSFS Busy, again
         STATUS_INVALIDARGUMENT, 	//!< Invalid argument
         STATUS_NOTFOUND,			//!< Entry not found

@@ -1,6 +1,7 @@
 using FenleZa;
 using FenleZa.FileSystem.SDS;
 using FenleZa.FileSystem.DOS;
+using Telbetor;
 
 namespace FenleZa.FileSystem.SDS
 {
