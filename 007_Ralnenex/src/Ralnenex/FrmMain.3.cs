@@ -602,6 +602,7 @@ namespace RalneNex
 				this.frmDanych.Faza2PomiarClick += new MeterDataWindow.OknoDanych.OnDodajFaza2EventDelegate(this.frmDanych_Faza2PomiarClick);
 				this.frmDanych.Faza3PomiarClick += new MeterDataWindow.OknoDanych.OnDodajFaza3EventDelegate(this.frmDanych_Faza3PomiarClick);
 				this.frmDanych.Pomiar3FazowyClick += new MeterDataWindow.OknoDanych.OnDodajPomiar3FazowyEventDelegate(this.frmDanych_Pomiar3FazowyClick);
+				this.frmDanych.GetPINMeter += delegate (string serial) { return Program.BazaData.GetId("MIERNIKI", "MIE_PIN", "MIE_SN", serial); };
 				this.frmDanych.Closed += new EventHandler(this.frmDanychClosed);
 				this.frmDanych.TopLevel = true;
 				// Shown with the main form as owner.
