@@ -1,0 +1,55 @@
+using System;
+using System.Data.OleDb;
+using System.IO;
+using SelroVo;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    public class SelroVoTests
+    {
+        /// <summary>
+        /// xmlParse maps each cell read from a meter to one row of the meter's table (Bank,
+        /// Komorka and the mapped columns), records the meter in _Tester, and reports an electrical
+        /// meter as the kind the meter-data window imports into a .val4 file.
+        /// </summary>
+        [Fact]
+        public void XmlParse_WritesEachCellAsRowOfMeterTable()
+        {
+            string xml = Path.GetTempFileName();
+            string mdb = Path.GetTempFileName();
+            File.WriteAllText(xml,
+                "<data model=\"MRU-200\" SN=\"123456\"><bank number=\"2\"><cell number=\"7\"><measurement><name>R 2P</name>" +
+                "<barcodeResult><resultID>1</resultID><value>R 2P</value></barcodeResult>" +
+                "<numericResult><resultID>2</resultID><value>1.25</value><unit>Ω</unit></numericResult>" +
+                "</measurement></cell></bank></data>");
+            using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb))
+            {
+                c.Open();
+                new OleDbCommand("CREATE TABLE `_Tester` (`ID` AUTOINCREMENT PRIMARY KEY, `Company` VARCHAR(255), `Tester` VARCHAR(255), `Serial` VARCHAR(255))", c).ExecuteNonQuery();
+                new OleDbCommand("CREATE TABLE `MRU200` (`ID` AUTOINCREMENT PRIMARY KEY, `Bank` VARCHAR(255), `Komorka` VARCHAR(255), `Funkcja` VARCHAR(255), `Re` VARCHAR(255), `Rh` VARCHAR(255), `Rs` VARCHAR(255), `Data` DATETIME)", c).ExecuteNonQuery();
+            }
+            global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
+
+            MeterTyp typ;
+            Assert.True(xmlParse.Parse(xml, mdb, out typ));
+
+            Assert.Equal(MeterTyp.ALLOWED_M_ONLY, typ);
+            using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb))
+            {
+                c.Open();
+                OleDbDataReader r = new OleDbCommand("SELECT `Bank`,`Komorka`,`Funkcja`,`Re` FROM `MRU200`", c).ExecuteReader();
+                Assert.True(r.Read());
+                Assert.Equal("2", r["Bank"].ToString());
+                Assert.Equal("7", r["Komorka"].ToString());
+                Assert.Equal("R 2P", r["Funkcja"].ToString());
+                Assert.Equal("1.25 Ω", r["Re"].ToString());
+                Assert.False(r.Read());
+                r.Close();
+                Assert.Equal("MRU200", new OleDbCommand("SELECT `Tester` FROM `_Tester` WHERE `Serial`='123456'", c).ExecuteScalar());
+            }
+            File.Delete(xml);
+            File.Delete(mdb);
+        }
+    }
+}
