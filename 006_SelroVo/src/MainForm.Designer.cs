@@ -24,7 +24,6 @@ namespace SelroVo
             this.ClientSize = new System.Drawing.Size(656, 529);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.IsMdiContainer = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "MainForm";

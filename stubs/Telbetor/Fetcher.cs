@@ -394,15 +394,20 @@ namespace Telbetor
         /// </summary>
         private static XmlElement Polacz(int meterID, string port, string serialNumber, string pin, ErrorID bladBrakuMiernika)
         {
+            Thread.Sleep(5 * OpoznienieMs);
             XmlDocument d = WczytajMiernik();
-            if (d == null) throw new BladMiernika(bladBrakuMiernika);
-            XmlElement m = d.DocumentElement;
-            string portMiernika = m.GetAttribute("port");
-            if (portMiernika.Length > 0 && port != null && port != portMiernika) throw new BladMiernika(bladBrakuMiernika);
-            if (ModelMiernika(m) != meterID) throw new BladMiernika(bladBrakuMiernika);
-            string sn = m.GetAttribute("SN");
-            if (sn.Length > 0 && (serialNumber ?? sn) != sn) throw new BladMiernika(bladBrakuMiernika);
-            if (sn.Length > 0 && pin != null && pin != m.GetAttribute("PIN")) throw new BladMiernika(bladBrakuMiernika);
+            XmlElement m = d == null ? null : d.DocumentElement;
+            string sn = m == null ? "" : m.GetAttribute("SN");
+            if (m == null
+                || (m.GetAttribute("port").Length > 0 && port != null && port != m.GetAttribute("port"))
+                || ModelMiernika(m) != meterID
+                || (sn.Length > 0 && (serialNumber ?? sn) != sn)
+                || (sn.Length > 0 && pin != null && pin != m.GetAttribute("PIN")))
+            {
+                // No answer: the meter is reported missing after the reply timeout.
+                Thread.Sleep(25 * OpoznienieMs);
+                throw new BladMiernika(bladBrakuMiernika);
+            }
             return m;
         }
 
