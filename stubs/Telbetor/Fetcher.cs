@@ -211,10 +211,12 @@ namespace Telbetor
                     for (int k = cellFrom[i]; k <= cellTo[i]; k++)
                     {
                         XmlNode komorka = zrodlo == null ? null : zrodlo.SelectSingleNode("cell[@number='" + k + "']");
-                        if (komorka != null) cel.AppendChild(wynik.ImportNode(komorka, true));
                         gotowe++;
-                        w.ReportProgress(gotowe * 100 / Math.Max(1, wszystkie));
-                        Czekaj(w, ErrorID.ERR_BREAK, 1);
+                        // Only written cells take transfer time.
+                        Czekaj(w, ErrorID.ERR_BREAK, komorka == null ? 0 : 1);
+                        if (komorka != null) cel.AppendChild(wynik.ImportNode(komorka, true));
+                        if (gotowe * 100 / Math.Max(1, wszystkie) != (gotowe - 1) * 100 / Math.Max(1, wszystkie))
+                            w.ReportProgress(gotowe * 100 / Math.Max(1, wszystkie));
                     }
                 }
                 wynik.Save(xmlFile);
@@ -363,10 +365,11 @@ namespace Telbetor
         /// </summary>
         private static void Czekaj(BackgroundWorker w, ErrorID bladPrzerwania, int razy)
         {
+            if (w.CancellationPending) throw new BladMiernika(bladPrzerwania);
             for (int i = 0; i < razy; i++)
             {
-                if (w.CancellationPending) throw new BladMiernika(bladPrzerwania);
                 Thread.Sleep(OpoznienieMs);
+                if (w.CancellationPending) throw new BladMiernika(bladPrzerwania);
             }
         }
 
