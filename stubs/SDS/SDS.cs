@@ -18,7 +18,7 @@ namespace FenleZa.FileSystem.SDS
         /// <summary>
         /// Name of the environment variable that points at the device folder.
         /// </summary>
-        public const string ZmiennaUrzadzenia = "SDS_DEVICE_DIR";
+        private const string ZmiennaUrzadzenia = "SDS_DEVICE_DIR";
 
         private static readonly HashSet<string> otwarteDyski = new HashSet<string>();
         private static readonly List<string> wpisy = new List<string>();

@@ -23,12 +23,12 @@ namespace Telbetor
         /// <summary>
         /// Name of the environment variable that points at the stand-in meter file.
         /// </summary>
-        public const string ZmiennaMiernika = "TELBETOR_METER";
+        private const string ZmiennaMiernika = "TELBETOR_METER";
 
         /// <summary>
         /// Pause per cell or port, so that progress and cancel behave like a serial transfer.
         /// </summary>
-        public static int OpoznienieMs = 20;
+        private const int OpoznienieMs = 20;
 
         public event FetcherEventHandler FetchCompleted;
         public event FetcherErrorEventHandler FetchError;

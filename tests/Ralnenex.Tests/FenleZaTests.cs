@@ -50,7 +50,7 @@ namespace Ralnenex.Tests
             Directory.CreateDirectory(Path.Combine(miernik, "A", "LOG"));
             File.WriteAllLines(Path.Combine(miernik, "device.txt"), new[] { "name=PAT-800", "serial=AB123456", "version=1.02", "type=6196", "subtype=34" });
             File.WriteAllText(Path.Combine(miernik, "A", "LOG", "DANE.TXT"), "U=230V");
-            Environment.SetEnvironmentVariable(SDS.ZmiennaUrzadzenia, urzadzenie);
+            Environment.SetEnvironmentVariable("SDS_DEVICE_DIR", urzadzenie);
             try
             {
                 SDSDeviceID[] urzadzenia = SDSDeviceDetector.DetectSDSDevices();
@@ -69,7 +69,7 @@ namespace Ralnenex.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable(SDS.ZmiennaUrzadzenia, null);
+                Environment.SetEnvironmentVariable("SDS_DEVICE_DIR", null);
                 Directory.Delete(urzadzenie, true);
             }
         }
