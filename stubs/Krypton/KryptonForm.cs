@@ -103,9 +103,9 @@ namespace ComponentFactory.Krypton.Toolkit
         internal void DodajPrzycisk(ButtonSpecAny spec)
         {
             Button b = new Button();
-            b.Size = new Size(24, 20);
-            b.FlatStyle = FlatStyle.Flat;
-            b.FlatAppearance.BorderSize = 0;
+            b.Size = new Size(26, 22);
+            b.Padding = Padding.Empty;
+            b.Font = new Font(FontFamily.GenericSansSerif, 7f);
             b.TabStop = false;
             b.Click += delegate { spec.PerformClick(); };
             spec.Przycisk = b;
@@ -129,13 +129,16 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
-        protected override void OnLoad(EventArgs e)
+        protected override void OnShown(EventArgs e)
         {
-            base.OnLoad(e);
+            base.OnShown(e);
+            // Under Mono the native z-order follows handle creation, so the spec buttons are moved
+            // back and to the front again once all handles exist, to show above the other controls.
             foreach (ButtonSpecAny s in ButtonSpecs)
             {
                 if (s.Przycisk != null)
                 {
+                    s.Przycisk.SendToBack();
                     s.Przycisk.BringToFront();
                 }
             }
