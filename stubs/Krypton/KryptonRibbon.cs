@@ -236,7 +236,7 @@ namespace ComponentFactory.Krypton.Ribbon
             {
                 if (!this.wBudowie && this.zakladki.SelectedTab != null)
                 {
-                    this.selectedTab = (KryptonRibbonTab)this.zakladki.SelectedTab.Tag;
+                    this.selectedTab = ((StronaZakladki)this.zakladki.SelectedTab).Zakladka;
                 }
             };
             Controls.Add(this.zakladki);
@@ -253,9 +253,9 @@ namespace ComponentFactory.Krypton.Ribbon
             set
             {
                 this.selectedTab = value;
-                foreach (TabPage p in this.zakladki.TabPages)
+                foreach (StronaZakladki p in this.zakladki.TabPages)
                 {
-                    if (p.Tag == value)
+                    if (p.Zakladka == value)
                     {
                         this.zakladki.SelectedTab = p;
                     }
@@ -297,8 +297,9 @@ namespace ComponentFactory.Krypton.Ribbon
                     {
                         continue;
                     }
-                    TabPage strona = new TabPage(tab.Text);
-                    strona.Tag = tab;
+                    StronaZakladki strona = new StronaZakladki();
+                    strona.Text = tab.Text;
+                    strona.Zakladka = tab;
                     strona.BackColor = KryptonManager.CurrentGlobalPalette.GetBackColor1(PaletteBackStyle.ControlRibbon, PaletteState.Normal);
                     FlowLayoutPanel grupy = new FlowLayoutPanel();
                     grupy.Dock = DockStyle.Fill;
@@ -319,9 +320,9 @@ namespace ComponentFactory.Krypton.Ribbon
                 {
                     this.selectedTab = RibbonTabs[0];
                 }
-                foreach (TabPage p in this.zakladki.TabPages)
+                foreach (StronaZakladki p in this.zakladki.TabPages)
                 {
-                    if (p.Tag == this.selectedTab)
+                    if (p.Zakladka == this.selectedTab)
                     {
                         this.zakladki.SelectedTab = p;
                     }
@@ -332,6 +333,12 @@ namespace ComponentFactory.Krypton.Ribbon
             {
                 this.wBudowie = false;
             }
+        }
+
+        /// <summary>The tab page showing a ribbon tab.</summary>
+        private class StronaZakladki : TabPage
+        {
+            public KryptonRibbonTab Zakladka;
         }
 
         private Control ZbudujGrupe(KryptonRibbonGroup g)
