@@ -60,12 +60,10 @@ namespace ComponentFactory.Krypton.Toolkit
     public class PaletteBorderEdge : PaletteWartosci
     {
         private Color color1 = Color.Empty;
-        private Color color2 = Color.Empty;
 
         public PaletteBorderEdge(Action zmiana) : base(zmiana) { }
 
         public Color Color1 { get { return this.color1; } set { this.color1 = value; Zmieniono(); } }
-        public Color Color2 { get { return this.color2; } set { this.color2 = value; Zmieniono(); } }
     }
 
     /// <summary>Short or long text of a content: colour, font, alignment, wrapping, trimming.</summary>
@@ -236,7 +234,7 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         /// <summary>Border colour of the palette.</summary>
-        public Color GetBorderColor1(PaletteState state)
+        internal Color GetBorderColor1(PaletteState state)
         {
             return state == PaletteState.Disabled ? Color.FromArgb(177, 187, 198) : Color.FromArgb(101, 147, 207);
         }
