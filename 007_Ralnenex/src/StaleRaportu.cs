@@ -150,6 +150,7 @@ public static class StaleRaportu {
     /// old name.
     /// </summary>
     public static string SekcjaNazwyRaportow = "NazwyRaportow";
+    public const string Ω = "Ω";
     public static string SekcjaSpisTresci = "Rap_StrSpisTresci";
     public static string SekcjaStronaTytulowa = "Rap_StrTitle";
     public static string SekcjaLegenda = "Legenda";
