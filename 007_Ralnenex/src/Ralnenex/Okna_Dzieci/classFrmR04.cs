@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Ascend.Windows.Forms;
 using System.Data;
 using System.Globalization;
-using ExceptionReporting;
 using System.Drawing;
-using RalneNex.Okna_Dzieci.OknoHistoriaPomiarow;
 
 namespace RalneNex.Okna_Dzieci
 {

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ascend;
 using mRibbon;
-using RalneNex.Properties;
 
 namespace RalneNex.Okna_Dzieci
 {

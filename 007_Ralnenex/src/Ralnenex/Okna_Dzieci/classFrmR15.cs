@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using RalneNex.Raporty;
 using mRibbon;
 
 namespace RalneNex.Okna_Dzieci

@@ -7,9 +7,7 @@ using Microsoft.VisualBasic;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using RalneNex.Harmonogram;
-using RalneNex.Harmonogram.UI;
 using System.Xml.XPath;
-using RalneNex.Service;
 
 namespace RalneNex.Okna_Dzieci
 {
