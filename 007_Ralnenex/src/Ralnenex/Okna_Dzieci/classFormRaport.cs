@@ -52,11 +52,12 @@ namespace RalneNex.Okna_Dzieci
         }
 
         /// <summary>
-        /// Nazwa sekcji raportu w ustawieniach kolumn (nazwa z EnumRaportow, np. "R03").
+        /// Nazwa sekcji raportu w ustawieniach kolumn (nazwa z EnumRaportow, np. "R03"); pusta dla
+        /// okien bez kolumn z ustawień.
         /// </summary>
         public virtual string TypRaportu()
         {
-            return Name;
+            return "";
         }
 
         /// <summary>

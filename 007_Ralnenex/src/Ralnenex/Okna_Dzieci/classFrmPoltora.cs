@@ -89,7 +89,9 @@ namespace RalneNex.Okna_Dzieci
         public classFrmPoltora()
         {
             InitializeComponent();
-            using (Graphics g = CreateGraphics())
+            dateTimePicker1.Value = DateTime.Today;
+            // Skala z ekranu, bez tworzenia uchwytu okna przed przypięciem do okna głównego.
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
             {
                 PixelSize = g.DpiX / 96f;
             }
@@ -261,7 +263,7 @@ namespace RalneNex.Okna_Dzieci
             harm.FilePath = protokol.Plik;
             harm.EnumRaport = EnumRaportType;
             harm.RaportDescription = Text;
-            harm.Date = dateTimePicker1.Value;
+            harm.Date = dateTimePicker1.Value.Date;
             if (!Program.BazaData.IsHarmonogramInDB(harm))
                 Program.BazaData.AddHarmonogram(harm);
         }
