@@ -782,12 +782,19 @@ namespace RalneNex.Okna_Dzieci
             string rodzaj = t.ValueNeed("R00_RowType", e.RowIndex);
             if (rodzaj.StartsWith("T"))
             {
+                if (czcionkaTytulu == null)
+                    czcionkaTytulu = new Font(dataGridView1.DefaultCellStyle.Font, FontStyle.Bold);
                 e.CellStyle.BackColor = ProgramVisualStyle.KolorSredni1;
-                e.CellStyle.Font = new Font(dataGridView1.DefaultCellStyle.Font, FontStyle.Bold);
+                e.CellStyle.Font = czcionkaTytulu;
             }
             else if (t.ValueNeed("R00_Evaluate", e.RowIndex) == "-1")
                 e.CellStyle.ForeColor = Color.Red;
         }
+
+        /// <summary>
+        /// Pogrubiona czcionka wierszy tytułów, tworzona raz.
+        /// </summary>
+        private Font czcionkaTytulu;
 
         [System.Diagnostics.DebuggerStepThrough]
         private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
