@@ -213,12 +213,8 @@ namespace RalneNex.Okna_Dzieci
         public bool CzyJestGrupa()
         {
             if (t == null) return false;
-            for (int i = 0; i < t.listaPowiazan.Count; i++)
-            {
-                if (t.ValueNeed("R00_RowType", i).StartsWith("T"))
-                    return true;
-            }
-            return false;
+            // Tytuły i etykiety grup (R00_RowType "T_%") jednym zapytaniem.
+            return t.ListaGropNeed(true, true).Rows.Count > 0;
         }
 
         /// <summary>
