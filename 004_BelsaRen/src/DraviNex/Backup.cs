@@ -3,10 +3,10 @@ using System.IO;
 using System.Windows.Forms;
 
 
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using VistaStyleProgressBar;
+using ProgressBar = VistaStyleProgressBar.ProgressBar;
 using System.Drawing;
 
 namespace DraviNex

@@ -1,0 +1,194 @@
+// Stand-in for the mRibbon library's RibbonButton: a Button drawn the ribbon way (its Image and
+// Text placed by ImageAlign and TextAlign, a highlight on hover, the pressed look while held down
+// or while IsPressed), raising Click like any button.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace mRibbon
+{
+    public class RibbonButton : Button
+    {
+        private bool _isFlat;
+        private bool _isHover;
+        private bool _isPressed;
+        private bool _myszWcisnieta;
+
+        public RibbonButton()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.ResizeRedraw
+                | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+        }
+
+        /// <summary>
+        /// True: no border while the button is idle, only the highlight on hover.
+        /// </summary>
+        public bool IsFlat
+        {
+            get { return _isFlat; }
+            set { _isFlat = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// True while the mouse is over the button.
+        /// </summary>
+        public bool IsHover
+        {
+            get { return _isHover; }
+            set { _isHover = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Kept pressed look (toggle state); the program sets and clears it itself.
+        /// </summary>
+        public bool IsPressed
+        {
+            get { return _isPressed; }
+            set { _isPressed = value; Invalidate(); }
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            IsHover = true;
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            IsHover = false;
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                _myszWcisnieta = true;
+                Invalidate();
+            }
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            _myszWcisnieta = false;
+            Invalidate();
+            base.OnMouseUp(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            Rectangle r = new Rectangle(0, 0, Width - 1, Height - 1);
+
+            if (Enabled && (_isPressed || _myszWcisnieta))
+                RibbonControl.RenderSelection(g, r, 3f, true);
+            else if (Enabled && _isHover)
+                RibbonControl.RenderSelection(g, r, 3f, false);
+            else if (!_isFlat)
+                using (Pen pen = new Pen(Color.FromArgb(120, RibbonColors.ReturnOuterRectangleColor())))
+                    RibbonControl.DrawRoundRectangle(g, pen, r, 3f);
+
+            Rectangle obszar = new Rectangle(Padding.Left, Padding.Top,
+                Width - Padding.Horizontal, Height - Padding.Vertical);
+            Rectangle obszarTekstu = obszar;
+
+            Image obraz = Image;
+            if (obraz != null)
+            {
+                Size rozmiar = obraz.Size;
+                if (rozmiar.Width > obszar.Width || rozmiar.Height > obszar.Height)
+                {
+                    float skala = Math.Min((float)obszar.Width / rozmiar.Width, (float)obszar.Height / rozmiar.Height);
+                    rozmiar = new Size(Math.Max(1, (int)(rozmiar.Width * skala)), Math.Max(1, (int)(rozmiar.Height * skala)));
+                }
+                Rectangle obszarObrazu = Wyrownaj(obszar, rozmiar, ImageAlign);
+                if (Enabled)
+                    g.DrawImage(obraz, obszarObrazu);
+                else
+                    using (Bitmap kopia = new Bitmap(obraz, rozmiar))
+                        ControlPaint.DrawImageDisabled(g, kopia, obszarObrazu.X, obszarObrazu.Y, Color.Transparent);
+
+                // The text takes the space the image leaves, on the side away from the image.
+                switch (ImageAlign)
+                {
+                    case ContentAlignment.TopLeft:
+                    case ContentAlignment.TopCenter:
+                    case ContentAlignment.TopRight:
+                        obszarTekstu = Rectangle.FromLTRB(obszar.Left, obszarObrazu.Bottom + 1, obszar.Right, obszar.Bottom);
+                        break;
+                    case ContentAlignment.BottomLeft:
+                    case ContentAlignment.BottomCenter:
+                    case ContentAlignment.BottomRight:
+                        obszarTekstu = Rectangle.FromLTRB(obszar.Left, obszar.Top, obszar.Right, obszarObrazu.Top - 1);
+                        break;
+                    case ContentAlignment.MiddleLeft:
+                        obszarTekstu = Rectangle.FromLTRB(obszarObrazu.Right + 2, obszar.Top, obszar.Right, obszar.Bottom);
+                        break;
+                    case ContentAlignment.MiddleRight:
+                        obszarTekstu = Rectangle.FromLTRB(obszar.Left, obszar.Top, obszarObrazu.Left - 2, obszar.Bottom);
+                        break;
+                }
+            }
+
+            if (!string.IsNullOrEmpty(Text) && obszarTekstu.Width > 0 && obszarTekstu.Height > 0)
+            {
+                TextFormatFlags flagi = TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
+                switch (TextAlign)
+                {
+                    case ContentAlignment.TopLeft: flagi |= TextFormatFlags.Top | TextFormatFlags.Left; break;
+                    case ContentAlignment.TopCenter: flagi |= TextFormatFlags.Top | TextFormatFlags.HorizontalCenter; break;
+                    case ContentAlignment.TopRight: flagi |= TextFormatFlags.Top | TextFormatFlags.Right; break;
+                    case ContentAlignment.MiddleLeft: flagi |= TextFormatFlags.VerticalCenter | TextFormatFlags.Left; break;
+                    case ContentAlignment.MiddleCenter: flagi |= TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter; break;
+                    case ContentAlignment.MiddleRight: flagi |= TextFormatFlags.VerticalCenter | TextFormatFlags.Right; break;
+                    case ContentAlignment.BottomLeft: flagi |= TextFormatFlags.Bottom | TextFormatFlags.Left; break;
+                    case ContentAlignment.BottomCenter: flagi |= TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter; break;
+                    default: flagi |= TextFormatFlags.Bottom | TextFormatFlags.Right; break;
+                }
+                TextRenderer.DrawText(g, Text, Font, obszarTekstu, Enabled ? ForeColor : SystemColors.GrayText, flagi);
+            }
+        }
+
+        /// <summary>
+        /// Places a rectangle of the given size inside the area by the alignment.
+        /// </summary>
+        internal static Rectangle Wyrownaj(Rectangle obszar, Size rozmiar, ContentAlignment wyrownanie)
+        {
+            int x, y;
+            switch (wyrownanie)
+            {
+                case ContentAlignment.TopLeft:
+                case ContentAlignment.MiddleLeft:
+                case ContentAlignment.BottomLeft:
+                    x = obszar.Left;
+                    break;
+                case ContentAlignment.TopRight:
+                case ContentAlignment.MiddleRight:
+                case ContentAlignment.BottomRight:
+                    x = obszar.Right - rozmiar.Width;
+                    break;
+                default:
+                    x = obszar.Left + (obszar.Width - rozmiar.Width) / 2;
+                    break;
+            }
+            switch (wyrownanie)
+            {
+                case ContentAlignment.TopLeft:
+                case ContentAlignment.TopCenter:
+                case ContentAlignment.TopRight:
+                    y = obszar.Top;
+                    break;
+                case ContentAlignment.BottomLeft:
+                case ContentAlignment.BottomCenter:
+                case ContentAlignment.BottomRight:
+                    y = obszar.Bottom - rozmiar.Height;
+                    break;
+                default:
+                    y = obszar.Top + (obszar.Height - rozmiar.Height) / 2;
+                    break;
+            }
+            return new Rectangle(new Point(x, y), rozmiar);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for the mRibbon library's RibbonPopup: a borderless form shown under (or at) the
+// control that opens it, hiding itself when it loses focus.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace mRibbon
+{
+    public class RibbonPopup : Form
+    {
+        /// <summary>
+        /// The control the popup was opened from (null when opened at a point).
+        /// </summary>
+        protected Control kontrolkaKotwiczaca;
+
+        private bool _ukrywajPoUtracieFokusu;
+
+        public RibbonPopup()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+        }
+
+        /// <summary>
+        /// While true the popup stays shown when it loses focus (for example to a file dialog).
+        /// </summary>
+        public bool LockHide { get; set; }
+
+        /// <summary>
+        /// Shows the popup just below the given control.
+        /// </summary>
+        /// <param name="kontrolka">Control the popup hangs from.</param>
+        /// <param name="ukrywajPoUtracieFokusu">True hides the popup when it loses focus.</param>
+        public void Popup(Control kontrolka, bool ukrywajPoUtracieFokusu)
+        {
+            kontrolkaKotwiczaca = kontrolka;
+            Form wlasciciel = kontrolka.FindForm();
+            if (wlasciciel != null && wlasciciel != this && wlasciciel.TopLevel && !wlasciciel.IsMdiChild)
+                Owner = wlasciciel;
+            Pokaz(kontrolka.PointToScreen(new Point(0, kontrolka.Height)), ukrywajPoUtracieFokusu);
+        }
+
+        /// <summary>
+        /// Shows the popup with its top-left corner at the given screen point.
+        /// </summary>
+        public void Popup(Point punkt, bool ukrywajPoUtracieFokusu)
+        {
+            kontrolkaKotwiczaca = null;
+            Pokaz(punkt, ukrywajPoUtracieFokusu);
+        }
+
+        private void Pokaz(Point punkt, bool ukrywajPoUtracieFokusu)
+        {
+            _ukrywajPoUtracieFokusu = ukrywajPoUtracieFokusu;
+            // Kept on the screen the point is on.
+            Rectangle ekran = Screen.FromPoint(punkt).WorkingArea;
+            punkt.X = Math.Max(ekran.Left, Math.Min(punkt.X, ekran.Right - Width));
+            punkt.Y = Math.Max(ekran.Top, Math.Min(punkt.Y, ekran.Bottom - Height));
+            Location = punkt;
+            Show();
+            Activate();
+        }
+
+        protected override void OnDeactivate(EventArgs e)
+        {
+            base.OnDeactivate(e);
+            if (_ukrywajPoUtracieFokusu && !LockHide && !IsDisposed)
+                Hide();
+        }
+    }
+}
