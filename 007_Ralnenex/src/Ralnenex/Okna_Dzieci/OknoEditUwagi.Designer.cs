@@ -1,3 +1,4 @@
+using mRibbon;
 namespace RalneNex.Okna_Dzieci
 {
     partial class OknoEditUwagi
