@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    /// <summary>
+    /// The backup program (004 BelsaRen): packing the data folder and unpacking it back, and the
+    /// start-up argument rules of its Main.
+    /// </summary>
+    public class BackupTests : IDisposable
+    {
+        private readonly string _katalog;
+
+        public BackupTests()
+        {
+            _katalog = Path.Combine(Path.GetTempPath(), "BackupTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_katalog);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_katalog, true);
+        }
+
+        [Fact]
+        public void BackupOfTheDataFolderRestoresAChangedFile()
+        {
+            string dane = Path.Combine(_katalog, "Data");
+            Directory.CreateDirectory(Path.Combine(dane, "Protokoly"));
+            File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "ustawienia");
+            File.WriteAllText(Path.Combine(dane, "Protokoly", "hala.dsl4"), "protokol");
+            string kopia = Path.Combine(_katalog, "kopia.pe4b");
+
+            var pasek = new VistaStyleProgressBar.ProgressBar();
+            var backup = new DraviNex.Backup(dane, ref pasek, 6);
+
+            Assert.True(backup.MakeBackupFolder(kopia));
+            // Entries are stored by file name only, so the subfolder's file sits at the top.
+            using (var zip = new ZipFile(kopia))
+            {
+                Assert.NotNull(zip.GetEntry("Settings.mdb"));
+                Assert.NotNull(zip.GetEntry("hala.dsl4"));
+                Assert.Equal(2, zip.Count);
+            }
+
+            File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "zmienione");
+            Assert.True(backup.LoadFromBackup(kopia));
+
+            Assert.Equal("ustawienia", File.ReadAllText(Path.Combine(dane, "Settings.mdb")));
+            Assert.Equal("protokol", File.ReadAllText(Path.Combine(dane, "hala.dsl4")));
+            Assert.Equal(pasek.MaxValue, pasek.Value);
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("/nie/ma/takiego/katalogu")]
+        public void MainWithoutAnExistingDataFolderReturnsWithoutAWindow(string katalogDanych)
+        {
+            string[] args = katalogDanych == null ? new string[0] : new[] { katalogDanych };
+            MethodInfo main = typeof(BelsaRen.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            // Main runs on its own STA thread: had it shown the form, Application.Run would keep
+            // the thread from ending.
+            var watek = new Thread(() => main.Invoke(null, new object[] { args }));
+            watek.SetApartmentState(ApartmentState.STA);
+            watek.IsBackground = true;
+            watek.Start();
+
+            Assert.True(watek.Join(TimeSpan.FromSeconds(20)));
+            Assert.Empty(Application.OpenForms);
+        }
+    }
+}
