@@ -27,7 +27,6 @@ namespace mRibbon
         {
             BackColor = Color.Transparent;
             _contexMenu = new ContextMenuStrip();
-            _contexMenu.ItemClicked += new ToolStripItemClickedEventHandler(ContexMenu_ItemClicked);
             _contexMenu.ItemAdded += new ToolStripItemEventHandler(ContexMenu_ItemAdded);
             _contexMenu.Opening += new System.ComponentModel.CancelEventHandler(ContexMenu_Opening);
 
@@ -87,14 +86,15 @@ namespace mRibbon
 
         private void ContexMenu_ItemAdded(object sender, ToolStripItemEventArgs e)
         {
+            e.Item.Click += new EventHandler(Element_Click);
             if (ChangeMainButton && _wybranyElement == null)
                 UstawGlownyPrzycisk(e.Item);
         }
 
-        private void ContexMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void Element_Click(object sender, EventArgs e)
         {
             if (ChangeMainButton)
-                UstawGlownyPrzycisk(e.ClickedItem);
+                UstawGlownyPrzycisk((ToolStripItem)sender);
         }
 
         private void ContexMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
