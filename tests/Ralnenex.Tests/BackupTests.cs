@@ -1,3 +1,4 @@
+extern alias BelsaRenExe;
 using System;
 using System.IO;
 using System.Reflection;
@@ -37,7 +38,7 @@ namespace Ralnenex.Tests
             string kopia = Path.Combine(_katalog, "kopia.pe4b");
 
             var pasek = new VistaStyleProgressBar.ProgressBar();
-            var backup = new DraviNex.Backup(dane, ref pasek, 6);
+            var backup = new BelsaRenExe::DraviNex.Backup(dane, ref pasek, 6);
 
             Assert.True(backup.MakeBackupFolder(kopia));
             // Entries are stored by file name only, so the subfolder's file sits at the top.
@@ -62,7 +63,7 @@ namespace Ralnenex.Tests
         public void MainWithoutAnExistingDataFolderReturnsWithoutAWindow(string katalogDanych)
         {
             string[] args = katalogDanych == null ? new string[0] : new[] { katalogDanych };
-            MethodInfo main = typeof(BelsaRen.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo main = typeof(BelsaRenExe::BelsaRen.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             // Main runs on its own STA thread: had it shown the form, Application.Run would keep
             // the thread from ending.
             var watek = new Thread(() => main.Invoke(null, new object[] { args }));
