@@ -1,0 +1,48 @@
+// Stand-in for System.Data.OleDb (Microsoft Jet OLE DB provider): OleDbType and OleDbSchemaGuid,
+// the values the program uses. The engine behind the stand-in is SQLite (see JetSql.cs).
+using System;
+
+namespace System.Data.OleDb
+{
+    /// <summary>
+    /// Typy parametrów OLE DB; wartości jak w System.Data.OleDb (DATA_TYPE w schemacie kolumn).
+    /// </summary>
+    public enum OleDbType
+    {
+        Empty = 0,
+        SmallInt = 2,
+        Integer = 3,
+        Single = 4,
+        Double = 5,
+        Currency = 6,
+        Date = 7,
+        Boolean = 11,
+        Variant = 12,
+        Decimal = 14,
+        TinyInt = 16,
+        UnsignedTinyInt = 17,
+        BigInt = 20,
+        Binary = 128,
+        Char = 129,
+        WChar = 130,
+        Numeric = 131,
+        DBDate = 133,
+        DBTime = 134,
+        DBTimeStamp = 135,
+        VarChar = 200,
+        LongVarChar = 201,
+        VarWChar = 202,
+        LongVarWChar = 203,
+        VarBinary = 204,
+        LongVarBinary = 205
+    }
+
+    /// <summary>
+    /// Schematy, o które program pyta GetOleDbSchemaTable.
+    /// </summary>
+    public sealed class OleDbSchemaGuid
+    {
+        public static readonly Guid Tables = new Guid("c8b52229-5cf3-11ce-ade5-00aa0044773d");
+        public static readonly Guid Columns = new Guid("c8b52214-5cf3-11ce-ade5-00aa0044773d");
+    }
+}
