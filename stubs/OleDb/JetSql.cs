@@ -146,7 +146,8 @@ namespace System.Data.OleDb
                     char koniec = c == '`' ? '`' : ']';
                     int k = sql.IndexOf(koniec, i + 1);
                     if (k < 0) k = sql.Length - 1;
-                    string nazwa = sql.Substring(i + 1, k - i - 1);
+                    // Jet pomija spacje na końcu nazwy (`GRU_Nazwa `).
+                    string nazwa = sql.Substring(i + 1, k - i - 1).TrimEnd();
                     i = k + 1;
                     if (nazwa.StartsWith("@"))
                         tokeny.Add(new Token(Rodzaj.Parametr, nazwa));
