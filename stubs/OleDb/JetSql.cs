@@ -355,29 +355,19 @@ namespace System.Data.OleDb
             switch (typ.Value)
             {
                 case OleDbType.Integer:
-                case OleDbType.SmallInt:
-                case OleDbType.TinyInt:
-                case OleDbType.UnsignedTinyInt:
-                case OleDbType.BigInt:
                     return Convert.ToInt32(wartosc, kultura);
                 case OleDbType.Double:
-                case OleDbType.Single:
-                case OleDbType.Currency:
-                case OleDbType.Decimal:
-                case OleDbType.Numeric:
                     return Convert.ToDouble(wartosc, kultura);
                 case OleDbType.Boolean:
                     return Convert.ToBoolean(wartosc, kultura) ? 1 : 0;
                 case OleDbType.DBDate:
                     return Convert.ToDateTime(wartosc, kultura).Date.ToString(FormatDaty, CultureInfo.InvariantCulture);
                 case OleDbType.Date:
-                case OleDbType.DBTimeStamp:
                     return Convert.ToDateTime(wartosc, kultura).ToString(FormatDaty, CultureInfo.InvariantCulture);
                 case OleDbType.DBTime:
                     TimeSpan czas = wartosc is TimeSpan ? (TimeSpan)wartosc : Convert.ToDateTime(wartosc, kultura).TimeOfDay;
                     return new DateTime(1899, 12, 30).Add(czas).ToString(FormatDaty, CultureInfo.InvariantCulture);
                 case OleDbType.Binary:
-                case OleDbType.VarBinary:
                 case OleDbType.LongVarBinary:
                     return wartosc;
                 default:

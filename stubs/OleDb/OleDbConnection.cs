@@ -13,19 +13,9 @@ namespace System.Data.OleDb
         private SqliteConnection _sqlite;
         internal OleDbTransaction AktywnaTransakcja;
 
-        public OleDbConnection()
-        {
-        }
-
         public OleDbConnection(string connectionString)
         {
             _connectionString = connectionString;
-        }
-
-        public string ConnectionString
-        {
-            get { return _connectionString; }
-            set { _connectionString = value; }
         }
 
         public ConnectionState State

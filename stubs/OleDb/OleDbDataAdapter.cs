@@ -76,17 +76,6 @@ namespace System.Data.OleDb
             return liczba;
         }
 
-        public int Fill(DataSet dataSet)
-        {
-            return Fill(dataSet, "Table");
-        }
-
-        public int Fill(DataSet dataSet, string srcTable)
-        {
-            DataTable tabela = dataSet.Tables.Contains(srcTable) ? dataSet.Tables[srcTable] : dataSet.Tables.Add(srcTable);
-            return Fill(tabela);
-        }
-
         /// <summary>
         /// Zapisuje zmiany tabeli wiersz po wierszu; zwraca liczbę zmienionych wierszy w bazie.
         /// </summary>

@@ -22,16 +22,6 @@ namespace System.Data.OleDb
             get { return _czytnik.FieldCount; }
         }
 
-        public bool HasRows
-        {
-            get { return _czytnik.HasRows; }
-        }
-
-        public bool IsClosed
-        {
-            get { return _czytnik == null; }
-        }
-
         public bool Read()
         {
             _jestWiersz = _czytnik.Read();
@@ -72,11 +62,6 @@ namespace System.Data.OleDb
             if (_czytnik.IsDBNull(ordinal))
                 return DBNull.Value;
             return JetSql.WartoscJet(_czytnik.GetValue(ordinal));
-        }
-
-        public bool IsDBNull(int ordinal)
-        {
-            return _czytnik.IsDBNull(ordinal);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for System.Data.OleDb (Microsoft Jet OLE DB provider): OleDbType and OleDbSchemaGuid,
-// the values the program uses. The engine behind the stand-in is SQLite (see JetSql.cs).
+// the values the program (and the schema of columns) uses. The engine behind the stand-in is SQLite (see JetSql.cs).
 using System;
 
 namespace System.Data.OleDb
@@ -9,31 +9,18 @@ namespace System.Data.OleDb
     /// </summary>
     public enum OleDbType
     {
-        Empty = 0,
-        SmallInt = 2,
         Integer = 3,
-        Single = 4,
         Double = 5,
-        Currency = 6,
         Date = 7,
         Boolean = 11,
-        Variant = 12,
-        Decimal = 14,
-        TinyInt = 16,
-        UnsignedTinyInt = 17,
-        BigInt = 20,
         Binary = 128,
-        Char = 129,
         WChar = 130,
-        Numeric = 131,
         DBDate = 133,
         DBTime = 134,
-        DBTimeStamp = 135,
         VarChar = 200,
         LongVarChar = 201,
         VarWChar = 202,
         LongVarWChar = 203,
-        VarBinary = 204,
         LongVarBinary = 205
     }
 

@@ -11,10 +11,6 @@ namespace System.Data.OleDb
         private OleDbType _oleDbType = OleDbType.VarWChar;
         private bool _typUstawiony;
 
-        public OleDbParameter()
-        {
-        }
-
         public OleDbParameter(string name, object value)
         {
             ParameterName = name;
