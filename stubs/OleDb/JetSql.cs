@@ -146,8 +146,7 @@ namespace System.Data.OleDb
                     char koniec = c == '`' ? '`' : ']';
                     int k = sql.IndexOf(koniec, i + 1);
                     if (k < 0) k = sql.Length - 1;
-                    // Jet pomija spacje na końcu nazwy (`GRU_Nazwa `).
-                    string nazwa = sql.Substring(i + 1, k - i - 1).TrimEnd();
+                    string nazwa = sql.Substring(i + 1, k - i - 1);
                     i = k + 1;
                     if (nazwa.StartsWith("@"))
                         tokeny.Add(new Token(Rodzaj.Parametr, nazwa));
@@ -218,6 +217,11 @@ namespace System.Data.OleDb
             List<string> wynik = new List<string>();
             int a = Nastepny(t, -1);
             int b = Nastepny(t, a);
+            // Poza DDL Jet pomija spacje na końcu nazwy (`GRU_Nazwa `).
+            if (!(t[a].Jest("CREATE") || t[a].Jest("ALTER")))
+                for (int i = 0; i < t.Count; i++)
+                    if (t[i].Rodzaj == Rodzaj.Nazwa)
+                        t[i] = new Token(Rodzaj.Nazwa, "`" + t[i].Tekst.Trim('`').TrimEnd() + "`");
             if (b >= 0 && t[a].Jest("CREATE") && t[b].Jest("TABLE"))
             {
                 int otwarcie = t.FindIndex(x => x.Rodzaj == Rodzaj.Znak && x.Tekst == "(");
@@ -310,12 +314,12 @@ namespace System.Data.OleDb
                 case "CHAR":
                 case "TEXT":
                 case "NVARCHAR":
-                case "STRING":
                     return poczatek + t[typ].Tekst + dlugosc + " COLLATE NOCASE" + reszta;
+                case "STRING":
                 case "MEMO":
                 case "LONGTEXT":
                 case "NOTE":
-                    return poczatek + "TEXT COLLATE NOCASE" + reszta;
+                    return poczatek + "TEXT" + dlugosc + " COLLATE NOCASE" + reszta;
                 case "LONGBINARY":
                 case "OLEOBJECT":
                 case "IMAGE":
