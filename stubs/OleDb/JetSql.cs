@@ -516,7 +516,10 @@ namespace System.Data.OleDb
             }
         }
 
-        /// <summary>Int: część całkowita w dół; tekst czytany jako liczba w bieżącej kulturze.</summary>
+        /// <summary>
+        /// Int: część całkowita w dół; tekst czytany jako liczba w bieżącej kulturze. Wyjątek w funkcji
+        /// SQLite kończyłby proces, więc co nie jest liczbą daje NULL.
+        /// </summary>
         [SqliteFunction(Name = "INT", Arguments = 1, FuncType = FunctionType.Scalar)]
         private class JetInt : SqliteFunction
         {
@@ -532,8 +535,10 @@ namespace System.Data.OleDb
                         && !double.TryParse((string)a, NumberStyles.Float, CultureInfo.InvariantCulture, out liczba))
                         return null;
                 }
-                else
+                else if (a is long || a is double)
                     liczba = Convert.ToDouble(a, CultureInfo.InvariantCulture);
+                else
+                    return null;
                 return (long)Math.Floor(liczba);
             }
         }
