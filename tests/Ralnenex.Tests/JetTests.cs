@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using OknoZabezpieczenv2;
 using RalneNex.Okno_Glowne;
 using Xunit;
 
@@ -15,7 +14,7 @@ public class JetTests
     /// <summary>
     /// Nowy katalog z kopią Data\ programu; zwraca ścieżkę z separatorem na końcu.
     /// </summary>
-    private static string KatalogTestu()
+    internal static string KatalogTestu()
     {
         string zrodlo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
         string katalog = Path.Combine(Path.GetTempPath(), "jet_" + Guid.NewGuid().ToString("N"));
@@ -66,57 +65,6 @@ public class JetTests
             Assert.True(baza.DodajMiernik("Sonel", "MIERNIK ŁĄCZNOŚCI", "ŻÓŁW-1", "4321"));
             Assert.Equal("4321", baza.GetPinToMeter("żółw-1"));
             Assert.Equal(1, baza.DajMierniki("łączności").Rows.Count);
-        }
-    }
-
-    [Fact]
-    public void WycofanieTransakcjiBazyZabezpieczen()
-    {
-        BazaFusesMDBv2 baza = new BazaFusesMDBv2(KatalogTestu() + "Data" + Path.DirectorySeparatorChar + "Fuses.mdb", false);
-        baza.BeginTransaction();
-        Assert.NotEqual("", baza.SaveFuse("gG 16"));
-        Assert.True(baza.RollBackTransaction());
-        Assert.Equal("", baza.GetFuseId("gG 16"));
-        // Po wycofaniu transakcja nie ma połączenia, więc drugiego wycofania nie ma.
-        Assert.False(baza.RollBackTransaction());
-    }
-
-    [Fact]
-    public void UstawieniaDomyslneZapisaneIOdczytane()
-    {
-        Program.KatalogRoboczy = KatalogTestu().TrimEnd(Path.DirectorySeparatorChar);
-        using (DefaultSettings ustawienia = new DefaultSettings())
-        {
-            Assert.True(ustawienia.InsertDane("UwagiOgledziny", "brak uwag"));
-            Assert.True(ustawienia.InsertOgledziny(1, "Stan osłon", "pozytywna"));
-            Assert.Equal("brak uwag", ustawienia.GetDane("UwagiOgledziny"));
-            Assert.Equal("Stan osłon", ustawienia.GetOgledziny().Rows[0]["R00_Name"]);
-        }
-    }
-
-    [Fact]
-    public void CofniecieDodaniaRaportuDoProtokolu()
-    {
-        string katalog = KatalogTestu();
-        string plik = katalog + "protokol.dsl4";
-        File.Copy(katalog + "Data" + Path.DirectorySeparatorChar + "protocol.mdb", plik);
-        Program.lang = new Lang(katalog + "Data" + Path.DirectorySeparatorChar + "lang.xml");
-        Program.OpcjeKolumn = new Napisy(katalog + "Data" + Path.DirectorySeparatorChar + "ColumnsSetup_default.xml", false);
-
-        Protokol protokol = new Protokol(plik, false, false);
-        try
-        {
-            Assert.Contains(EnumRaportow.TITLE, protokol.ListaRaportow);
-            Assert.True(protokol.UtworzNowyRaport(EnumRaportow.R01, true));
-            protokol.WyliczTabele();
-            Assert.Contains(EnumRaportow.R01, protokol.ListaRaportow);
-
-            protokol.Cofnij();
-            Assert.DoesNotContain(EnumRaportow.R01, protokol.ListaRaportow);
-        }
-        finally
-        {
-            protokol.Close(false, null);
         }
     }
 }
