@@ -59,7 +59,7 @@ namespace System.Data.OleDb
             if (string.IsNullOrEmpty(plik))
                 throw new OleDbException("Could not find installable ISAM.", OleDbException.E_FAIL, null);
 
-            plik = plik.Replace('\\', '/');
+            plik = PlikNaDysku(plik.Replace('\\', '/'));
             if (!excel && !File.Exists(plik))
                 throw new OleDbException("Could not find file '" + plik + "'.", OleDbException.E_FAIL, null);
 
@@ -75,6 +75,28 @@ namespace System.Data.OleDb
                 throw OleDbException.Z(ex);
             }
             _sqlite = sqlite;
+        }
+
+        /// <summary>
+        /// Nazwa pliku jak na dysku: Jet (Windows) otwiera plik bez względu na wielkość liter, a SQLite
+        /// pod inną wielkością liter założyłby nowy, pusty plik.
+        /// </summary>
+        private static string PlikNaDysku(string plik)
+        {
+            string katalog = Path.GetDirectoryName(plik);
+            if (string.IsNullOrEmpty(katalog) || !Directory.Exists(katalog))
+                return plik;
+            string nazwa = Path.GetFileName(plik);
+            string inna = null;
+            foreach (string istniejacy in Directory.GetFiles(katalog))
+            {
+                string nazwaIstniejacego = Path.GetFileName(istniejacy);
+                if (nazwaIstniejacego == nazwa)
+                    return plik;
+                if (string.Equals(nazwaIstniejacego, nazwa, StringComparison.OrdinalIgnoreCase))
+                    inna = Path.Combine(katalog, nazwaIstniejacego);
+            }
+            return inna ?? plik;
         }
 
         /// <summary>
