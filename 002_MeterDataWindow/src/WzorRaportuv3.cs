@@ -10,7 +10,6 @@ using Wydruk;
 using RalneNex;
 using RalneNex.Wydruk;
 
-using Rdl = MeterDataWindow.Raporty.Schemas.v2_0.Schemas;
 
 
 using System.Drawing;
@@ -136,7 +135,7 @@ internal class WzorRaportuv3 {
     /// during this build sees these values. Returns null when the built report is null. Any
     /// exception is logged and the application is shut down.
     /// </summary>
-    public static MemoryStream Tworz(XmlSerializer _serializer, Rdl.EnumOrientacja orientacja, bool _BlackAndWhite) {
+    public static MemoryStream Tworz(XmlSerializer _serializer, EnumOrientacja orientacja, bool _BlackAndWhite) {
         MemoryStream str = new MemoryStream();
         try {
             WzorRaportuv3 wz = new WzorRaportuv3();
@@ -162,7 +161,7 @@ internal class WzorRaportuv3 {
     /// <summary>
     /// Tworzy zawartosc pojedynczego raportu
     /// </summary>
-    public virtual Rdl.Report BudujRaport(Rdl.EnumOrientacja orientacja) {
+    public virtual Rdl.Report BudujRaport(EnumOrientacja orientacja) {
 
         // Dimensions must be set before the converter is created, because the converter's size
         // comes from the static maximum element sizes.
@@ -177,7 +176,7 @@ internal class WzorRaportuv3 {
     /// Ustawia wymiary
     /// </summary>
     /// <param name="orientacja"></param>
-    public virtual void UstawWymiary(Rdl.EnumOrientacja orientacja) {
+    public virtual void UstawWymiary(EnumOrientacja orientacja) {
         szerokosc_strony = StaleRaportu.szerokosc_strony(orientacja);
         wysokosc_strony = StaleRaportu.wysokosc_strony(orientacja);
         margines_top = StaleRaportu.margines_top(orientacja);

@@ -102,7 +102,7 @@ namespace RalneNex.Wydruk {
         /// Sprawdzenie czy pomiar sie zmiesci w przewidzianej nam szerokosci
         /// </summary>
         /// <returns></returns>
-        public override RdlReport BudujRaport(EnumOrientacja orientacja) {
+        public override Rdl.Report BudujRaport(EnumOrientacja orientacja) {
             orientacja_strony = orientacja;
             UstawWymiary(orientacja);            
             if (!SprawdzTabeleCzySieMieszcza()) {
