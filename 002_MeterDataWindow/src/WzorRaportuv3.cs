@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Wydruk;
 using RalneNex;
 using RalneNex.Wydruk;
 
@@ -16,7 +15,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Drawing.Imaging;
-using PE_User;
 
 internal class WzorRaportuv3 {
     #region ~STATIC METHOD~

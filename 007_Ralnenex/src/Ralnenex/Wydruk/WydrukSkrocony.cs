@@ -1,5 +1,4 @@
 using Ascend.Windows.Forms;
-using Ascend.Windows.Forms.db;
 using Rdl;
 using RalneNex;
 using RalneNex.Wydruk;
