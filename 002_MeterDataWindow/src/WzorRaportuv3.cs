@@ -64,7 +64,7 @@ internal class WzorRaportuv3 {
     /// Every read of this property advances the counter. Reading it twice, as the cell textboxes do
     /// for their name and value, gives two different numbers.
     /// </summary>
-    protected string Numeracja_Komorek {
+    protected static string Numeracja_Komorek {
         get {
             int nr = numeracja;
             numeracja++;

@@ -73,7 +73,7 @@ public static class StaleRaportu {
     /// </summary>
     public static int szerokosc_strony(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_szerokosc_strony;
         } else {
             return poziomo_szerokosc_strony;
@@ -82,7 +82,7 @@ public static class StaleRaportu {
 
     public static int wysokosc_strony(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_wysokosc_strony;
         } else {
             return poziomo_wysokosc_strony;
@@ -91,7 +91,7 @@ public static class StaleRaportu {
 
     public static int margines_top(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_margines_top;
         } else {
             return poziomo_margines_top;
@@ -100,7 +100,7 @@ public static class StaleRaportu {
 
     public static int margines_left(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_margines_left;
         } else {
             return poziomo_margines_left;
@@ -109,7 +109,7 @@ public static class StaleRaportu {
 
     public static int margines_right(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_margines_right;
         } else {
             return poziomo_margines_right;
@@ -118,7 +118,7 @@ public static class StaleRaportu {
 
     public static int margines_bottom(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_margines_bottom;
         } else {
             return poziomo_margines_bottom;
@@ -127,7 +127,7 @@ public static class StaleRaportu {
 
     public static int szerokosc_max_elementu(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_szerokosc_max_elementu;
         } else {
             return poziomo_szerokosc_max_elementu;
@@ -136,7 +136,7 @@ public static class StaleRaportu {
 
     public static int wysokosc_max_elementu(EnumOrientacja orientacja) {
         //czy orientacja pionowa
-        if(orientacja == EnumOrientacja.pionowo) {
+        if(orientacja == EnumOrientacja.Pionowa) {
             return pionowo_wysokosc_max_elementu;
         } else {
             return poziomo_wysokosc_max_elementu;

@@ -92,13 +92,13 @@ namespace RalneNex.Wydruk
                     /// <summary>
                     /// Stworzenie elementu na raport
                     /// </summary>
-                    object[] obiekty = new object[]{
+                    object[] obiekty_logo = new object[]{
                     this.CreateImage("LOGO",left_logo, 0,szerokosc_logo_na_raporcie - odstep_logo - left_logo , wysokosc_logo, Styl.ZrobStyl())
                                                    };
                     int left_wszystko = WzorRaportuv3.szerokosc_max_elementu;
                     if (prawa_strona) lista_obiektow.Add(
                         this.CreateRectangle(
-                            this.CreateRectangleItems(obiekty),
+                            this.CreateRectangleItems(obiekty_logo),
                             left_wszystko - szerokosc_logo_na_raporcie + odstep_logo,
                             WzorRaportuv3.Top,
                             szerokosc_logo_na_raporcie - odstep_logo-1,//ja+-2mm szerokosci
@@ -107,7 +107,7 @@ namespace RalneNex.Wydruk
                             false));
                     else lista_obiektow.Add(
                         this.CreateRectangle(
-                            this.CreateRectangleItems(obiekty),
+                            this.CreateRectangleItems(obiekty_logo),
                             odstep_logo,
                             WzorRaportuv3.Top,
                             WzorRaportuv3.szerokosc_max_elementu / ile_kolumn-odstep_logo,
