@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
+using System.Xml.Serialization;
+using Microsoft.Reporting.WinForms;
+
+namespace RalneNex.Wydruk
+{
+    /// <summary>
+    /// Podglad calego protokolu: po pokazaniu okna buduje wybrane strony (RDL z klas Strona* i
+    /// WzorStrony*), renderuje je przez LocalReport do obrazow stron i pokazuje je w podgladzie;
+    /// drukarka i PDF z RibbonPrintPreviewDialog korzystaja z tych samych obrazow.
+    /// </summary>
+    class WholePagePrintPreview : RibbonPrintPreviewDialog
+    {
+        public event Action<int> StatusStartGenerate;
+        public event Action StatusUpdateValue;
+        public event Action StatusStopGenerate;
+
+        private ReportPrintOptions opcje;
+        /// <summary>
+        /// Obrazy kolejnych stron wydruku, w kolejnosci druku.
+        /// </summary>
+        private List<Image> strony = new List<Image>();
+        private int drukowana;
+
+        public WholePagePrintPreview(ReportPrintOptions reportOptions)
+        {
+            opcje = reportOptions;
+            Shown += delegate { Generuj(); };
+        }
+
+        /// <summary>
+        /// Kolejnosc: strona tytulowa, spis tresci, raporty (kazdy ze schematami i teoria pomiarow),
+        /// uwagi, podsumowanie. Wydruk skrocony to jeden raport WydrukSkrocony.
+        /// </summary>
+        private void Generuj()
+        {
+            ReportPrintOptions o = opcje;
+            XmlSerializer s = new XmlSerializer(typeof(Rdl.Report));
+            bool bw = o.ReportBlackAndWhitePaper;
+            int osoby = o.TabelaOsoby != null ? o.TabelaOsoby.Rows.Count : 0;
+            int mierniki = o.TabelaMierniki != null ? o.TabelaMierniki.Rows.Count : 0;
+            StatusStartGenerate?.Invoke(o.ReportElementsToPrint.Count + 4);
+            if (o.ReportShortened)
+            {
+                EnumOrientacja orientacja = EnumOrientacja.Pionowa;
+                Dodaj(WydrukSkrocony.Tworz(s, ref orientacja, bw, o.Dane_Title, o.ReportElementsToPrint, o.TabelaMierniki, o.TabelaDaneGlobalne, osoby, mierniki, o), null);
+            }
+            else
+            {
+                if (o.TitleStronaTytulowa)
+                {
+                    Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), o.TabelaListaBadan);
+                }
+                StatusUpdateValue?.Invoke();
+                int miejsceSpisu = strony.Count;
+                // Numery stron w spisie licza strone spisu jako jedna.
+                int przesuniecie = o.ReportSpisTresci ? 2 : 1;
+                List<PotrzebneDoSpisuTresci> spis = new List<PotrzebneDoSpisuTresci>();
+                foreach (ClassPrzekazRaport element in o.ReportElementsToPrint)
+                {
+                    int pierwsza = strony.Count + przesuniecie;
+                    if (Dodaj(WzorStronyRalneNex.Tworz(s, element.orientacja_strony, bw, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, element, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), element.tabela) > 0)
+                    {
+                        spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = element.ktoryRaport, NrStorny = pierwsza });
+                    }
+                    if (o.ReportSchematy && element.schemat_sciezki_do_obrazkow != null && element.schemat_sciezki_do_obrazkow.Count > 0)
+                    {
+                        Dodaj(StronaObrazki.Tworz(s, element.orientacja_strony, bw, element.schemat_sciezki_do_obrazkow, o.Dane_Title), null);
+                    }
+                    // Teoria pomiarow jest tylko dla raportow, ktorych szablon .rdlc jest w programie.
+                    string teoria = Enum.GetName(typeof(EnumRaportow), element.ktoryRaport);
+                    if (o.ReportTeoriaPomiarow && Array.Exists(GetType().Assembly.GetManifestResourceNames(), n => n.Contains(teoria + ".rdlc")))
+                    {
+                        Dodaj(ElemenyTeoriaPomiarow.Tworz(s, teoria, EnumOrientacja.Pionowa, bw), null);
+                    }
+                    StatusUpdateValue?.Invoke();
+                }
+                if (o.ReportUwagi && o.TabelaUwagi != null)
+                {
+                    int pierwsza = strony.Count + przesuniecie;
+                    if (Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), o.TabelaUwagi) > 0)
+                    {
+                        spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.UWAGI, NrStorny = pierwsza });
+                    }
+                }
+                StatusUpdateValue?.Invoke();
+                if (o.SummaryAct || o.SummaryMierniki || o.SummaryOrzeczenie || o.SummaryPerson || o.SummaryStatistics)
+                {
+                    int pierwsza = strony.Count + przesuniecie;
+                    if (Dodaj(StronaPodsumowanie.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, o.SummaryStatistics, o.SummaryAct, o.SummaryMierniki, o.SummaryOrzeczenie, o.SummaryPerson, new ClassPrzekazRaport(EnumRaportow.PODSUMOWANIE, StaleRaportu.SekcjaPodsumowanie, null), o.TabelaMierniki, o.Dane_Title, osoby, mierniki), null) > 0)
+                    {
+                        spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.PODSUMOWANIE, NrStorny = pierwsza });
+                    }
+                }
+                StatusUpdateValue?.Invoke();
+                if (o.ReportSpisTresci)
+                {
+                    int koniec = strony.Count;
+                    int ile = Dodaj(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, bw, spis), null);
+                    List<Image> stronySpisu = strony.GetRange(koniec, ile);
+                    strony.RemoveRange(koniec, ile);
+                    strony.InsertRange(miejsceSpisu, stronySpisu);
+                }
+            }
+            StatusUpdateValue?.Invoke();
+            StatusStopGenerate?.Invoke();
+
+            PrintDocument dokument = new PrintDocument();
+            dokument.BeginPrint += delegate { drukowana = zakres_wydruku == PrintRange.SomePages ? strona_od : 0; };
+            dokument.QueryPageSettings += (sender, e) => e.PageSettings.Landscape = drukowana < strony.Count && strony[drukowana].Width > strony[drukowana].Height;
+            dokument.PrintPage += Dokument_PrintPage;
+            Document = dokument;
+        }
+
+        /// <summary>
+        /// Renderuje jedna definicje raportu (z danymi wszystkich tabel wydruku, pod nazwami
+        /// "DataSet_" + nazwa tabeli) i dopisuje jej strony; zwraca liczbe dopisanych stron.
+        /// </summary>
+        private int Dodaj(MemoryStream rdl, DataTable tabela)
+        {
+            if (rdl == null)
+            {
+                return 0;
+            }
+            rdl.Position = 0;
+            LocalReport raport = new LocalReport();
+            raport.LoadReportDefinition(rdl);
+            Dictionary<string, DataTable> zrodla = new Dictionary<string, DataTable>();
+            foreach (DataTable t in new DataTable[] { opcje.TabelaZalaczniki, opcje.TabelaDaneGlobalne, opcje.TabelaListaBadan, opcje.TabelaUwagi, opcje.TabelaOsoby, opcje.TabelaMierniki, tabela })
+            {
+                if (t != null) zrodla["DataSet_" + t.TableName] = t;
+            }
+            // Statyczne wiersze tabel na DummyDataSet pokazuja sie raz: jeden pusty wiersz.
+            DataTable pusta = new DataTable("DummyDataSet");
+            pusta.Columns.Add("aaaa");
+            pusta.Rows.Add(pusta.NewRow());
+            zrodla["DummyDataSet"] = pusta;
+            foreach (KeyValuePair<string, DataTable> zrodlo in zrodla)
+            {
+                raport.DataSources.Add(new ReportDataSource(zrodlo.Key, zrodlo.Value));
+            }
+            string mime, kodowanie, rozszerzenie;
+            string[] strumienie;
+            Warning[] ostrzezenia;
+            byte[] bajty = raport.Render("Image", null, out mime, out kodowanie, out rozszerzenie, out strumienie, out ostrzezenia);
+            Image obraz = Image.FromStream(new MemoryStream(bajty));
+            // "Image" daje TIFF, jedna klatka na strone.
+            int ile = Array.IndexOf(obraz.FrameDimensionsList, FrameDimension.Page.Guid) >= 0 ? obraz.GetFrameCount(FrameDimension.Page) : 1;
+            for (int i = 0; i < ile; i++)
+            {
+                if (ile > 1) obraz.SelectActiveFrame(FrameDimension.Page, i);
+                strony.Add(new Bitmap(obraz));
+            }
+            return ile;
+        }
+
+        private void Dokument_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            if (drukowana < strony.Count)
+            {
+                e.Graphics.DrawImage(strony[drukowana], e.PageBounds);
+            }
+            drukowana++;
+            int ostatnia = zakres_wydruku == PrintRange.SomePages ? Math.Min(strona_do, strony.Count - 1) : strony.Count - 1;
+            e.HasMorePages = drukowana <= ostatnia;
+        }
+
+        /// <summary>
+        /// Kazda strona jako obraz na osobnej stronie PDF, dopasowany do jej rozmiaru.
+        /// </summary>
+        protected override void FillPdfWithElements(iTextSharp.text.Rectangle pageSize)
+        {
+            foreach (Image strona in strony)
+            {
+                MemoryStream png = new MemoryStream();
+                strona.Save(png, ImageFormat.Png);
+                iTextSharp.text.Image obraz = iTextSharp.text.Image.GetInstance(png.ToArray());
+                obraz.ScaleToFit(pageSize.Width - pdfDoc.LeftMargin - pdfDoc.RightMargin, pageSize.Height - pdfDoc.TopMargin - pdfDoc.BottomMargin);
+                pdfDoc.Add(obraz);
+                pdfDoc.NewPage();
+            }
+        }
+    }
+}
