@@ -79,6 +79,8 @@ using MeterDataWindow;
             print_preview.Rows = 1;
             // With one page in view, StartPage is the page shown.
             print_preview.Columns = 1;
+            // drukowanie tylko gdy w systemie jest drukarka
+            rBDrukuj.Enabled = PrinterSettings.InstalledPrinters.Count > 0;
 
 
             // inicjuję zoom
