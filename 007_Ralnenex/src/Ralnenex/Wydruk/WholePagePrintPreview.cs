@@ -145,19 +145,21 @@ namespace RalneNex.Wydruk
             {
                 raport.DataSources.Add(new ReportDataSource(zrodlo.Key, zrodlo.Value));
             }
-            string mime, kodowanie, rozszerzenie;
-            string[] strumienie;
+            // Renderer obrazow oddaje kazda strone do osobnego strumienia (PNG).
+            List<Stream> strumienie = new List<Stream>();
             Warning[] ostrzezenia;
-            byte[] bajty = raport.Render("Image", null, out mime, out kodowanie, out rozszerzenie, out strumienie, out ostrzezenia);
-            Image obraz = Image.FromStream(new MemoryStream(bajty));
-            // "Image" daje TIFF, jedna klatka na strone.
-            int ile = Array.IndexOf(obraz.FrameDimensionsList, FrameDimension.Page.Guid) >= 0 ? obraz.GetFrameCount(FrameDimension.Page) : 1;
-            for (int i = 0; i < ile; i++)
+            raport.Render("Image", "<DeviceInfo><OutputFormat>PNG</OutputFormat></DeviceInfo>", (nazwa, rozszerzenie, kodowanie, mime, przewijanie) =>
             {
-                if (ile > 1) obraz.SelectActiveFrame(FrameDimension.Page, i);
-                strony.Add(new Bitmap(obraz));
+                Stream strumien = new MemoryStream();
+                strumienie.Add(strumien);
+                return strumien;
+            }, out ostrzezenia);
+            foreach (Stream strumien in strumienie)
+            {
+                strumien.Position = 0;
+                strony.Add(Image.FromStream(strumien));
             }
-            return ile;
+            return strumienie.Count;
         }
 
         private void Dokument_PrintPage(object sender, PrintPageEventArgs e)
