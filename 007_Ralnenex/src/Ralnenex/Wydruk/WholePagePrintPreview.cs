@@ -49,13 +49,13 @@ namespace RalneNex.Wydruk
             if (o.ReportShortened)
             {
                 EnumOrientacja orientacja = EnumOrientacja.Pionowa;
-                Dodaj(WydrukSkrocony.Tworz(s, ref orientacja, bw, o.Dane_Title, o.ReportElementsToPrint, o.TabelaMierniki, o.TabelaDaneGlobalne, osoby, mierniki, o), null);
+                Dodaj(WydrukSkrocony.Tworz(s, ref orientacja, bw, o.Dane_Title, o.ReportElementsToPrint, o.TabelaMierniki, o.TabelaDaneGlobalne, osoby, mierniki, o));
             }
             else
             {
                 if (o.TitleStronaTytulowa)
                 {
-                    Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), o.TabelaListaBadan);
+                    Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o));
                 }
                 StatusUpdateValue?.Invoke();
                 int miejsceSpisu = strony.Count;
@@ -65,26 +65,26 @@ namespace RalneNex.Wydruk
                 foreach (ClassPrzekazRaport element in o.ReportElementsToPrint)
                 {
                     int pierwsza = strony.Count + przesuniecie;
-                    if (Dodaj(WzorStronyRalneNex.Tworz(s, element.orientacja_strony, bw, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, element, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), element.tabela) > 0)
+                    if (Dodaj(WzorStronyRalneNex.Tworz(s, element.orientacja_strony, bw, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, element, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o)) > 0)
                     {
                         spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = element.ktoryRaport, NrStorny = pierwsza });
                     }
                     if (o.ReportSchematy && element.schemat_sciezki_do_obrazkow != null && element.schemat_sciezki_do_obrazkow.Count > 0)
                     {
-                        Dodaj(StronaObrazki.Tworz(s, element.orientacja_strony, bw, element.schemat_sciezki_do_obrazkow, o.Dane_Title), null);
+                        Dodaj(StronaObrazki.Tworz(s, element.orientacja_strony, bw, element.schemat_sciezki_do_obrazkow, o.Dane_Title));
                     }
                     // Teoria pomiarow jest tylko dla raportow, ktorych szablon .rdlc jest w programie.
                     string teoria = Enum.GetName(typeof(EnumRaportow), element.ktoryRaport);
                     if (o.ReportTeoriaPomiarow && Array.Exists(GetType().Assembly.GetManifestResourceNames(), n => n.Contains(teoria + ".rdlc")))
                     {
-                        Dodaj(ElemenyTeoriaPomiarow.Tworz(s, teoria, EnumOrientacja.Pionowa, bw), null);
+                        Dodaj(ElemenyTeoriaPomiarow.Tworz(s, teoria, EnumOrientacja.Pionowa, bw));
                     }
                     StatusUpdateValue?.Invoke();
                 }
                 if (o.ReportUwagi && o.TabelaUwagi != null)
                 {
                     int pierwsza = strony.Count + przesuniecie;
-                    if (Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o), o.TabelaUwagi) > 0)
+                    if (Dodaj(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o)) > 0)
                     {
                         spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.UWAGI, NrStorny = pierwsza });
                     }
@@ -93,7 +93,7 @@ namespace RalneNex.Wydruk
                 if (o.SummaryAct || o.SummaryMierniki || o.SummaryOrzeczenie || o.SummaryPerson || o.SummaryStatistics)
                 {
                     int pierwsza = strony.Count + przesuniecie;
-                    if (Dodaj(StronaPodsumowanie.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, o.SummaryStatistics, o.SummaryAct, o.SummaryMierniki, o.SummaryOrzeczenie, o.SummaryPerson, new ClassPrzekazRaport(EnumRaportow.PODSUMOWANIE, StaleRaportu.SekcjaPodsumowanie, null), o.TabelaMierniki, o.Dane_Title, osoby, mierniki), null) > 0)
+                    if (Dodaj(StronaPodsumowanie.Tworz(s, EnumOrientacja.Pionowa, bw, false, false, o.SummaryStatistics, o.SummaryAct, o.SummaryMierniki, o.SummaryOrzeczenie, o.SummaryPerson, new ClassPrzekazRaport(EnumRaportow.PODSUMOWANIE, StaleRaportu.SekcjaPodsumowanie, null), o.TabelaMierniki, o.Dane_Title, osoby, mierniki)) > 0)
                     {
                         spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.PODSUMOWANIE, NrStorny = pierwsza });
                     }
@@ -102,7 +102,7 @@ namespace RalneNex.Wydruk
                 if (o.ReportSpisTresci)
                 {
                     int koniec = strony.Count;
-                    int ile = Dodaj(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, bw, spis), null);
+                    int ile = Dodaj(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, bw, spis));
                     List<Image> stronySpisu = strony.GetRange(koniec, ile);
                     strony.RemoveRange(koniec, ile);
                     strony.InsertRange(miejsceSpisu, stronySpisu);
@@ -122,7 +122,7 @@ namespace RalneNex.Wydruk
         /// Renderuje jedna definicje raportu (z danymi wszystkich tabel wydruku, pod nazwami
         /// "DataSet_" + nazwa tabeli) i dopisuje jej strony; zwraca liczbe dopisanych stron.
         /// </summary>
-        private int Dodaj(MemoryStream rdl, DataTable tabela)
+        private int Dodaj(MemoryStream rdl)
         {
             if (rdl == null)
             {
@@ -132,7 +132,9 @@ namespace RalneNex.Wydruk
             LocalReport raport = new LocalReport();
             raport.LoadReportDefinition(rdl);
             Dictionary<string, DataTable> zrodla = new Dictionary<string, DataTable>();
-            foreach (DataTable t in new DataTable[] { opcje.TabelaZalaczniki, opcje.TabelaDaneGlobalne, opcje.TabelaListaBadan, opcje.TabelaUwagi, opcje.TabelaOsoby, opcje.TabelaMierniki, tabela })
+            List<DataTable> tabele = new List<DataTable> { opcje.TabelaZalaczniki, opcje.TabelaDaneGlobalne, opcje.TabelaListaBadan, opcje.TabelaUwagi, opcje.TabelaOsoby, opcje.TabelaMierniki };
+            tabele.AddRange(opcje.ReportElementsToPrint.ConvertAll(element => element.tabela));
+            foreach (DataTable t in tabele)
             {
                 if (t != null) zrodla["DataSet_" + t.TableName] = t;
             }
