@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using RalneNex;
 using RalneNex.Wydruk;
 
-using Rdl = MeterDataWindow.Raporty.Schemas.v2_0.Schemas;
 
 
 using System.Drawing;
@@ -65,7 +64,7 @@ internal class WzorRaportuv3 {
     /// Every read of this property advances the counter. Reading it twice, as the cell textboxes do
     /// for their name and value, gives two different numbers.
     /// </summary>
-    protected string Numeracja_Komorek {
+    protected static string Numeracja_Komorek {
         get {
             int nr = numeracja;
             numeracja++;
@@ -134,7 +133,7 @@ internal class WzorRaportuv3 {
     /// during this build sees these values. Returns null when the built report is null. Any
     /// exception is logged and the application is shut down.
     /// </summary>
-    public static MemoryStream Tworz(XmlSerializer _serializer, Rdl.EnumOrientacja orientacja, bool _BlackAndWhite) {
+    public static MemoryStream Tworz(XmlSerializer _serializer, EnumOrientacja orientacja, bool _BlackAndWhite) {
         MemoryStream str = new MemoryStream();
         try {
             WzorRaportuv3 wz = new WzorRaportuv3();
@@ -160,7 +159,7 @@ internal class WzorRaportuv3 {
     /// <summary>
     /// Tworzy zawartosc pojedynczego raportu
     /// </summary>
-    public virtual Rdl.Report BudujRaport(Rdl.EnumOrientacja orientacja) {
+    public virtual Rdl.Report BudujRaport(EnumOrientacja orientacja) {
 
         // Dimensions must be set before the converter is created, because the converter's size
         // comes from the static maximum element sizes.
@@ -175,7 +174,7 @@ internal class WzorRaportuv3 {
     /// Ustawia wymiary
     /// </summary>
     /// <param name="orientacja"></param>
-    public virtual void UstawWymiary(Rdl.EnumOrientacja orientacja) {
+    public virtual void UstawWymiary(EnumOrientacja orientacja) {
         szerokosc_strony = StaleRaportu.szerokosc_strony(orientacja);
         wysokosc_strony = StaleRaportu.wysokosc_strony(orientacja);
         margines_top = StaleRaportu.margines_top(orientacja);
