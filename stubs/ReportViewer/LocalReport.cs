@@ -5,7 +5,10 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Text;
 
 namespace Microsoft.Reporting.WinForms
 {
@@ -57,6 +60,9 @@ namespace Microsoft.Reporting.WinForms
         public string Message { get; internal set; }
     }
 
+    /// <summary>Gives the stream a rendered page is written to.</summary>
+    public delegate Stream CreateStreamCallback(string name, string extension, Encoding encoding, string mimeType, bool willSeek);
+
     /// <summary>A report processed on this machine from an RDL definition and data sources.</summary>
     public class LocalReport
     {
@@ -101,6 +107,38 @@ namespace Microsoft.Reporting.WinForms
             mimeType = "application/pdf";
             fileNameExtension = "pdf";
             return PdfTekstowy.Zapisz(raport);
+        }
+
+        /// <summary>
+        /// Renders the report as "Image": each page drawn as a PNG (150 dpi) into its own stream
+        /// from the callback.
+        /// </summary>
+        public void Render(string format, string deviceInfo, CreateStreamCallback createStream, out Warning[] warnings)
+        {
+            warnings = new Warning[0];
+            if (!string.Equals(format, "Image", StringComparison.OrdinalIgnoreCase))
+            {
+                throw new NotSupportedException("Render format " + format + " is not supported.");
+            }
+            RaportTekstowy raport = Raport();
+            if (raport == null)
+            {
+                throw new InvalidOperationException("The report definition has not been specified.");
+            }
+            float skala = 150f / 72f;
+            for (int i = 0; i < raport.Strony.Count; i++)
+            {
+                using (Bitmap obraz = new Bitmap((int)(raport.Szerokosc * skala), (int)(raport.Wysokosc * skala)))
+                {
+                    obraz.SetResolution(150, 150);
+                    using (Graphics g = Graphics.FromImage(obraz))
+                    {
+                        g.Clear(Color.White);
+                        ReportViewer.Rysuj(g, raport, raport.Strony[i], skala);
+                    }
+                    obraz.Save(createStream("strona" + (i + 1), "png", null, "image/png", false), ImageFormat.Png);
+                }
+            }
         }
 
         /// <summary>The report's lines and pages, from the definition and the current data sources.</summary>
