@@ -10,25 +10,21 @@ namespace Ralnenex.Tests
     {
         /// <summary>
         /// xmlParse maps each cell read from a meter to one row of the meter's table (Bank,
-        /// Komorka and the mapped columns), records the meter in _Tester, and reports an electrical
-        /// meter as the kind the meter-data window imports into a .val4 file.
+        /// Komorka and the mapped columns) in a new file made from the val4 template, records the
+        /// meter in _Tester, and reports an electrical meter as the kind the meter-data window
+        /// imports into a .val4 file.
         /// </summary>
         [Fact]
         public void XmlParse_WritesEachCellAsRowOfMeterTable()
         {
             string xml = Path.GetTempFileName();
-            string mdb = Path.GetTempFileName();
+            // The result file does not exist yet, so it is made from the val4.mdb template.
+            string mdb = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".val4");
             File.WriteAllText(xml,
                 "<data model=\"MRU-200\" SN=\"123456\"><bank number=\"2\"><cell number=\"7\"><measurement><name>R 2P</name>" +
                 "<barcodeResult><resultID>1</resultID><value>R 2P</value></barcodeResult>" +
                 "<numericResult><resultID>2</resultID><value>1.25</value><unit>Ω</unit></numericResult>" +
                 "</measurement></cell></bank></data>");
-            using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb))
-            {
-                c.Open();
-                new OleDbCommand("CREATE TABLE `_Tester` (`ID` AUTOINCREMENT PRIMARY KEY, `Company` VARCHAR(255), `Tester` VARCHAR(255), `Serial` VARCHAR(255))", c).ExecuteNonQuery();
-                new OleDbCommand("CREATE TABLE `MRU200` (`ID` AUTOINCREMENT PRIMARY KEY, `Bank` VARCHAR(255), `Komorka` VARCHAR(255), `Funkcja` VARCHAR(255), `Re` VARCHAR(255), `Rh` VARCHAR(255), `Rs` VARCHAR(255), `Data` DATETIME)", c).ExecuteNonQuery();
-            }
             global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
 
             MeterTyp typ;
@@ -38,7 +34,7 @@ namespace Ralnenex.Tests
             using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb))
             {
                 c.Open();
-                OleDbDataReader r = new OleDbCommand("SELECT `Bank`,`Komorka`,`Funkcja`,`Re` FROM `MRU200`", c).ExecuteReader();
+                OleDbDataReader r = new OleDbCommand("SELECT `Bank`,`Komorka`,`Funkcja`,`Re` FROM `MRU200_R2P`", c).ExecuteReader();
                 Assert.True(r.Read());
                 Assert.Equal("2", r["Bank"].ToString());
                 Assert.Equal("7", r["Komorka"].ToString());
