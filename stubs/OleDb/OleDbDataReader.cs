@@ -22,6 +22,11 @@ namespace System.Data.OleDb
             get { return _czytnik.FieldCount; }
         }
 
+        public bool HasRows
+        {
+            get { return _czytnik.HasRows; }
+        }
+
         public bool Read()
         {
             _jestWiersz = _czytnik.Read();

@@ -1,5 +1,5 @@
 using System;
-using System.Data.OleDb;
+using Mono.Data.Sqlite;
 using System.IO;
 using SelroVo;
 using Xunit;
@@ -31,10 +31,11 @@ namespace Ralnenex.Tests
             Assert.True(xmlParse.Parse(xml, mdb, out typ));
 
             Assert.Equal(MeterTyp.ALLOWED_M_ONLY, typ);
-            using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb))
+            // An .mdb here is a SQLite file (the Jet stand-in).
+            using (SqliteConnection c = new SqliteConnection("Data Source=" + mdb))
             {
                 c.Open();
-                OleDbDataReader r = new OleDbCommand("SELECT `Bank`,`Komorka`,`Funkcja`,`Re` FROM `MRU200_R2P`", c).ExecuteReader();
+                SqliteDataReader r = new SqliteCommand("SELECT `Bank`,`Komorka`,`Funkcja`,`Re` FROM `MRU200_R2P`", c).ExecuteReader();
                 Assert.True(r.Read());
                 Assert.Equal("2", r["Bank"].ToString());
                 Assert.Equal("7", r["Komorka"].ToString());
@@ -42,7 +43,7 @@ namespace Ralnenex.Tests
                 Assert.Equal("1.25 Ω", r["Re"].ToString());
                 Assert.False(r.Read());
                 r.Close();
-                Assert.Equal("MRU200", new OleDbCommand("SELECT `Tester` FROM `_Tester` WHERE `Serial`='123456'", c).ExecuteScalar());
+                Assert.Equal("MRU200", new SqliteCommand("SELECT `Tester` FROM `_Tester` WHERE `Serial`='123456'", c).ExecuteScalar());
             }
             File.Delete(xml);
             File.Delete(mdb);

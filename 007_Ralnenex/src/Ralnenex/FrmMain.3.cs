@@ -477,7 +477,7 @@ namespace RalneNex
 		
 		private List<ClassPrzekazRaport> ZrobPrzekazanie()
 		{
-			List<RalneNex.Wydruk.ClassPrzekazRaport> Zwrot = new List<RalneNex.Wydruk.ClassPrzekazRaport>();
+			List<ClassPrzekazRaport> Zwrot = new List<ClassPrzekazRaport>();
 			foreach (EnumRaportow raport in protokol.ListaRaportow)
 			{
 				switch (raport)

@@ -116,7 +116,7 @@ namespace RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe
             // Columns and their order come from the stored options section. The grids are read by
             // column names such as WLAk_1_ID, WLA_Nazwa and MIEk_1_ID, so those keys must be in
             // the sections, even as hidden columns.
-            string[] sectionValues = Program.OpcjeKolumnGlobalne.ReadeSection("Wlasciciele");
+            string[] sectionValues = Program.OpcjeKolumnGlobalne.ReadeSection("Wlasciciele").ToArray();
             foreach (string val in sectionValues)//odtwarzanie kolumn
             {
                 DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
@@ -133,7 +133,7 @@ namespace RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe
                 column.Width = int.Parse(Program.OpcjeKolumnGlobalne.ReadStringExactValue("Wlasciciele", val, "width", "100"));
                 dataGridView1.Columns.Add(column);
             }
-            sectionValues = Program.OpcjeKolumnGlobalne.ReadeSection("MiejscaPomiarowe");
+            sectionValues = Program.OpcjeKolumnGlobalne.ReadeSection("MiejscaPomiarowe").ToArray();
             foreach (string val in sectionValues)//odtwarzanie kolumn
             {
                 DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
