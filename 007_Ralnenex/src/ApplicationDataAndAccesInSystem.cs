@@ -174,10 +174,10 @@ class ApplicationDataAndAccesInSystem
   {
     if (string.IsNullOrEmpty(userDirectory)) return false;
     string dir = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-    // The check is a case-sensitive prefix comparison.
-    if (userDirectory.StartsWith(dir)) return false;
+    // The check is a case-sensitive prefix comparison; a folder the system lacks (empty path) restricts nothing.
+    if (dir.Length > 0 && userDirectory.StartsWith(dir)) return false;
     dir = Environment.GetFolderPath(Environment.SpecialFolder.System);
-    if (userDirectory.StartsWith(dir)) return false;
+    if (dir.Length > 0 && userDirectory.StartsWith(dir)) return false;
 
     return true;
   }

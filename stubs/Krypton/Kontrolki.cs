@@ -365,10 +365,13 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>Combo box with the Krypton style property.</summary>
-    public class KryptonComboBox : ComboBox
+    public class KryptonComboBox : ComboBox, ISupportInitialize
     {
         public InputControlStyle InputControlStyle { get; set; }
         public bool AlwaysActive { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>Data grid with a palette: its background image shows while the grid has no rows.</summary>
