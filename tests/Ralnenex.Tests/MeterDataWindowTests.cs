@@ -23,6 +23,48 @@ namespace Ralnenex.Tests
             return typeof(OknoDanych).GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, argumenty);
         }
 
+        static string PlikMiernika(string nazwa)
+        {
+            return Path.Combine(Katalog, "..", "..", "..", "..", "..", "stubs", "Telbetor", nazwa);
+        }
+
+        /// <summary>
+        /// Opens in the window a new file with what the stand-in MPI-510 meter holds: its memory
+        /// (three Riso cells) and its logger, read and parsed as SelroVo does.
+        /// </summary>
+        static void OtworzOdczytMPI(OknoDanych okno, string dir)
+        {
+            string poprzedni = Environment.GetEnvironmentVariable("TELBETOR_METER");
+            Environment.SetEnvironmentVariable("TELBETOR_METER", PlikMiernika("miernik_MPI.xml"));
+            try
+            {
+                string tymczasowy = Path.Combine(dir, "tmp.mdb");
+                global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
+                global::SelroVo.MeterTyp typ;
+                string xml = Path.Combine(dir, "pamiec.xml");
+                Assert.Null(CzytajMiernik(Telbetor.MeterModel.MPI, "", "", xml, new int[] { 1 }, new int[] { 1 }, new int[] { 3 }, global::SelroVo.SelroVo.StorageType.Memory));
+                Assert.True(global::SelroVo.xmlParse.Parse(xml, tymczasowy, out typ));
+                xml = Path.Combine(dir, "logger.xml");
+                Assert.Null(CzytajMiernik(Telbetor.MeterModel.MPI, "", "", xml, new int[1], new int[] { 1 }, new int[] { 12 }, global::SelroVo.SelroVo.StorageType.Logger));
+                Assert.True(global::SelroVo.xmlParse.Parse(xml, tymczasowy, out typ));
+                Wywolaj(okno, "NowyPlikVal", Path.Combine(dir, "mpi.val4"));
+                ObiektWyniki(okno).ZaimportujDaneZpliku(tymczasowy, " ");
+                Wywolaj(okno, "PrzebudujBoczneMenu");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TELBETOR_METER", poprzedni);
+            }
+        }
+
+        static void Wybierz(OknoDanych okno, string funkcja)
+        {
+            TreeView drzewo = (TreeView)okno.Controls.Find("ListaTabel", true)[0];
+            TreeNode wezel = drzewo.Nodes.Find(funkcja, true)[0];
+            drzewo.SelectedNode = wezel;
+            Wywolaj(okno, "ListaTabel_AfterSelect", drzewo, new TreeViewEventArgs(wezel));
+        }
+
         static Wyniki ObiektWyniki(OknoDanych okno)
         {
             return (Wyniki)typeof(OknoDanych).GetField("ObiektWyniki", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
@@ -34,14 +76,22 @@ namespace Ralnenex.Tests
         /// </summary>
         static Telbetor.ErrorID? CzytajMiernik(string pin, string plikXML)
         {
+            return CzytajMiernik(Telbetor.MeterModel.MRU200, "123456", pin, plikXML, new int[] { 1, 2 }, new int[] { 1, 1 }, new int[] { 2, 1 },
+                global::SelroVo.SelroVo.StorageType.Memory);
+        }
+
+        static Telbetor.ErrorID? CzytajMiernik(Telbetor.MeterModel model, string sn, string pin, string plikXML, int[] banki, int[] od, int[] doKomorki, string pamiec)
+        {
             Telbetor.Fetcher f = new Telbetor.Fetcher();
             Telbetor.ErrorID? blad = null;
             ManualResetEvent koniec = new ManualResetEvent(false);
             f.FetchCompleted += delegate { koniec.Set(); };
             f.FetchError += delegate (Telbetor.ErrorID b) { blad = b; koniec.Set(); };
-            f.FetchCellsToXmlFile((int)Telbetor.MeterModel.MRU200, "/dev/ttyS0", "123456", pin, plikXML,
-                new int[] { 1, 2 }, new int[] { 1, 1 }, new int[] { 2, 1 }, global::SelroVo.SelroVo.StorageType.Memory);
-            Assert.True(koniec.WaitOne(30000));
+            f.FetchCellsToXmlFile((int)model, "/dev/ttyS0", sn, pin, plikXML, banki, od, doKomorki, pamiec);
+            // With a window open the worker reports through the message loop, so it is pumped.
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            while (!koniec.WaitOne(20) && DateTime.Now < limit) Application.DoEvents();
+            Assert.True(koniec.WaitOne(0));
             return blad;
         }
 
@@ -65,7 +115,7 @@ namespace Ralnenex.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             string poprzedni = Environment.GetEnvironmentVariable("TELBETOR_METER");
-            Environment.SetEnvironmentVariable("TELBETOR_METER", Path.Combine(Katalog, "..", "..", "..", "..", "..", "stubs", "Telbetor", "miernik.xml"));
+            Environment.SetEnvironmentVariable("TELBETOR_METER", PlikMiernika("miernik.xml"));
             try
             {
                 string xml = Path.Combine(dir, "odczyt.xml");
@@ -137,6 +187,88 @@ namespace Ralnenex.Tests
                     // All rows, sorted by bank and cell.
                     wyniki.PokazFunkcje("ALL", "");
                     Assert.Equal("R 2P", wyniki.DataTable.Rows[0]["Funkcja"].ToString());
+                    Wywolaj(okno, "ZamknijPlikVal");
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    
+        // J40: a chosen Riso reading goes to the open report's phase column (L1) through the
+        // window's phase button and the report's own assignment; add/insert/overwrite take the
+        // columns the links file gives for the report and meter.
+        [Fact]
+        public void WysylanieDoRaportu_FazaIPowiazania()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (OknoDanych okno = new OknoDanych("EN", false, true))
+                {
+                    OtworzOdczytMPI(okno, dir);
+                    Wybierz(okno, "MPI510_Riso1");
+                    DataGridView siatka = (DataGridView)okno.Controls.Find("dataGridVal", true)[0];
+                    Assert.Equal(3, siatka.Rows.Count);
+                    siatka.ClearSelection();
+                    siatka.Rows[1].Selected = true;
+
+                    EventArgDaneZmiernika wyslane = null;
+                    okno.CzyMoznaWyslacDaneFazowe += delegate (out int jedna, out int trzy) { jedna = 1; trzy = 6; };
+                    okno.Faza1PomiarClick += delegate (EventArgDaneZmiernika e) { wyslane = e; };
+                    Wywolaj(okno, "ribonbuttonL1_Click", null, EventArgs.Empty);
+
+                    Assert.Equal(TypyMiernikow.MPI510_MPI511, wyslane.miernik);
+                    var raport = (RalneNex.Okna_Dzieci.classFrmR07)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(RalneNex.Okna_Dzieci.classFrmR07));
+                    var wiersze = raport.PrzypiszDaneFazowe(1, wyslane.dane);
+                    Assert.Single(wiersze);
+                    Assert.Equal("480 MΩ", wiersze[0]["R07_L1PEN"]);
+                    Assert.Equal("", wiersze[0]["R07_L2PEN"]);
+                    Wywolaj(okno, "ZamknijPlikVal");
+                }
+                Napisy powiazania = new Napisy(Path.Combine(Katalog, "Data", "linksTelbetor.xml"), false);
+                Assert.Equal(new[] { "R06_Rs" }, powiazania.ReadeSection("R06/MRU200").ToArray());
+                Assert.Equal(new[] { "Re" }, powiazania.ReadeSectionValues("R06/MRU200", "importFrom").ToArray());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // J42: the logger of the file shows as a chart of the columns marked for it, one curve
+        // each, against the sample time, and the chart gives an image.
+        [Fact]
+        public void WykresLoggera_PokazujeKrzyweKolumn()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (OknoDanych okno = new OknoDanych("EN", false, true))
+                {
+                    OtworzOdczytMPI(okno, dir);
+                    Wybierz(okno, "_MPI51X_Logger_U");
+                    DataGridView siatka = (DataGridView)okno.Controls.Find("dataGridVal", true)[0];
+                    Assert.Equal(12, siatka.Rows.Count);
+                    siatka.SelectAll();
+
+                    using (FrmWykres wykres = new FrmWykres())
+                    {
+                        typeof(FrmWykres).GetField("_datagridview", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wykres, siatka);
+                        typeof(FrmWykres).GetField("_kolumnaX", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wykres, "LOG_TIME_SAMPLE");
+                        typeof(FrmWykres).GetField("_kolumnyY", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wykres, new[] { "LOG_U" });
+                        typeof(FrmWykres).GetField("_title", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wykres, "Logger");
+                        typeof(FrmWykres).GetMethod("okno_Shown", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { wykres, EventArgs.Empty });
+                        ZedGraph.ZedGraphControl zed = (ZedGraph.ZedGraphControl)wykres.Controls.Find("zedGraph", true)[0];
+                        Assert.Single(zed.GraphPane.CurveList);
+                        Assert.Equal(12, zed.GraphPane.CurveList[0].Points.Count);
+                        Assert.Equal("U [V]", zed.GraphPane.CurveList[0].Label.Text);
+                        using (System.Drawing.Image obraz = zed.GraphPane.GetImage())
+                            Assert.True(obraz.Width > 0);
+                    }
                     Wywolaj(okno, "ZamknijPlikVal");
                 }
             }
