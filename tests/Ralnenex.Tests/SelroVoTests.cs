@@ -1,6 +1,8 @@
 using System;
 using Mono.Data.Sqlite;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using SelroVo;
 using Xunit;
 
@@ -47,6 +49,49 @@ namespace Ralnenex.Tests
             }
             File.Delete(xml);
             File.Delete(mdb);
+        }
+    
+        // J44: the PAT-80x settings, through the public calls a host makes: the dialog finds the
+        // one PAT meter, reads its settings into a file, and writes a changed file back to it.
+        [Fact]
+        public void UstawieniaPAT80X_OdczytIZapis()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string miernik = Path.Combine(dir, "miernik_PAT.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "Telbetor", "miernik_PAT.xml"), miernik);
+            string poprzedni = Environment.GetEnvironmentVariable("TELBETOR_METER");
+            Environment.SetEnvironmentVariable("TELBETOR_METER", miernik);
+            try
+            {
+                global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
+                DateTime czas;
+                global::SelroVo.SelroVo.MeterConnectionAdres adres;
+                string plik = global::SelroVo.SelroVo.ReadSettingPAT80X("EN", out czas, out adres, null);
+
+                Assert.True(File.Exists(plik));
+                Assert.Contains("<TestVoltage value=\"500\"", File.ReadAllText(plik));
+                Assert.Equal((int)Telbetor.MeterModel.PAT_IMP2, adres.MeterID);
+
+                File.WriteAllText(plik, File.ReadAllText(plik).Replace("<TestVoltage value=\"500\"", "<TestVoltage value=\"250\""));
+                // The write ends with the code's own message to restart the meter; it is answered
+                // as a user would, so the test does not wait on it.
+                Timer zamykacz = new Timer { Interval = 200 };
+                zamykacz.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        if (f.GetType().Name == "MessageBoxForm") f.Close();
+                };
+                zamykacz.Start();
+                Assert.True(global::SelroVo.SelroVo.WriteSettingPAT80X("EN", new global::SelroVo.SelroVo.TimeSetClass(), plik, adres, null));
+                zamykacz.Dispose();
+                Assert.Contains("<TestVoltage value=\"250\"", File.ReadAllText(miernik));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TELBETOR_METER", poprzedni);
+                Directory.Delete(dir, true);
+            }
         }
     }
 }
