@@ -19,6 +19,7 @@ namespace RalneNex.Okna_Dzieci
         {
             InitializeComponent();
             ProgramVisualStyle.SetStyleGlassStripMenu(contextMenuStrip1);
+            Program.lang.WczytajAutoDlaMenuPodrecznego(contextMenuStrip1, "classFrmR3Czesciowy");
             comboBoxTypSieci.Items.AddRange(TypyObwodow);
         }
 
