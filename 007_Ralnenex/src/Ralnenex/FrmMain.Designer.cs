@@ -474,7 +474,7 @@ namespace RalneNex
                 string args = "\"" + Program.KatalogRoboczy + "\\Data\"   " + System.Windows.Forms.Application.ExecutablePath;
                 // wywołanie zewnetrznego programu
                 System.Diagnostics.ProcessStartInfo pi = new System.Diagnostics.ProcessStartInfo();
-                pi.FileName = Program.KatalogRoboczy + "\\Ralnenex_Backup_Form.exe";
+                pi.FileName = System.IO.Path.Combine(Program.KatalogRoboczy, "Ralnenex_Backup_Form.exe");
                 pi.Arguments = args;
                 System.Diagnostics.Process.Start(pi);
                 this.Close(); 

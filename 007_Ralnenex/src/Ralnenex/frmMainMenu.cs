@@ -115,6 +115,13 @@ namespace RalneNex
 
             ProcessStartInfo proc = new ProcessStartInfo();
             proc.FileName = Program.KatalogRoboczy + @"\Data\pomoc.pdf";
+            // Outside Windows the desktop's opener (xdg-open, from xdg-utils) shows the file: Mono's
+            // own shell start does not hand a document to it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                proc.Arguments = "\"" + proc.FileName.Replace('\\', '/') + "\"";
+                proc.FileName = "xdg-open";
+            }
             // The PDF opens in whatever viewer is associated with it. The sleep keeps the wait
             // cursor visible while the viewer starts, but it also blocks the UI thread for three
             // seconds.

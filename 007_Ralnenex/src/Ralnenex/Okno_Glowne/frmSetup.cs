@@ -677,6 +677,9 @@ namespace RalneNex.Okno_Glowne
                 {
                     fontFamily = "Arial";
                 }
+                // The family the system draws for this name (Mono substitutes an installed family
+                // for one that is missing, e.g. for Arial).
+                fontFamily = new Font(fontFamily, this.comboBoxFont.Font.Size).Name;
                 // If the saved family is not installed, no item matches and the previous font
                 // selection stays.
                 for (int j = 0; j < this.comboBoxFont.Items.Count; j++)
