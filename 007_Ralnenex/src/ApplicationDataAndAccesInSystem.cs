@@ -61,10 +61,10 @@ class ApplicationDataAndAccesInSystem
   {
     get
     {
-      // Goes one level above CommonAppDataPath and ensures a trailing backslash so callers can
+      // Goes one level above CommonAppDataPath and ensures a trailing separator so callers can
       // append names directly.
       string path = Path.GetFullPath(Application.CommonAppDataPath + "\\..\\");
-      if (!path.EndsWith("\\")) path += "\\";
+      if (!path.EndsWith(Path.DirectorySeparatorChar.ToString())) path += Path.DirectorySeparatorChar;
       return path;
     }
   }

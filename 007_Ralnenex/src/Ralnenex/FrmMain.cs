@@ -680,13 +680,13 @@ namespace RalneNex
 			//Parametry startowe
 			try
 			{
-				// Example: "/o:\"c:\tmp\plik.dsl4\"" loses every "/" to give
-				// "o:\"c:\tmp\plik.dsl4\"", kom becomes "o", the "o:" prefix is cut, quotes are
+				// Example: "/o:\"c:\tmp\plik.dsl4\"" loses its leading "/" to give
+				// "o:\"c:\tmp\plik.dsl4\"" (a path's own "/" stay), kom becomes "o", the "o:" prefix is cut, quotes are
 				// removed, and para becomes c:\tmp\plik.dsl4. Unknown options are skipped.
 				for (int x = 0; x < komendyStartowe.Length; x++)
 				{
 					string kom = komendyStartowe[x].Replace("/", null).Split(new char[] { ':' })[0];
-					string para = komendyStartowe[x].Replace("/", null);
+					string para = komendyStartowe[x].TrimStart('/');
 					if (para.Length > (kom + ":").Length) para = para.Substring((kom + ":").Length);
 					para = para.Replace("\"", null);
                     para = Path.GetFullPath(para);

@@ -1281,7 +1281,11 @@ namespace RalneNex.Okno_Glowne
             {
                 // Starting a folder path opens it in the shell. A failure is shown together with
                 // the path.
-                System.Diagnostics.Process.Start(Program.KatalogRoboczyLocalData);
+                // Outside Windows the desktop's opener (xdg-open) shows the folder, as Help does.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Program.KatalogRoboczyLocalData + "\"");
+                else
+                    System.Diagnostics.Process.Start(Program.KatalogRoboczyLocalData);
             }
             catch (Exception exception)
             {
