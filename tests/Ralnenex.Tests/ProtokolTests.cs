@@ -4,8 +4,13 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Mono.Data.Sqlite;
 using RalneNex;
 using Xunit;
+
+// Testy programu dzielą jego pola statyczne (Program.OpcjeKolumn, KatalogRoboczy, MainForm), więc
+// klasy testów nie biegną równolegle.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Dokument protokołu (.dsl4): nowy z szablonu, kopia robocza "plik_", zapis jako, cofanie,
@@ -29,6 +34,34 @@ public class ProtokolTests
         if (Program.defaultSetting == null)
             Program.defaultSetting = new RalneNexdefaultSetting(global::defaultSetting.Directory.CurrentUser);
         return katalog;
+    }
+
+    /// <summary>
+    /// FrmMain na czas testu; Dispose zamyka też okna, które po drodze otworzył (okienko panelu
+    /// bocznego, menu główne).
+    /// </summary>
+    private sealed class OknoTestowe : IDisposable
+    {
+        private readonly List<Form> przed = new List<Form>();
+        internal readonly FrmMain Okno;
+
+        internal OknoTestowe()
+        {
+            foreach (Form okno in Application.OpenForms)
+                przed.Add(okno);
+            Okno = new FrmMain();
+        }
+
+        public void Dispose()
+        {
+            List<Form> nowe = new List<Form> { Okno.oknoPoP, Okno.oknoMainMenu };
+            foreach (Form okno in Application.OpenForms)
+                if (!przed.Contains(okno))
+                    nowe.Add(okno);
+            foreach (Form okno in nowe)
+                okno.Dispose();
+            Okno.Dispose();
+        }
     }
 
     private static object Wywolaj(object obiekt, string metoda, params object[] argumenty)
@@ -153,8 +186,9 @@ public class ProtokolTests
         zrodlo.UtworzNowyRaport(EnumRaportow.R05, true);
         zrodlo.Close(true, null);
 
-        using (FrmMain okno = new FrmMain())
+        using (OknoTestowe test = new OknoTestowe())
         {
+            FrmMain okno = test.Okno;
             okno.OtworzProtokul(plik, false);
             okno.BudujBoczneMenu();
             TreeView drzewo = (TreeView)okno.Controls.Find("treeViewMenu", true)[0];
@@ -182,8 +216,9 @@ public class ProtokolTests
     {
         string plik = Przygotuj() + "statystyki.dsl4";
         FrmMain zapamietane = Program.MainForm;
-        using (FrmMain okno = new FrmMain())
+        using (OknoTestowe test = new OknoTestowe())
         {
+            FrmMain okno = test.Okno;
             Program.MainForm = okno;
             try
             {
@@ -193,6 +228,7 @@ public class ProtokolTests
                 protokol.WyliczTabele();
                 Raport raport = new Raport(ref protokol.Connection, EnumRaportow.R06, ref protokol.SavePoint);
                 raport.FillColumnSetup();
+                Assert.True(raport.DodajTytulSQL("Rozdzielnia", null, false, null, true, 0, 0));
                 Assert.True(raport.DodajPomiarManualnieNaKoncuSQL(1, new DataStorage(), 3, false) > 0);
                 Assert.True(raport.DodajPomiarManualnieNaKoncuSQL(1, new DataStorage(), 1, false) > 0);
 
@@ -201,9 +237,79 @@ public class ProtokolTests
                 List<string> lista = protokol.GenerujStatystyki();
                 Assert.StartsWith("1. ", lista[0]);
                 // Tytuły (wiersze "T...") to obiekty, wiersze "P..." to pomiary; na końcu suma.
-                Assert.Equal("\t• " + obiekty + " : 0", lista[1]);
+                Assert.Equal("\t• " + obiekty + " : 1", lista[1]);
                 Assert.Equal("\t• " + pomiary + " : 4", lista[2]);
                 Assert.Equal("\t• " + pomiary + " : 4", lista[lista.Count - 1]);
+                protokol.Close(false, null);
+                okno.protokol = null;
+            }
+            finally
+            {
+                Program.MainForm = zapamietane;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Mały plik w starym formacie (.dsl): tabele i kolumny, które czyta ConvertionFromPe3 -
+    /// strona tytułowa Tb_00, uwagi Tb_01, pomiary R01 w Tbx10.
+    /// </summary>
+    private static void ZrobStaryProtokol(string plik)
+    {
+        List<string> kolumnyTytulu = new List<string> { "NoRep", "Date", "Weather", "KindMsr", "Evaluate", "Owner1", "Owner2", "Owner3", "Object1", "Object2" };
+        for (int i = 1; i <= 4; i++)
+            kolumnyTytulu.AddRange(new[] { "Meter" + i + "_Producer", "Meter" + i + "_Name", "Meter" + i + "_SN", "Person" + i + "_Surname", "Person" + i + "_Name", "Person" + i + "_Licence", "Person" + i + "_Position" });
+        using (SqliteConnection polaczenie = new SqliteConnection("Data Source=" + plik + ";Version=3"))
+        {
+            polaczenie.Open();
+            SqliteCommand komenda = polaczenie.CreateCommand();
+            komenda.CommandText = "CREATE TABLE Tb_00 (" + string.Join(",", kolumnyTytulu) + ");" +
+                "INSERT INTO Tb_00 (NoRep, Date, Weather, Owner1, Object1, Meter1_Producer, Meter1_Name, Meter1_SN, Person1_Surname, Person1_Name, Person1_Licence, Person1_Position)" +
+                " VALUES ('ZL/7', '2009-05-04', 'słonecznie', 'Spółdzielnia', 'Blok 3', 'Sonel', 'MPI-525', 'S12', 'Nowak', 'Jan', 'E/12', 'pomiarowiec');" +
+                "CREATE TABLE Tb_01 (Tbx10);" +
+                "CREATE TABLE Tbx10 (idLp, Status, Name, Symbol, FuseIn, Zs, Evaluate);" +
+                "INSERT INTO Tbx10 VALUES (1, 'T0', 'Rozdzielnia RG', '', '', '', '');" +
+                "INSERT INTO Tbx10 VALUES (2, '0S', 'Gniazdo 1', 'G1', '16', '1.2', 'pozytywna');";
+            komenda.ExecuteNonQuery();
+        }
+    }
+
+    [Fact]
+    public void StaryProtokolKonwertowanyIOtwarty()
+    {
+        string katalog = Przygotuj();
+        Program.slowniki = new ClassSlowniki(katalog + "Data" + Path.DirectorySeparatorChar + "slownik.xml");
+        string stary = katalog + "stary.dsl";
+        ZrobStaryProtokol(stary);
+        FrmMain zapamietane = Program.MainForm;
+        using (OknoTestowe test = new OknoTestowe())
+        {
+            FrmMain okno = test.Okno;
+            Program.MainForm = okno;
+            try
+            {
+                // Jak OtworzProtokul po "Tak" w frmConvertFromPe3: konwersja, zmiana nazwy, otwarcie.
+                new RalneNex.Convertion.ConvertionFromPe3(stary).ChangeName();
+                Protokol protokol = okno.protokol;
+                Assert.EndsWith("stary.dsl4", protokol.Plik);
+                Assert.True(File.Exists(katalog + "stary.dsl4"));
+                Assert.False(File.Exists(katalog + "______stary.dsl4"));
+                Assert.Equal(new List<EnumRaportow> { EnumRaportow.TITLE, EnumRaportow.R01 }, protokol.ListaRaportow);
+                Assert.Equal("słonecznie", protokol.DajPogode());
+                Assert.Equal("MPI-525", protokol.DajMierniki().Rows[0]["MIE_Nazwa"]);
+                Assert.Equal("Nowak", protokol.DajOsoby().Rows[0]["OSO_Nazwisko"]);
+
+                DataTable tabela;
+                DataStorage dane;
+                Dictionary<string, string> rysunki;
+                protokol.DajDaneDoWydruku(EnumRaportow.R01, out tabela, out dane, out rysunki);
+                DataRow[] pomiary = tabela.Select("R00_RowType LIKE 'P%'");
+                Assert.Single(pomiary);
+                Assert.Equal("Gniazdo 1", pomiary[0]["R00_Name"]);
+                Assert.Equal("G1", pomiary[0]["R00_Symbol"]);
+                // Ocena słowem ze starego pliku staje się liczbą.
+                Assert.Equal("1", pomiary[0]["R00_Evaluate"]);
+                Assert.Equal(2, tabela.Select("R00_RowType LIKE 'T%'").Length);
                 protokol.Close(false, null);
                 okno.protokol = null;
             }
