@@ -379,7 +379,7 @@ namespace RalneNex
         }
         public void Otworz(string plik, bool nowy)
         {
-            Program.defaultSetting.OstatnioOtwartyPlik = oFDOtworzPlik.FileName.ToString();
+            Program.defaultSetting.OstatnioOtwartyPlik = plik;
             Program.defaultSetting.Save();
             // The current window is closed and pending messages are processed before the document
             // is closed and the next one opened.

@@ -36,12 +36,12 @@ namespace RalneNex.Okna_Dzieci
 
         private void linkLabelOtworz_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Program.MainForm.Otworz();
+            Program.MainForm.GlassButtonOpen_Click(sender, EventArgs.Empty);
         }
 
         private void linkLabelOstatni_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Program.MainForm.OtworzProtokul(Program.defaultSetting.OstatnioOtwartyPlik, false);
+            Program.MainForm.Otworz(Program.defaultSetting.OstatnioOtwartyPlik, false);
         }
 
         private void InitializeComponent()
