@@ -13,8 +13,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Dokument protokołu (.dsl4): nowy z szablonu, kopia robocza "plik_", zapis jako, cofanie,
-/// sekcje, drzewo boczne, statystyki - przez klasy Protokol, Raport i FrmMain.
+/// Dokument protokołu (.dsl4): nowy z szablonu, kopia robocza "plik_", konwersja starego .dsl,
+/// zapis jako, cofanie, sekcje, drzewo boczne, statystyki - przez klasy Protokol, Raport, FrmMain.
 /// </summary>
 public class ProtokolTests
 {
@@ -205,8 +205,21 @@ public class ProtokolTests
             Assert.Same(okno, panel.Parent);
             Assert.Equal(DockStyle.Left, panel.Dock);
 
-            okno.ZamknijProtokul();
+            // Wybrana sekcja otwiera swoje okno (PokazRaport z treeViewMenu_AfterSelect).
+            FrmMain zapamietane = Program.MainForm;
+            Program.MainForm = okno;
+            try
+            {
+                Wywolaj(okno, "PokazRaport", "R05");
+                Assert.IsType<RalneNex.Okna_Dzieci.classFrmR05>(Assert.Single(okno.MdiChildren));
+                okno.ZamknijProtokul();
+            }
+            finally
+            {
+                Program.MainForm = zapamietane;
+            }
             Assert.Null(okno.protokol);
+            Assert.Empty(okno.MdiChildren);
             Assert.Equal(0, drzewo.Nodes.Count);
         }
     }
