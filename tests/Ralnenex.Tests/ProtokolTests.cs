@@ -244,6 +244,15 @@ public class ProtokolTests
                 Assert.True(raport.DodajTytulSQL("Rozdzielnia", null, false, null, true, 0, 0));
                 Assert.True(raport.DodajPomiarManualnieNaKoncuSQL(1, new DataStorage(), 3, false) > 0);
                 Assert.True(raport.DodajPomiarManualnieNaKoncuSQL(1, new DataStorage(), 1, false) > 0);
+                // Izolacja obwodów 4-przewodowych podaje też liczby obwodów jedno- i trójfazowych.
+                protokol.UtworzNowyRaport(EnumRaportow.R07, true);
+                protokol.WyliczTabele();
+                Raport7 izolacja = new Raport7(ref protokol.Connection, ref protokol.SavePoint);
+                izolacja.FillColumnSetup();
+                DataStorage jednofazowy = new DataStorage();
+                jednofazowy.AddCell("R00_Name", "Gniazdo");
+                jednofazowy.AddCell("R07_L1PEN", "550");
+                Assert.True(izolacja.DodajPomiarManualnieNaKoncuSQL(1, jednofazowy, 1, false) > 0);
 
                 string obiekty = Program.lang.ReadString("frmStatystyki", "LiczbaObiektow", "LiczbaObiektow");
                 string pomiary = Program.lang.ReadString("frmStatystyki", "LiczbaPomiarow", "LiczbaPomiarow");
@@ -252,7 +261,11 @@ public class ProtokolTests
                 // Tytuły (wiersze "T...") to obiekty, wiersze "P..." to pomiary; na końcu suma.
                 Assert.Equal("\t• " + obiekty + " : 1", lista[1]);
                 Assert.Equal("\t• " + pomiary + " : 4", lista[2]);
-                Assert.Equal("\t• " + pomiary + " : 4", lista[lista.Count - 1]);
+                string jednofazowe = Program.lang.ReadString("frmStatystyki", "Phase1", "Phase1");
+                Assert.StartsWith("2. ", lista[4]);
+                Assert.Equal(new[] { "\t• " + obiekty + " : 0", "\t• " + pomiary + " : 1" }, lista.GetRange(5, 2));
+                Assert.StartsWith("\t• " + jednofazowe + " : ", lista[7]);
+                Assert.Equal("\t• " + pomiary + " : 5", lista[lista.Count - 1]);
                 protokol.Close(false, null);
                 okno.protokol = null;
             }
