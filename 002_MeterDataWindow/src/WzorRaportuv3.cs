@@ -538,7 +538,7 @@ internal class WzorRaportuv3 {
         if (!File.Exists(sciezka)) {
             return new Bitmap(1, 1);
         }
-        return new Bitmap(sciezka);
+        return new Bitmap(new MemoryStream(File.ReadAllBytes(sciezka)));
     }
     /// <summary>
     /// Images are converted to greyscale only while the static BlackAndWhite flag is set. Otherwise

@@ -2,7 +2,8 @@
 // RDL report definition. No layout engine: the text boxes and table cells are taken in document
 // order, one line per text box or table row, their values worked out from the data sources, and
 // the lines are cut into pages of the definition's page size, each page with the page header and
-// footer lines. The viewer, the printer and the PDF writer all show these pages.
+// footer lines and the body's embedded background image. The viewer, the printer and the PDF
+// writer all show these pages (the PDF writer without the image).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -46,6 +47,10 @@ namespace Microsoft.Reporting.WinForms
         public float Gorny = 10 * PunktowNaMm;
         public float Dolny = 10 * PunktowNaMm;
         public List<StronaRaportu> Strony = new List<StronaRaportu>();
+        /// <summary>The body's background image (Style/BackgroundImage, embedded), or null.</summary>
+        public byte[] TloTresci;
+        /// <summary>Whether the background image is repeated over the body (BackgroundRepeat).</summary>
+        public bool TloPowtarzane = true;
 
         /// <summary>A text box not yet worked out: header and footer ones depend on the page number.</summary>
         private class Pole
@@ -87,10 +92,29 @@ namespace Microsoft.Reporting.WinForms
                 else if (e.Name.LocalName == "Body")
                 {
                     r.Zbierz(e, tresc, null);
+                    r.CzytajTlo(raport, e);
                 }
             }
             r.Podziel(naglowek, tresc, stopka);
             return r;
+        }
+
+        /// <summary>The body style's background image, when it is one of the report's embedded images.</summary>
+        private void CzytajTlo(XElement raport, XElement body)
+        {
+            XElement styl = Dziecko(body, "Style");
+            XElement tlo = styl == null ? null : Dziecko(styl, "BackgroundImage");
+            if (tlo == null || Wartosc(tlo, "Source") != "Embedded")
+            {
+                return;
+            }
+            string nazwa = Wartosc(tlo, "Value");
+            XElement obraz = raport.Descendants().FirstOrDefault(x => x.Name.LocalName == "EmbeddedImage" && (string)x.Attribute("Name") == nazwa);
+            if (obraz != null)
+            {
+                TloTresci = Convert.FromBase64String(Wartosc(obraz, "ImageData"));
+                TloPowtarzane = Wartosc(tlo, "BackgroundRepeat") != "NoRepeat";
+            }
         }
 
         /// <summary>First descendant value of that name, or null.</summary>

@@ -1,9 +1,11 @@
 // Stand-in for Microsoft.Reporting.WinForms (Microsoft Report Viewer): the ReportViewer control.
-// It shows the local report's pages plainly (the lines of RaportTekstowy on white pages), and
-// prints them through a print dialog. No toolbar: the program hides its buttons anyway.
+// It shows the local report's pages plainly (the lines of RaportTekstowy on white pages, over the
+// body's background image), and prints them through a print dialog. No toolbar: the program hides
+// its buttons anyway.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Microsoft.Reporting.WinForms
@@ -151,12 +153,43 @@ namespace Microsoft.Reporting.WinForms
         /// <summary>Draws a page's lines at the scale (pixels or points per report point).</summary>
         internal static void Rysuj(Graphics g, RaportTekstowy raport, StronaRaportu strona, float skala)
         {
+            if (raport.TloTresci != null)
+            {
+                RysujTlo(g, raport, strona, skala);
+            }
             foreach (RaportTekstowy.Polozenie p in raport.Rozmiesc(strona))
             {
                 using (Font f = new Font(FontFamily.GenericSansSerif, Math.Max(1f, p.Linia.Rozmiar * skala), p.Linia.Pogrubiona ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.World))
                 {
                     g.DrawString(p.Linia.Tekst, f, Brushes.Black, p.X * skala, p.Y * skala);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The body's background image between the page header and footer, at its own size (from
+        /// its resolution), repeated from the body's top left corner unless it is NoRepeat.
+        /// </summary>
+        private static void RysujTlo(Graphics g, RaportTekstowy raport, StronaRaportu strona, float skala)
+        {
+            using (Image tlo = Image.FromStream(new System.IO.MemoryStream(raport.TloTresci)))
+            {
+                float gora = raport.Gorny + strona.Naglowek.Sum(l => l.Wysokosc);
+                RectangleF tresc = RectangleF.FromLTRB(raport.Lewy, gora, raport.Szerokosc - raport.Prawy, raport.Wysokosc - raport.Dolny - strona.Stopka.Sum(l => l.Wysokosc));
+                float szer = tlo.Width * 72f / tlo.HorizontalResolution;
+                float wys = tlo.Height * 72f / tlo.VerticalResolution;
+                var stan = g.Save();
+                g.IntersectClip(new RectangleF(tresc.X * skala, tresc.Y * skala, tresc.Width * skala, tresc.Height * skala));
+                for (float y = tresc.Top; y < tresc.Bottom; y += wys)
+                {
+                    for (float x = tresc.Left; x < tresc.Right; x += szer)
+                    {
+                        g.DrawImage(tlo, x * skala, y * skala, szer * skala, wys * skala);
+                        if (!raport.TloPowtarzane) break;
+                    }
+                    if (!raport.TloPowtarzane) break;
+                }
+                g.Restore(stan);
             }
         }
 

@@ -63,7 +63,7 @@ namespace RalneNex.Wydruk
                 if (File.Exists(scierzka_logo))
                 {
                     
-                    Bitmap bm = new Bitmap(scierzka_logo);
+                    Bitmap bm = new Bitmap(new MemoryStream(File.ReadAllBytes(scierzka_logo)));
                     int szerokosc_logo = bm.Width;
                     int wysokosc_logo_obrazek = bm.Height;
                     // The bitmap is opened only to read its pixel size and is disposed at once so

@@ -28,6 +28,18 @@ namespace RalneNex.Wydruk
         private List<Image> strony = new List<Image>();
         private int drukowana;
 
+        /// <summary>
+        /// RibbonPrintPreviewDialog czyta swoje napisy przez jezyk okna danych z miernika, ladowany
+        /// dopiero przy otwarciu tego okna; do tego czasu sluzy jezyk programu.
+        /// </summary>
+        static WholePagePrintPreview()
+        {
+            if (MeterDataWindow.OknoDanych.napisy == null)
+            {
+                MeterDataWindow.OknoDanych.napisy = Program.lang;
+            }
+        }
+
         public WholePagePrintPreview(ReportPrintOptions reportOptions)
         {
             opcje = reportOptions;
@@ -116,6 +128,8 @@ namespace RalneNex.Wydruk
             dokument.QueryPageSettings += (sender, e) => e.PageSettings.Landscape = drukowana < strony.Count && strony[drukowana].Width > strony[drukowana].Height;
             dokument.PrintPage += Dokument_PrintPage;
             Document = dokument;
+            // Podglad byl juz narysowany bez dokumentu; strony buduje od nowa.
+            print_preview.InvalidatePreview();
         }
 
         /// <summary>

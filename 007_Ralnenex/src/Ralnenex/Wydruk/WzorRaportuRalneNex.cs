@@ -20,6 +20,14 @@ namespace RalneNex.Wydruk {
         }
 
         /// <summary>
+        /// In demo mode the body's background is the embedded "demo" image, which the pages of
+        /// this protocol add to their embedded images.
+        /// </summary>
+        protected override Rdl.BodyType CreateBody() {
+            return CreateBody(Program.demo);
+        }
+
+        /// <summary>
         /// Builds the style for one text kind in three steps: hard-coded defaults, then user style
         /// settings, then padding from TextAlign. The padding step must stay last because it reads
         /// the final TextAlign and FontSize.
