@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using RalneNex;
+using RalneNex.Okno_Glowne;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    // Harmonogram badań (FrmHarmonogram): wpisy robione przez tytuły raportów, lista, usuwanie, wydruk przez NGridDrawer.
+    public class HarmonogramTests
+    {
+        private static T Pole<T>(object obiekt, string nazwa)
+        {
+            return (T)obiekt.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(obiekt);
+        }
+
+        [Fact]
+        public void HarmonogramListujeUsuwaIDrukujeWpisy()
+        {
+            string katalog = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            Program.lang = new Lang(katalog + "lang.xml");
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                Assert.True(baza.AddHarmonogram(DateTime.Today.AddMonths(2), "Firma ABC", "Hala 1", "R03", "Pomiar rezystancji izolacji", "/tmp/a.dsl4"));
+                Assert.True(baza.AddHarmonogram(DateTime.Today.AddMonths(5), "Firma XYZ", "Biuro", "R01", "Ciągłość przewodów", "/tmp/b.dsl4"));
+
+                using (FrmHarmonogram okno = new FrmHarmonogram(baza))
+                {
+                    okno.CreateControl();
+                    DataGridView siatka = Pole<DataGridView>(okno, "dgvHarmonogram");
+                    siatka.DataSource = baza.GetHarmnogram(null, null, null, "", "");
+                    Assert.Equal(2, siatka.Rows.Count);
+
+                    // Wydruk: NGridDrawer rysuje listę na stronach dokumentu.
+                    PrintDocument dokument = Pole<PrintDocument>(okno, "pDoc");
+                    PreviewPrintController podglad = new PreviewPrintController();
+                    dokument.PrintController = podglad;
+                    dokument.Print();
+                    Assert.NotEmpty(podglad.GetPreviewPageInfo());
+
+                    // Usunięcie: klik wiersza wybiera wpis, przycisk go kasuje.
+                    typeof(FrmHarmonogram).GetMethod("dgvHarmonogram_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(okno, new object[] { siatka, new DataGridViewCellEventArgs(1, 0) });
+                    typeof(FrmHarmonogram).GetMethod("rBDelHarmonogram_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(okno, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(1, baza.GetHarmnogram(null, null, null, "", "").Rows.Count);
+                }
+            }
+        }
+    }
+}
