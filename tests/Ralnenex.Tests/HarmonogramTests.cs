@@ -39,8 +39,14 @@ namespace Ralnenex.Tests
                     PrintDocument dokument = Pole<PrintDocument>(okno, "pDoc");
                     PreviewPrintController podglad = new PreviewPrintController();
                     dokument.PrintController = podglad;
+                    var rd = Pole<NGridDrawer.Components.ReportDrawerComponent>(okno, "rDComponent");
+                    rd.Title = new NGridDrawer.Report.Layout.BlockTitle("Tytul\n\n");
+                    rd.Header = new NGridDrawer.Report.Layout.BlockHeader();
+                    rd.Footer = new NGridDrawer.Report.Layout.BlockFooter();
+                    typeof(FrmHarmonogram).GetMethod("SetDataGridViewBeforePrinting", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
                     dokument.Print();
                     Assert.NotEmpty(podglad.GetPreviewPageInfo());
+
 
                     // Usunięcie: klik wiersza wybiera wpis, przycisk go kasuje.
                     typeof(FrmHarmonogram).GetMethod("dgvHarmonogram_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)

@@ -199,6 +199,13 @@ namespace NGridDrawer.Components
 
         private void document_PrintPage(object sender, PrintPageEventArgs e)
         {
+            // On a printer: hundredths of an inch, as its Display unit, given as scaled points, so
+            // that Mono's printer graphics place text and lines alike.
+            if (!((PrintDocument)sender).PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.PageScale = 0.72f;
+            }
             e.HasMorePages = printPage(e.Graphics, e.MarginBounds);
         }
 
