@@ -367,6 +367,7 @@ namespace OknoZabezpieczenv2
 
 					if (okno.ShowDialog() == DialogResult.OK)
 					{
+						_BazaFusesMdb2.EditCharacterisctic(okno.CharacterName, okno.Rcd, FuseUsed.DB_NameId);
 						LoadDataSourceDataGridView(true, true);
 					}
 				}

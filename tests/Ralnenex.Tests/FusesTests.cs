@@ -1,0 +1,87 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using OknoZabezpieczenv2;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    // Baza zabezpieczeń (Fuses.mdb): zabezpieczenia, ich charakterystyki i prąd zadziałania Ia.
+    public class FusesTests
+    {
+        private static BazaFusesMDBv2 Baza()
+        {
+            Program.lang = new Lang(JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar + "lang.xml");
+            return new BazaFusesMDBv2(JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar + "Fuses.mdb", false);
+        }
+
+        private static void Wywolaj(object okno, string metoda)
+        {
+            okno.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { null, EventArgs.Empty });
+        }
+
+        private static DataGridView Siatka(object okno, string nazwa)
+        {
+            return (DataGridView)okno.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
+        }
+
+        private static void Zaznacz(DataGridView siatka, string charakterystyka)
+        {
+            foreach (DataGridViewRow wiersz in siatka.Rows)
+                if (wiersz.Cells["Nam_Char"].Value.ToString() == charakterystyka)
+                    siatka.CurrentCell = wiersz.Cells["Nam_Char"];
+        }
+
+        [Fact]
+        public void PradZadzialaniaToInRazyKrotnoscCharakterystyki()
+        {
+            BazaFusesMDBv2 baza = Baza();
+            // C: 10 x In w każdym czasie; B: 5 x In. Różnicówka: Ia to sam prąd podany.
+            Assert.Equal("160", baza.GetFusesIa("C", false, "16", "5"));
+            Assert.Equal("50", baza.GetFusesIa("B", false, "10", "5"));
+            Assert.Equal("30", baza.GetFusesIa("AC", true, "30", "5"));
+            // Brak wiersza dla In: "-"; nieznana charakterystyka albo tekst zamiast liczby: "".
+            Assert.Equal("-", baza.GetFusesIa("C", false, "17", "5"));
+            Assert.Equal("", baza.GetFusesIa("Z", false, "16", "5"));
+            Assert.Equal("", baza.GetFusesIa("C", false, "x", "5"));
+        }
+
+        [Fact]
+        public void ZabezpieczenieDodaneZmienioneIUsuniete()
+        {
+            BazaFusesMDBv2 baza = Baza();
+            // Dodanie: nazwa, charakterystyka C z katalogu, OK.
+            using (FormFuse2Adder okno = new FormFuse2Adder("", baza, false))
+            {
+                okno.CreateControl();
+                ((CSTControls.cstTextBox)okno.GetType().GetField("cstTextBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno)).Text = "S301";
+                Zaznacz(Siatka(okno, "dataGridView2"), "C");
+                Wywolaj(okno, "ribbonButton1_Click");
+                Zaznacz(Siatka(okno, "dataGridView2"), "B");
+                Wywolaj(okno, "ribbonButton1_Click");
+                Wywolaj(okno, "rbOk_Click");
+            }
+            string id = baza.GetFuseId("S301");
+            Assert.NotEqual("", id);
+            Assert.Equal(2, baza.GetName("S301", false).Rows.Count);
+
+            // Zmiana: charakterystyka B zdjęta z zabezpieczenia.
+            using (FormFuse2Adder okno = new FormFuse2Adder(id, baza, false))
+            {
+                okno.CreateControl();
+                Zaznacz(Siatka(okno, "dataGridView1"), "B");
+                Wywolaj(okno, "ribbonButton2_Click");
+                Wywolaj(okno, "rbOk_Click");
+            }
+            DataTable nazwy = baza.GetName("S301", false);
+            Assert.Equal(1, nazwy.Rows.Count);
+            Assert.Equal("C", nazwy.Rows[0]["Nam_Char"]);
+
+            // Usunięcie.
+            Assert.True(baza.Del("Fuse", "Fusk_1_ID", int.Parse(id)));
+            Assert.Equal("", baza.GetFuseId("S301"));
+        }
+    }
+}
