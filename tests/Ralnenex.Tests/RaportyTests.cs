@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using RalneNex.Okna_Dzieci;
+using RalneNex.Okno_Glowne;
+using Xunit;
+
+/// <summary>
+/// Okna raportów z otwartym protokołem: strona tytułowa, raporty pomiarowe R01–R18 i ustawienia
+/// domyślne okien. Protokół powstaje z szablonu Data\protocol.mdb w katalogu tymczasowym, okno
+/// główne jest tworzone jak w Program.Main.
+/// </summary>
+[Collection("Okno główne")]
+public class RaportyTests : IDisposable
+{
+    private readonly string _katalog;
+    private readonly string _plik;
+
+    public RaportyTests()
+    {
+        _katalog = JetTests.KatalogTestu();
+        string dane = _katalog + "Data" + Path.DirectorySeparatorChar;
+        File.Copy(dane + "ColumnsSetup_default.xml", dane + "ColumnsSetup.xml");
+        Program.KatalogRoboczy = _katalog.TrimEnd(Path.DirectorySeparatorChar);
+        Program.KatalogRoboczyLocalData = dane;
+        Program.lang = new Lang(dane + "lang.xml");
+        Program.jezyk = Program.lang.WczytajJezyk();
+        Program.lang.LadujStringi();
+        Program.plikPowiazan = new Napisy(dane + "linksTelbetor.xml", false);
+        Program.OpcjeKolumnGlobalne = new Napisy(dane + "ColumnsSetupGlobal.xml", false);
+        if (Program.defaultSetting == null)
+            Program.defaultSetting = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
+        Program.slowniki = new ClassSlowniki(dane + "slownik.xml");
+        Program.BazaData = new BazaDataMDB(dane);
+        Program.BazaFuses2 = new OknoZabezpieczenv2.BazaFusesMDBv2(dane + "Fuses.mdb", false);
+        Program.MainForm = new RalneNex.FrmMain();
+        _plik = _katalog + "hala.dsl4";
+        Program.MainForm.OtworzProtokul(_plik, true);
+    }
+
+    public void Dispose()
+    {
+        if (Program.MainForm.protokol != null)
+            Program.MainForm.protokol.Close(false, null);
+        Program.MainForm.Dispose();
+        Program.BazaData.Dispose();
+        Directory.Delete(_katalog, true);
+    }
+
+    private void ZapiszIOtworzPonownie()
+    {
+        Program.MainForm.protokol.Close(true, null);
+        Program.MainForm.OtworzProtokul(_plik, false);
+    }
+
+    private static classFrmR3Czesciowy OtworzRaport(EnumRaportow raport)
+    {
+        Type okno = typeof(classFrmR3Czesciowy).Assembly.GetType("RalneNex.Okna_Dzieci.classFrm" + raport);
+        return (classFrmR3Czesciowy)Activator.CreateInstance(okno);
+    }
+
+    private static Control Pole(Control okno, string nazwa)
+    {
+        return okno.Controls.Find(nazwa, true)[0];
+    }
+
+    [Fact]
+    public void StronaTytulowaZapisanaIPokazanaPoPonownymOtwarciu()
+    {
+        classFrmTitle okno = new classFrmTitle();
+        Pole(okno, "textBoxWlasciciel").Text = "Zakład Energetyczny";
+        Pole(okno, "textBoxObiekt").Text = "Hala nr 2";
+        Pole(okno, "textBoxPogoda").Text = "słonecznie";
+        // Wybór miernika i osoby dopisuje je do protokołu od razu, jak przyciski okna.
+        Program.MainForm.protokol.DodajMiernik("Sonel", "MPI-530", "AB1234");
+        Program.MainForm.protokol.DodajOsobe("Nowak", "Jan", "E/123/2020", "pomiarowiec", null);
+        okno.Zamknij();
+
+        ZapiszIOtworzPonownie();
+
+        okno = new classFrmTitle();
+        Assert.Equal("Zakład Energetyczny", Pole(okno, "textBoxWlasciciel").Text);
+        Assert.Equal("Hala nr 2", Pole(okno, "textBoxObiekt").Text);
+        Assert.Equal("słonecznie", Pole(okno, "textBoxPogoda").Text);
+        Assert.Equal("AB1234", ((DataGridView)Pole(okno, "dataGridViewMierniki")).Rows[0].Cells["MIE_SN"].Value);
+        Assert.Equal("Nowak", ((DataGridView)Pole(okno, "dataGridViewOsoby")).Rows[0].Cells["OSO_Nazwisko"].Value);
+        okno.Zamknij();
+    }
+
+    [Theory]
+    [InlineData(EnumRaportow.R01, "R01_Zs")]
+    [InlineData(EnumRaportow.R02, "R02_Rs")]
+    [InlineData(EnumRaportow.R03, "R03_Rs")]
+    [InlineData(EnumRaportow.R04, "R04_Zs")]
+    [InlineData(EnumRaportow.R05, "R05_Ia")]
+    [InlineData(EnumRaportow.R06, "R06_Rs")]
+    [InlineData(EnumRaportow.R07, "R07_L1L2")]
+    [InlineData(EnumRaportow.R08, "R08_L1PE")]
+    [InlineData(EnumRaportow.R09, "R09_Rs")]
+    [InlineData(EnumRaportow.R10, "R10_Rs")]
+    [InlineData(EnumRaportow.R11, "R11_RsPE")]
+    [InlineData(EnumRaportow.R12, "R12_Ros")]
+    [InlineData(EnumRaportow.R13, "R13_Rs_UVW")]
+    [InlineData(EnumRaportow.R14, "R00_Symbol")]
+    [InlineData(EnumRaportow.R15, "R00_Symbol")]
+    [InlineData(EnumRaportow.R18, "R18_U_PE")]
+    public void WartoscWpisanaWRaporcieZostajePoPonownymOtwarciu(EnumRaportow raport, string kolumna)
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
+        okno.DodajTytulSQL("Rozdzielnia RG", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        int wiersz = okno.dataGridView1.Rows.Count - 1;
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[wiersz].Cells[kolumna];
+        // Wartość z jednostką kolumny, jak z miernika.
+        okno.NadpiszCell(("12 " + okno.t.JednostkiKolumn.Cell(kolumna)).Trim());
+        string wpisane = okno.t.ValueNeed(kolumna, wiersz);
+        Assert.StartsWith("12", wpisane);
+        okno.Zamknij();
+
+        ZapiszIOtworzPonownie();
+
+        okno = OtworzRaport(raport);
+        Assert.Equal(2, okno.dataGridView1.Rows.Count);
+        Assert.Equal(wpisane, okno.t.ValueNeed(kolumna, wiersz));
+        okno.Zamknij();
+    }
+
+    [Theory]
+    [InlineData("1", "5", "1")]
+    [InlineData("1", "20", "-1")]
+    [InlineData("-1", "5", "-1")]
+    public void OcenaUziemieniaZTestuIRezystancjiDopuszczalnej(string test, string rs, string ocena)
+    {
+        // Ra ze stałych nagłówka (10 Ω) trafia do wiersza przy dodaniu; wynik pozytywny, gdy
+        // Rs ≤ Ra i test przeszedł.
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        Pole(okno, "comboBoxRa").Text = "10";
+        okno.DodajTytulSQL("Uziom", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Test"];
+        okno.NadpiszCell(test);
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Rs"];
+        okno.NadpiszCell(rs);
+        Assert.Equal(ocena, okno.t.ValueNeed("R00_Evaluate", 1));
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void UstawieniaDomyslneStronyTytulowejZapisaneWczytaneIPrzywrocone()
+    {
+        classFrmTitle okno = new classFrmTitle();
+        Pole(okno, "textBoxPogoda").Text = "pochmurno";
+        Program.MainForm.protokol.DodajMiernik("Sonel", "MRU-200", "CD5678");
+        okno.ZapiszdomyslneUstawienia();
+        okno.RestartujDomyslneUstawienia();
+        Assert.Equal("", Pole(okno, "textBoxPogoda").Text);
+        okno.Zamknij();
+
+        // Nowy protokół bierze pola, mierniki i osoby z Data\Settings.mdb.
+        Program.MainForm.protokol.Close(false, null);
+        Program.MainForm.OtworzProtokul(_katalog + "drugi.dsl4", true);
+        okno = new classFrmTitle();
+        Assert.Equal("", Pole(okno, "textBoxPogoda").Text);
+        okno.WczytajdomyslneUstawienia();
+        Assert.Equal("pochmurno", Pole(okno, "textBoxPogoda").Text);
+        Assert.Equal("CD5678", ((DataGridView)Pole(okno, "dataGridViewMierniki")).Rows[0].Cells["MIE_SN"].Value);
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void StaleNaglowkaRaportuZostajaJakoDomyslneDlaNastepnegoOkna()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R03, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R03);
+        // Pokazane okno przy zamknięciu zapisuje stałe nagłówka (FormClosed).
+        okno.Show();
+        Pole(okno, "comboBoxUo").Text = "400";
+        Pole(okno, "comboBoxUl").Text = "25";
+        okno.Zamknij();
+
+        okno = OtworzRaport(EnumRaportow.R03);
+        Assert.Equal("400", Pole(okno, "comboBoxUo").Text);
+        Assert.Equal("25", Pole(okno, "comboBoxUl").Text);
+        okno.Zamknij();
+    }
+}
