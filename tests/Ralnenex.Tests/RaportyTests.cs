@@ -10,6 +10,14 @@ using Xunit;
 /// domyślne okien. Protokół powstaje z szablonu Data\protocol.mdb w katalogu tymczasowym, okno
 /// główne jest tworzone jak w Program.Main.
 /// </summary>
+/// <summary>
+/// Testy z oknem głównym zmieniają statyczne pola Program, więc biegną same, po pozostałych.
+/// </summary>
+[CollectionDefinition("Okno główne", DisableParallelization = true)]
+public class OknoGlowneKolekcja
+{
+}
+
 [Collection("Okno główne")]
 public class RaportyTests : IDisposable
 {
