@@ -140,7 +140,11 @@ namespace About
             {
                 try
                 {
-                    System.Diagnostics.Process.Start(adresPobrania);
+                    // Outside Windows the desktop's opener (xdg-open) takes the address.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        System.Diagnostics.Process.Start("xdg-open", "\"" + adresPobrania + "\"");
+                    else
+                        System.Diagnostics.Process.Start(adresPobrania);
                 }
                 catch (Exception ex)
                 {
