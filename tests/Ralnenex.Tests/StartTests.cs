@@ -45,6 +45,8 @@ namespace Ralnenex.Tests
             Program.KatalogRoboczyLocalData = (string)typeof(Program).GetMethod("CreateLocalWorkDirectory", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             foreach (string plik in new[] { "slownik.xml", "data.mdb", "logo.png", "ColumnsSetup.xml", "Fuses.mdb" })
                 Assert.True(File.Exists(Program.KatalogRoboczyLocalData + plik), plik);
+            // GDI+ opens an image by its path itself (no MONO_IOMAP): the folder's path must be a real one.
+            System.Drawing.Image.FromFile(Program.KatalogRoboczyLocalData + "logo.png").Dispose();
 
             Program.defaultSetting = new RalneNexdefaultSetting(global::defaultSetting.Directory.AllUser);
             Program.slowniki = new ClassSlowniki(Program.KatalogRoboczyLocalData + "slownik.xml");
