@@ -196,9 +196,9 @@ namespace Ralnenex.Tests
             }
         }
     
-        // J40: a chosen Riso reading goes to the open report's phase column (L1) through the
-        // window's phase button and the report's own assignment; add/insert/overwrite take the
-        // columns the links file gives for the report and meter.
+        // J40: the window's phase button sends the chosen Riso reading, as many as the open report
+        // asks for; add/insert/overwrite take the columns the links file gives for the report and
+        // meter.
         [Fact]
         public void WysylanieDoRaportu_FazaIPowiazania()
         {
@@ -221,11 +221,10 @@ namespace Ralnenex.Tests
                     Wywolaj(okno, "ribonbuttonL1_Click", null, EventArgs.Empty);
 
                     Assert.Equal(TypyMiernikow.MPI510_MPI511, wyslane.miernik);
-                    var raport = (RalneNex.Okna_Dzieci.classFrmR07)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(RalneNex.Okna_Dzieci.classFrmR07));
-                    var wiersze = raport.PrzypiszDaneFazowe(1, wyslane.dane);
-                    Assert.Single(wiersze);
-                    Assert.Equal("480 MΩ", wiersze[0]["R07_L1PEN"]);
-                    Assert.Equal("", wiersze[0]["R07_L2PEN"]);
+                    // One reading for one phase, as the report asked; RaportyTests puts it in the column.
+                    Assert.Single(wyslane.dane);
+                    Assert.Equal("480 MΩ", wyslane.dane[0]["RISO_R1"]);
+                    Assert.Equal("500 V", wyslane.dane[0]["RISO_Uiso"]);
                     Wywolaj(okno, "ZamknijPlikVal");
                 }
                 Napisy powiazania = new Napisy(Path.Combine(Katalog, "Data", "linksTelbetor.xml"), false);

@@ -193,4 +193,35 @@ public class RaportyTests : IDisposable
         Assert.Equal("25", Pole(okno, "comboBoxUl").Text);
         okno.Zamknij();
     }
+
+    // J40: results sent from the meter-data window go into the open report: an added MRU-200
+    // reading fills the column the links file gives (R06_Rs from Re), a Riso reading sent to
+    // phase L1 fills the L1 column of R07.
+    [Fact]
+    public void WynikiZMiernikaTrafiajaDoKolumnRaportu()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        okno.DodajTytulSQL("Uziom", null, 0, false, true);
+        okno.DodajPomiarAutomatycznie(MeterDataWindow.TypyMiernikow.MRU200, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>
+        {
+            new System.Collections.Generic.Dictionary<string, string> { { "Funkcja", "R 2P" }, { "Re", "1.25 Ω" } }
+        });
+        Assert.Equal(2, okno.dataGridView1.Rows.Count);
+        Assert.StartsWith("1.25", okno.t.ValueNeed("R06_Rs", 1));
+        okno.Zamknij();
+
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R07, true));
+        okno = OtworzRaport(EnumRaportow.R07);
+        okno.DodajTytulSQL("Obwód 1", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R07_L1PEN"];
+        var faza = okno.PrzypiszDaneFazowe(1, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>
+        {
+            new System.Collections.Generic.Dictionary<string, string> { { "RISO_R1", "480 MΩ" } }
+        });
+        okno.NadpiszPomiarAutomatycznieBezMiernika(faza, 1);
+        Assert.StartsWith("480", okno.t.ValueNeed("R07_L1PEN", 1));
+        okno.Zamknij();
+    }
 }
