@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
 
 /// <summary>
 /// LibLang - Automatyczny lokalizator translacji aplikacji Windows Forms
@@ -136,6 +137,7 @@ class Lang
             // clears the control text.
             string s = langfile.ReadString(FormName, con.Name, null);
             if (s != null) con.Text = s;
+            if (con is KryptonRibbon) AutoReadForRibbon((KryptonRibbon)con, FormName);
             if (con.Controls.Count > 0)
             {
                 // The recursion keeps the same section, so nested controls are all looked up under
@@ -143,6 +145,34 @@ class Lang
                 AutoReadForControls(con.Controls, FormName);
             }
         }
+    }
+
+    /// <summary>
+    /// Tłumaczy zakładki, grupy i przyciski wstążki. Nie są kontrolkami i nie mają nazwy, więc
+    /// wpis szukany jest po tekście z designera (równym nazwie pola).
+    /// </summary>
+    private void AutoReadForRibbon(KryptonRibbon ribbon, string FormName)
+    {
+        ribbon.BeginInit();
+        foreach (KryptonRibbonTab tab in ribbon.RibbonTabs)
+        {
+            tab.Text = langfile.ReadString(FormName, tab.Text, tab.Text);
+            foreach (KryptonRibbonGroup group in tab.Groups)
+            {
+                group.TextLine1 = langfile.ReadString(FormName, group.TextLine1, group.TextLine1);
+                foreach (KryptonRibbonGroupContainer container in group.Items)
+                {
+                    KryptonRibbonGroupTriple triple = container as KryptonRibbonGroupTriple;
+                    if (triple == null) continue;
+                    foreach (KryptonRibbonGroupItem item in triple.Items)
+                    {
+                        KryptonRibbonGroupButton button = item as KryptonRibbonGroupButton;
+                        if (button != null) button.TextLine1 = langfile.ReadString(FormName, button.TextLine1, button.TextLine1);
+                    }
+                }
+            }
+        }
+        ribbon.EndInit();
     }
 
     public void AutoReadContextMenuStrip(ContextMenuStrip menu, string FormName)

@@ -224,7 +224,7 @@ namespace Ralnenex.Tests
                     // One reading for one phase, as the report asked; RaportyTests puts it in the column.
                     Assert.Single(wyslane.dane);
                     Assert.Equal("480 MΩ", wyslane.dane[0]["RISO_R1"]);
-                    Assert.Equal("500 V", wyslane.dane[0]["RISO_Uiso"]);
+                    Assert.Equal("500 V", wyslane.dane[0]["RISO_UN"]);
                     Wywolaj(okno, "ZamknijPlikVal");
                 }
                 Napisy powiazania = new Napisy(Path.Combine(Katalog, "Data", "linksTelbetor.xml"), false);

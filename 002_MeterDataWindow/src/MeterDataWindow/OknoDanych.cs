@@ -1245,7 +1245,7 @@ namespace MeterDataWindow
 					}
 					if (this.dataGridVal.Columns.Contains(kolumnaNapiecie) && wiersz.Cells[kolumnaNapiecie].Value != null && wiersz.Cells[kolumnaNapiecie].Value.ToString().Length > 0)
 					{
-						dane.Add("RISO_Uiso", wiersz.Cells[kolumnaNapiecie].Value.ToString());
+						dane.Add("RISO_UN", wiersz.Cells[kolumnaNapiecie].Value.ToString());
 					}
 					// Only the smallest of the three resistance readings is passed on, and always
 					// under the key RISO_R1, whatever column it came from. Values are compared
@@ -1324,7 +1324,7 @@ namespace MeterDataWindow
 					}
 					if (this.dataGridVal.Columns.Contains("RISO_UN") && wiersz.Cells["RISO_UN"].Value != null && wiersz.Cells["RISO_UN"].Value.ToString().Length > 0)
 					{
-						dane.Add("RISO_Uiso", wiersz.Cells["RISO_UN"].Value.ToString());
+						dane.Add("RISO_UN", wiersz.Cells["RISO_UN"].Value.ToString());
 					}
 					if (this.dataGridVal.Columns.Contains("RISO_RISO") && wiersz.Cells["RISO_RISO"].Value != null && wiersz.Cells["RISO_RISO"].Value.ToString().Length > 0)
 					{
