@@ -218,10 +218,12 @@ public class RaportyTests : IDisposable
         okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R07_L1PEN"];
         var faza = okno.PrzypiszDaneFazowe(1, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>
         {
-            new System.Collections.Generic.Dictionary<string, string> { { "RISO_R1", "480 MΩ" } }
+            new System.Collections.Generic.Dictionary<string, string> { { "RISO_R1", "480 MΩ" }, { "RISO_UN", "250 V" } }
         });
         okno.NadpiszPomiarAutomatycznieBezMiernika(faza, 1);
         Assert.StartsWith("480", okno.t.ValueNeed("R07_L1PEN", 1));
+        // The test voltage comes under the name the window sends it (RISO_UN).
+        Assert.StartsWith("250", okno.t.ValueNeed("R07_Uiso", 1));
         okno.Zamknij();
     }
 }
