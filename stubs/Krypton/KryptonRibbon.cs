@@ -352,7 +352,7 @@ namespace ComponentFactory.Krypton.Ribbon
             wnetrze.AutoSize = true;
             wnetrze.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             wnetrze.WrapContents = false;
-            wnetrze.Dock = DockStyle.Fill;
+            wnetrze.Location = new Point(3, 16);
             foreach (KryptonRibbonGroupContainer k in g.Items)
             {
                 k.Zmiana = Przebuduj;
@@ -383,6 +383,8 @@ namespace ComponentFactory.Krypton.Ribbon
                 }
             }
             ramka.Controls.Add(wnetrze);
+            // Sized by hand: Mono's GroupBox does not grow to its AutoSize content.
+            ramka.Size = new Size(Math.Max(wnetrze.PreferredSize.Width, TextRenderer.MeasureText(ramka.Text, ramka.Font).Width + 8) + 6, wnetrze.PreferredSize.Height + 20);
             return ramka;
         }
 

@@ -104,6 +104,9 @@ namespace Ralnenex.Tests
                 Assert.Equal("Meter data", okno.Text);
                 Assert.Equal("EN", OknoDanych.napisy.WczytajJezyk());
                 Assert.Equal(global::SelroVo.MeterTyp.ALLOWED_M_ONLY, okno.ObslugiwaneTypyMiernika);
+                // The ribbon's buttons are components, keyed in the language file by their designer text.
+                var otworz = (ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)typeof(OknoDanych).GetField("ribbonButtonOtworz", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
+                Assert.Equal("Open", otworz.TextLine1);
             }
         }
 
