@@ -813,9 +813,13 @@ namespace RalneNex.Okna_Dzieci
             dataGridView1.SelectionChanged -= dataGridView1_SelectionChanged;
 
             DataStorage stale = DajStale();
-            // This return leaves layout suspended and SelectionChanged detached.
+            // Refused (a constant is not a number): layout and SelectionChanged are restored, so
+            // the header can still be unfolded to fill the constants.
             if (stale == null)
             {
+                dataGridView1.ResumeLayout();
+                this.ResumeLayout();
+                dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
                 return;
             }
             // The default network type is the index of the configured type in TypyObwodow, or 0
