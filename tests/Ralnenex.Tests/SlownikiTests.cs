@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using RalneNex.Okno_Glowne;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    // Słowniki z zakładki Dane (data.mdb): mierniki, pomiarowcy z podpisem, właściciele i miejsca,
+    // punkty pomiarowe; wpisy zostają po ponownym otwarciu bazy (restart programu).
+    public class SlownikiTests
+    {
+        private static string Katalog()
+        {
+            string katalog = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            Program.lang = new Lang(katalog + "lang.xml");
+            return katalog;
+        }
+
+        [Fact]
+        public void MiernikDodanyZmienionyIUsuniety()
+        {
+            string katalog = Katalog();
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                Assert.True(baza.DodajMiernik("Sonel", "MPI-530", "SN1", "1234"));
+                string id = baza.DajMierniki("MPI").Rows[0]["MIEk_1_ID"].ToString();
+                Assert.True(baza.EdytujMiernik(id, "Sonel", "MPI-540", "SN1", "1234"));
+                Assert.True(baza.DodajMiernik("Metrel", "MI 3152", "SN2", ""));
+                Assert.True(baza.UsunMiernik(baza.DajMierniki("Metrel").Rows[0]["MIEk_1_ID"].ToString()));
+            }
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                DataTable mierniki = baza.DajMierniki();
+                Assert.Equal(1, mierniki.Rows.Count);
+                Assert.Equal("MPI-540", mierniki.Rows[0]["MIE_Nazwa"]);
+            }
+        }
+
+        [Fact]
+        public void PomiarowiecZachowujePodpis()
+        {
+            string katalog = Katalog();
+            byte[] podpis = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3 };
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                Assert.True(baza.DodajOsobe("Kowalski", "Jan", "E/1/2020", "Elektryk", podpis));
+                Assert.True(baza.DodajOsobe("Nowak", "Anna", "E/2/2020", "", podpis));
+                Assert.True(baza.UsunOsobe(baza.DajOsoby("Nowak").Rows[0]["OSOk_1_ID"].ToString()));
+            }
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                DataTable osoby = baza.DajOsoby("");
+                Assert.Equal(1, osoby.Rows.Count);
+                Assert.Equal(podpis, (byte[])osoby.Rows[0]["OSO_Podpis"]);
+            }
+        }
+
+        [Fact]
+        public void MiejscePomiarowNalezyDoWlasciciela()
+        {
+            string katalog = Katalog();
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                Assert.True(baza.DodajWlasciciel("Firma ABC", "ABC", "", "", "", "", "", "", ""));
+                string wlasciciel = baza.DajWlascicielId("Firma ABC", "ABC", "");
+                Assert.True(baza.DodajMiejsce(wlasciciel, "Hala 1", "H1", "", "", "", "", "", "", ""));
+                Assert.True(baza.DodajMiejsce(wlasciciel, "Biuro", "B", "", "", "", "", "", "", ""));
+                Assert.True(baza.UsunMiejsce(baza.DajMiejscaPomiarowe(wlasciciel).Select("MIE_Nazwa='Biuro'")[0]["MIEk_1_ID"].ToString()));
+            }
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                DataTable miejsca = baza.DajMiejscaPomiarowe(baza.DajWlascicielId("Firma ABC", "ABC", ""));
+                Assert.Equal(1, miejsca.Rows.Count);
+                Assert.Equal("Hala 1", miejsca.Rows[0]["MIE_Nazwa"]);
+            }
+        }
+
+        [Fact]
+        public void PunktPomiarowyZTypemIGrupa()
+        {
+            string katalog = Katalog();
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            using (var okno = new OknoPunktyPomiarowev3.OknoPunktyPomiarowev3(null, baza, false, "", false, false))
+            {
+                Type t = okno.GetType();
+                Func<string, Control> pole = n => (Control)t.GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
+                Action<string> klik = n => t.GetMethod(n, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { null, EventArgs.Empty });
+
+                pole("textBoxNazwa").Text = "Gniazdo 1";
+                pole("comboBoxTyp").Text = "Gniazda";
+                klik("buttonDodajPunkt_Click");
+                pole("textBoxGrupa").Text = "Kuchnia";
+                klik("buttonDodajGrupe_Click");
+                pole("textBoxPunktGrupy").Text = "Gniazdo 1";
+                klik("buttonDodajDoGrupy_Click");
+            }
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            {
+                Assert.True(baza.ExistPunktPomiarowy("Gniazdo 1"));
+                Assert.True(baza.ExistGrupa("Kuchnia"));
+                DataTable grupa = baza.PokazPunktyPomiaroweGrupa(null, "");
+                Assert.Single(grupa.Select("ITE_Nazwa='Gniazdo 1'"));
+            }
+        }
+    }
+}
