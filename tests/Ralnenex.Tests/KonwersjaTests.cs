@@ -1,0 +1,68 @@
+using System.IO;
+using Mono.Data.Sqlite;
+using OknoZabezpieczenv2;
+using RalneNex.Convertion;
+using RalneNex.Okno_Glowne;
+using Xunit;
+
+namespace Ralnenex.Tests
+{
+    // Konwersja baz starego programu (FrmConvertMain): słowniki z data.mdb, harmonogram ze schedule.mdb
+    // (raport rozpoznany po opisie z lang.ini przez Nini).
+    public class KonwersjaTests
+    {
+        // Mała baza w starym układzie, tylko z kolumnami, które czyta konwerter (.mdb to tu plik SQLite).
+        private static void Baza(string plik, params string[] polecenia)
+        {
+            using (SqliteConnection polaczenie = new SqliteConnection("Data Source=" + plik))
+            {
+                polaczenie.Open();
+                foreach (string polecenie in polecenia)
+                    new SqliteCommand(polecenie, polaczenie).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void KonwersjaWypelniaSlownikiIHarmonogram()
+        {
+            string nowy = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            string stary = JetTests.KatalogTestu() + "stary";
+            string dane = stary + Path.DirectorySeparatorChar + "Data" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dane);
+            Baza(dane + "data.mdb",
+                "CREATE TABLE Staff (Fname TEXT, Sname TEXT, P1 TEXT, Function TEXT)",
+                "INSERT INTO Staff VALUES ('Kowalski', 'Jan', 'E/1', 'Elektryk')",
+                "CREATE TABLE Instrum (Name TEXT, MadeBy TEXT, Serial TEXT)",
+                "INSERT INTO Instrum VALUES ('MPI-530', 'Sonel', 'SN1')",
+                "CREATE TABLE Place1 (ID_Place INTEGER, Name TEXT, Sname TEXT, Adress TEXT, City TEXT, Code TEXT, Tel1 TEXT, Fax TEXT, Email TEXT, WWW TEXT)",
+                "INSERT INTO Place1 VALUES (7, 'Firma ABC', 'ABC', 'Długa 1', 'Kraków', '30-001', '', '', '', '')",
+                "CREATE TABLE Place2 (ID_Ext INTEGER, Name TEXT, Sname TEXT, Adress TEXT, City TEXT, Code TEXT, Tel1 TEXT, Fax TEXT, Email TEXT, WWW TEXT)",
+                "INSERT INTO Place2 VALUES (7, 'Hala 1', 'H1', '', '', '', '', '', '', '')");
+            Baza(dane + "schedule.mdb",
+                "CREATE TABLE Schedule (data TEXT, Owner TEXT, Msr TEXT, Protocol TEXT, Warnings TEXT, Report TEXT)",
+                "INSERT INTO Schedule VALUES ('2030-05-01', 'Firma ABC', 'Hala 1', 'Badanie ochrony IT', '', 'a.pe3')");
+            File.WriteAllText(dane + "lang.ini", "[General]\nReports1=Badanie ochrony TN\nReports3=Badanie ochrony IT\n");
+
+            Program.lang = new Lang(nowy + "lang.xml");
+            Program.BazaData = new BazaDataMDB(nowy);
+            Program.BazaFuses2 = new BazaFusesMDBv2(nowy + "Fuses.mdb", false);
+            try
+            {
+                Assert.True(new FrmConvertMain(stary).StartConvert());
+
+                BazaDataMDB baza = Program.BazaData;
+                Assert.Equal("Sonel", baza.DajMierniki().Rows[0]["MIE_Producent"]);
+                Assert.Equal("E/1", baza.DajOsoby("").Rows[0]["OSO_NrUprawnien"]);
+                string wlasciciel = baza.DajWlascicielId("Firma ABC", "ABC", "Długa 1");
+                Assert.Equal("Hala 1", baza.DajMiejscaPomiarowe(wlasciciel).Rows[0]["MIE_Nazwa"]);
+                Assert.Equal("R03", baza.GetHarmnogram(null, null, null, "", "").Rows[0]["RAP_Name"]);
+            }
+            finally
+            {
+                Program.BazaData.Dispose();
+                Program.BazaData = null;
+                Program.BazaFuses2 = null;
+            }
+        }
+    }
+}
