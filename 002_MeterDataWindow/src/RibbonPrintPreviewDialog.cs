@@ -221,6 +221,9 @@ using MeterDataWindow;
             
                 // Print raises BeginPrint, PrintPage and EndPrint here too. With a page range, the
                 // count from the preview is kept, and EndPrint recomputes max_page from it.
+                // The preview left its own print controller on the document (Mono); the printer gets a
+                // standard one.
+                this.print_preview.Document.PrintController = new StandardPrintController();
                 this.print_preview.Document.Print();
             
         

@@ -140,14 +140,15 @@ namespace RalneNex.Wydruk
             checkBoxPodsumowanie.Visible       = widoczny;
             
             // 540 matches the designer ClientSize. OK and Cancel are anchored to the bottom, so at
-            // 330 they move up with the edge.
+            // 330 they move up with the edge. Both are designer pixels at the designer's font height
+            // (13); the form has been scaled to the current font.
             if (widoczny)
             {
-                Height = 540;
+                Height = (int)(540 * CurrentAutoScaleDimensions.Height / 13f);
             }
             else
             {
-                Height = 330;
+                Height = (int)(330 * CurrentAutoScaleDimensions.Height / 13f);
             }
 
             //Teoria pomiarów dostępna tylko dla języka polskiego.

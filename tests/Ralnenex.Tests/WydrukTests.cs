@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Xml.Serialization;
+using Microsoft.Reporting.WinForms;
+using RalneNex.Okno_Glowne;
+using RalneNex.Wydruk;
+using Xunit;
+
+/// <summary>
+/// Wydruk protokołu (pełny i skrócony): okno wyboru elementów z danymi okna głównego, strony RDL
+/// z klas Strona*/WzorStrony*/WydrukSkrocony i podgląd WholePagePrintPreview. Protokół ze stroną
+/// tytułową i wierszem R03 powstaje z szablonu Data\protocol.mdb, jak w Program.Main.
+/// </summary>
+[Collection("Okno główne")]
+public class WydrukTests : IDisposable
+{
+    private readonly string _katalog;
+
+    public WydrukTests()
+    {
+        _katalog = JetTests.KatalogTestu();
+        string dane = _katalog + "Data" + Path.DirectorySeparatorChar;
+        File.Copy(dane + "ColumnsSetup_default.xml", dane + "ColumnsSetup.xml");
+        Program.KatalogRoboczy = _katalog.TrimEnd(Path.DirectorySeparatorChar);
+        Program.KatalogRoboczyLocalData = dane;
+        Program.lang = new Lang(dane + "lang.xml");
+        Program.jezyk = Program.lang.WczytajJezyk();
+        Program.lang.LadujStringi();
+        Program.plikPowiazan = new Napisy(dane + "linksTelbetor.xml", false);
+        Program.OpcjeKolumnGlobalne = new Napisy(dane + "ColumnsSetupGlobal.xml", false);
+        if (Program.defaultSetting == null)
+            Program.defaultSetting = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
+        Program.slowniki = new ClassSlowniki(dane + "slownik.xml");
+        Program.BazaData = new BazaDataMDB(dane);
+        Program.demo = true;
+        Program.MainForm = new RalneNex.FrmMain();
+        Program.MainForm.OtworzProtokul(_katalog + "hala.dsl4", true);
+
+        // Strona tytułowa i jeden pomiar R03, przez klasy raportów jak okna raportów.
+        Protokol protokol = Program.MainForm.protokol;
+        RaportTITLE tytul = new RaportTITLE(ref protokol.Connection, ref protokol.SavePoint);
+        tytul.TytulProtokolu = "Hala nr 2";
+        tytul.WlascicielObiektu = "Zakład Energetyczny";
+        tytul.ZapiszDane();
+        tytul.Dispose();
+        Assert.True(protokol.UtworzNowyRaport(EnumRaportow.R03, true));
+        protokol.WyliczTabele();
+        Raport3 r03 = new Raport3(ref protokol.Connection, ref protokol.SavePoint);
+        r03.FillColumnSetup();
+        Assert.True(r03.DodajTytulSQL("Rozdzielnia RG-1", null, false, null, true, 0, 0));
+        DataStorage pomiar = new DataStorage();
+        pomiar.AddCell("R00_Name", "Gniazdo biuro");
+        pomiar.AddCell("R03_Uo", "230");
+        Assert.True(r03.DodajPomiarManualnieNaKoncuSQL(1, pomiar, 1, false) > 0);
+        r03.Dispose();
+    }
+
+    public void Dispose()
+    {
+        if (Program.MainForm.protokol != null)
+            Program.MainForm.protokol.Close(false, null);
+        Program.MainForm.Dispose();
+        Program.BazaData.Dispose();
+        Directory.Delete(_katalog, true);
+    }
+
+    private static object Wywolaj(object obiekt, string metoda, params object[] argumenty)
+    {
+        return obiekt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obiekt, argumenty);
+    }
+
+    /// <summary>
+    /// Opcje wydruku z okna wyboru elementów, z danymi, które daje mu przycisk drukowania okna głównego.
+    /// </summary>
+    private static ReportPrintOptions Opcje(bool skrocony)
+    {
+        RalneNex.FrmMain okno = Program.MainForm;
+        List<ClassPrzekazRaport> elementy = (List<ClassPrzekazRaport>)Wywolaj(okno, "ZrobPrzekazanie");
+        using (FrmChosePrintElements wybor = new FrmChosePrintElements(elementy, (DataTable)Wywolaj(okno, "DajTabeleMierniki"), (DataTable)Wywolaj(okno, "DajTabelaGlobalne"), (DataStorage)Wywolaj(okno, "DajNosicieTlitle"), (DataTable)Wywolaj(okno, "DajListaOsoby"), skrocony))
+        {
+            return (ReportPrintOptions)Wywolaj(wybor, "SetReportPrintOptions", elementy.ConvertAll(e => e.tabela.TableName));
+        }
+    }
+
+    private static string Tekst(MemoryStream rdl)
+    {
+        Assert.NotNull(rdl);
+        return Encoding.UTF8.GetString(rdl.ToArray());
+    }
+
+    /// <summary>Tekst stron wyrenderowanych z definicji z danymi elementu (jak podgląd: "DataSet_" + tabela).</summary>
+    private static string Strony(MemoryStream rdl, DataTable dane)
+    {
+        rdl.Position = 0;
+        LocalReport raport = new LocalReport();
+        raport.LoadReportDefinition(rdl);
+        raport.DataSources.Add(new ReportDataSource("DataSet_" + dane.TableName, dane));
+        string mime, kodowanie, rozszerzenie;
+        string[] strumienie;
+        Warning[] ostrzezenia;
+        return Encoding.GetEncoding("ISO-8859-1").GetString(raport.Render("PDF", null, out mime, out kodowanie, out rozszerzenie, out strumienie, out ostrzezenia));
+    }
+
+    /// <summary>Liczba stron, które podgląd wygenerował po pokazaniu i które wysłałby do drukarki.</summary>
+    private static int StronyPodgladu(ReportPrintOptions opcje)
+    {
+        using (WholePagePrintPreview podglad = new WholePagePrintPreview(opcje))
+        {
+            Wywolaj(podglad, "Generuj");
+            PreviewPrintController kontroler = new PreviewPrintController();
+            podglad.Document.PrintController = kontroler;
+            podglad.Document.Print();
+            return kontroler.GetPreviewPageInfo().Length;
+        }
+    }
+
+    [Fact]
+    public void PelnyWydrukNiesieStroneTytulowaPomiarySpisTresciIZnakDemo()
+    {
+        ReportPrintOptions o = Opcje(false);
+        Assert.True(o.TitleStronaTytulowa);
+        ClassPrzekazRaport r03 = Assert.Single(o.ReportElementsToPrint);
+        XmlSerializer s = new XmlSerializer(typeof(Rdl.Report));
+
+        string tytulowa = Tekst(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o));
+        Assert.Contains("Hala nr 2", tytulowa);
+        Assert.Contains("Zakład Energetyczny", tytulowa);
+        // W wersji demo tło treści strony to osadzony obrazek "demo".
+        Assert.Matches("<BackgroundImage>\\s*<MIMEType>image/png</MIMEType>\\s*<Source>Embedded</Source>\\s*<Value>demo</Value>", tytulowa);
+        Assert.Contains("<EmbeddedImage Name=\"demo\">", tytulowa);
+
+        MemoryStream pomiary = WzorStronyRalneNex.Tworz(s, r03.orientacja_strony, false, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, r03, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
+        Assert.Contains("Fields!R00_Name.Value", Tekst(pomiary));
+        string strony = Strony(pomiary, r03.tabela);
+        Assert.Contains("Gniazdo biuro", strony);
+        Assert.Contains("| 230 |", strony);
+
+        string spis = Tekst(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, false, new List<PotrzebneDoSpisuTresci> { new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.R03, NrStorny = 3 } }));
+        Assert.Contains(r03.tekstNazwaStronyZLang, spis);
+
+        // Strona tytułowa, spis treści, R03 i podsumowanie.
+        Assert.True(StronyPodgladu(o) >= 4);
+    }
+
+    [Fact]
+    public void WydrukSkroconyNiesiePomiaryWJednymRaporcie()
+    {
+        ReportPrintOptions o = Opcje(true);
+        Assert.True(o.ReportShortened);
+        ClassPrzekazRaport r03 = Assert.Single(o.ReportElementsToPrint);
+        EnumOrientacja orientacja = EnumOrientacja.Pionowa;
+
+        MemoryStream rdl = WydrukSkrocony.Tworz(new XmlSerializer(typeof(Rdl.Report)), ref orientacja, false, o.Dane_Title, o.ReportElementsToPrint, o.TabelaMierniki, o.TabelaDaneGlobalne, o.TabelaOsoby.Rows.Count, o.TabelaMierniki.Rows.Count, o);
+        Assert.Contains("<DataSetName>DataSet_" + r03.tabela.TableName + "</DataSetName>", Tekst(rdl));
+        Assert.Contains("Gniazdo biuro", Strony(rdl, r03.tabela));
+
+        Assert.True(StronyPodgladu(o) >= 1);
+    }
+}
