@@ -397,7 +397,60 @@ namespace Microsoft.Reporting.WinForms
             {
                 return "";
             }
+            if (w.StartsWith("Switch(", StringComparison.OrdinalIgnoreCase) && w.EndsWith(")"))
+            {
+                return Switch(Rozdziel(w.Substring(7, w.Length - 8), ','), wiersz, strona, stron);
+            }
             return w;
+        }
+
+        /// <summary>
+        /// Switch(warunek, wartosc, ...): the value after the first condition that holds; a condition
+        /// is "a = b", both sides worked out as values. None holds: empty.
+        /// </summary>
+        private static string Switch(List<string> argumenty, DataRow wiersz, int strona, int stron)
+        {
+            for (int i = 0; i + 1 < argumenty.Count; i += 2)
+            {
+                List<string> strony = Rozdziel(argumenty[i], '=');
+                if (strony.Count == 2 && Skladnik(strony[0], wiersz, strona, stron) == Skladnik(strony[1], wiersz, strona, stron))
+                {
+                    return Skladnik(argumenty[i + 1], wiersz, strona, stron);
+                }
+            }
+            return "";
+        }
+
+        /// <summary>Splits at the separator outside quotes and brackets; the parts trimmed.</summary>
+        private static List<string> Rozdziel(string tekst, char separator)
+        {
+            List<string> wynik = new List<string>();
+            int nawiasy = 0;
+            bool cudzyslow = false;
+            int poczatek = 0;
+            for (int i = 0; i < tekst.Length; i++)
+            {
+                char c = tekst[i];
+                if (c == '"')
+                {
+                    cudzyslow = !cudzyslow;
+                }
+                else if (!cudzyslow && c == '(')
+                {
+                    nawiasy++;
+                }
+                else if (!cudzyslow && c == ')')
+                {
+                    nawiasy--;
+                }
+                else if (!cudzyslow && nawiasy == 0 && c == separator)
+                {
+                    wynik.Add(tekst.Substring(poczatek, i - poczatek).Trim());
+                    poczatek = i + 1;
+                }
+            }
+            wynik.Add(tekst.Substring(poczatek).Trim());
+            return wynik;
         }
 
         /// <summary>Drops the one-argument functions a value is wrapped in (CStr, Trim, First, ...).</summary>
