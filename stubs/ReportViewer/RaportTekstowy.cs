@@ -197,7 +197,31 @@ namespace Microsoft.Reporting.WinForms
                 ZbierzWiersze(naglowek, wynik, pierwszy);
             }
             XElement szczegoly = Dziecko(tabela, "Details");
-            if (szczegoly != null && dane != null)
+            XElement grupa = tabela.Elements().Where(x => x.Name.LocalName == "TableGroups").SelectMany(x => Dzieci(x, "TableGroup")).FirstOrDefault();
+            if (szczegoly != null && dane != null && grupa != null)
+            {
+                // One level of grouping: per group value, in order of first appearance, the group
+                // header with the group's first row, its details rows, the group footer.
+                string wyrazenie = Wartosc(grupa, "GroupExpression") ?? "";
+                foreach (IGrouping<string, DataRow> g in dane.Rows.Cast<DataRow>().GroupBy(w => Wylicz(wyrazenie, w, 0, 0)))
+                {
+                    XElement naglowekGrupy = Dziecko(grupa, "Header");
+                    if (naglowekGrupy != null)
+                    {
+                        ZbierzWiersze(naglowekGrupy, wynik, g.First());
+                    }
+                    foreach (DataRow w in g)
+                    {
+                        ZbierzWiersze(szczegoly, wynik, w);
+                    }
+                    XElement stopkaGrupy = Dziecko(grupa, "Footer");
+                    if (stopkaGrupy != null)
+                    {
+                        ZbierzWiersze(stopkaGrupy, wynik, g.First());
+                    }
+                }
+            }
+            else if (szczegoly != null && dane != null)
             {
                 foreach (DataRow w in dane.Rows)
                 {
@@ -216,6 +240,12 @@ namespace Microsoft.Reporting.WinForms
         {
             foreach (XElement tr in czesc.Descendants().Where(x => x.Name.LocalName == "TableRow"))
             {
+                // A row hidden for this data row (Visibility/Hidden) gives no line.
+                XElement ukryty = Dziecko(tr, "Visibility") == null ? null : Dziecko(Dziecko(tr, "Visibility"), "Hidden");
+                if (ukryty != null && string.Equals(Wylicz(ukryty.Value.Trim(), wiersz, 0, 0), "true", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
                 Pole p = null;
                 List<string> komorki = new List<string>();
                 foreach (XElement tc in tr.Descendants().Where(x => x.Name.LocalName == "TableCell"))
@@ -397,23 +427,85 @@ namespace Microsoft.Reporting.WinForms
             {
                 return "";
             }
-            if (w.StartsWith("Switch(", StringComparison.OrdinalIgnoreCase) && w.EndsWith(")"))
+            int nawias = w.IndexOf('(');
+            if (nawias > 0 && w.EndsWith(")"))
             {
-                return Switch(Rozdziel(w.Substring(7, w.Length - 8), ','), wiersz, strona, stron);
+                List<string> a = Rozdziel(w.Substring(nawias + 1, w.Length - nawias - 2), ',');
+                int n1, n2;
+                switch (w.Substring(0, nawias).ToUpperInvariant())
+                {
+                    case "SWITCH":
+                        return Switch(a, wiersz, strona, stron);
+                    case "IIF":
+                        return a.Count == 3 ? Skladnik(Warunek(a[0], wiersz, strona, stron) ? a[1] : a[2], wiersz, strona, stron) : "";
+                    case "LEN":
+                        return Skladnik(a[0], wiersz, strona, stron).Length.ToString(CultureInfo.InvariantCulture);
+                    case "LEFT":
+                        string l = Skladnik(a[0], wiersz, strona, stron);
+                        return a.Count == 2 && int.TryParse(a[1], out n1) ? l.Substring(0, Math.Min(Math.Max(n1, 0), l.Length)) : l;
+                    case "MID":
+                        string m = Skladnik(a[0], wiersz, strona, stron);
+                        if (a.Count < 2 || !int.TryParse(a[1], out n1) || n1 < 1 || n1 > m.Length)
+                        {
+                            return "";
+                        }
+                        return a.Count == 3 && int.TryParse(a[2], out n2) ? m.Substring(n1 - 1, Math.Min(Math.Max(n2, 0), m.Length - n1 + 1)) : m.Substring(n1 - 1);
+                }
             }
             return w;
         }
 
+        /// <summary>A comparison "a op b" (op one of = &lt;&gt; &lt; &gt; &lt;= &gt;=), numbers compared as numbers; or true/false.</summary>
+        private static bool Warunek(string warunek, DataRow wiersz, int strona, int stron)
+        {
+            int nawiasy = 0;
+            bool cudzyslow = false;
+            for (int i = 0; i < warunek.Length; i++)
+            {
+                char c = warunek[i];
+                if (c == '"')
+                {
+                    cudzyslow = !cudzyslow;
+                }
+                else if (!cudzyslow && c == '(')
+                {
+                    nawiasy++;
+                }
+                else if (!cudzyslow && c == ')')
+                {
+                    nawiasy--;
+                }
+                else if (!cudzyslow && nawiasy == 0 && (c == '=' || c == '<' || c == '>'))
+                {
+                    string op = c != '=' && i + 1 < warunek.Length && (warunek[i + 1] == '=' || warunek[i + 1] == '>') ? warunek.Substring(i, 2) : c.ToString();
+                    string a = Skladnik(warunek.Substring(0, i).Trim(), wiersz, strona, stron);
+                    string b = Skladnik(warunek.Substring(i + op.Length).Trim(), wiersz, strona, stron);
+                    double x, y;
+                    int wynik = double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(b, NumberStyles.Float, CultureInfo.InvariantCulture, out y)
+                        ? x.CompareTo(y) : string.CompareOrdinal(a, b);
+                    switch (op)
+                    {
+                        case "<>": return wynik != 0;
+                        case ">=": return wynik >= 0;
+                        case "<=": return wynik <= 0;
+                        case "=": return wynik == 0;
+                        case ">": return wynik > 0;
+                        default: return wynik < 0;
+                    }
+                }
+            }
+            return string.Equals(Skladnik(warunek, wiersz, strona, stron), "true", StringComparison.OrdinalIgnoreCase);
+        }
+
         /// <summary>
-        /// Switch(warunek, wartosc, ...): the value after the first condition that holds; a condition
-        /// is "a = b", both sides worked out as values. None holds: empty.
+        /// Switch(warunek, wartosc, ...): the value after the first condition that holds. None holds:
+        /// empty.
         /// </summary>
         private static string Switch(List<string> argumenty, DataRow wiersz, int strona, int stron)
         {
             for (int i = 0; i + 1 < argumenty.Count; i += 2)
             {
-                List<string> strony = Rozdziel(argumenty[i], '=');
-                if (strony.Count == 2 && Skladnik(strony[0], wiersz, strona, stron) == Skladnik(strony[1], wiersz, strona, stron))
+                if (Warunek(argumenty[i], wiersz, strona, stron))
                 {
                     return Skladnik(argumenty[i + 1], wiersz, strona, stron);
                 }

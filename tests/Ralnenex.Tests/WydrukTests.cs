@@ -137,8 +137,8 @@ public class WydrukTests : IDisposable
         MemoryStream pomiary = WzorStronyRalneNex.Tworz(s, r03.orientacja_strony, false, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, r03, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
         Assert.Contains("Fields!R00_Name.Value", Tekst(pomiary));
         string strony = Strony(pomiary, r03.tabela);
-        // Wiersz pomiaru: nazwa, a kilka kolumn dalej Uo.
-        Assert.Matches("Gniazdo biuro[ |]*230", strony);
+        // Tytuł grupy nad jej pomiarami; wiersz pomiaru: nazwa, a kilka kolumn dalej Uo.
+        Assert.Matches("Rozdzielnia RG-1[^G]*Gniazdo biuro[ |]*230", strony);
 
         string spis = Tekst(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, false, new List<PotrzebneDoSpisuTresci> { new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.R03, NrStorny = 3 } }));
         Assert.Contains(r03.tekstNazwaStronyZLang, spis);
