@@ -2,7 +2,8 @@
 // RDL report definition. No layout engine: the text boxes and table cells are taken in document
 // order, one line per text box or table row, their values worked out from the data sources, and
 // the lines are cut into pages of the definition's page size, each page with the page header and
-// footer lines. The viewer, the printer and the PDF writer all show these pages.
+// footer lines and the body's embedded background image. The viewer, the printer and the PDF
+// writer all show these pages (the PDF writer without the image).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -46,6 +47,10 @@ namespace Microsoft.Reporting.WinForms
         public float Gorny = 10 * PunktowNaMm;
         public float Dolny = 10 * PunktowNaMm;
         public List<StronaRaportu> Strony = new List<StronaRaportu>();
+        /// <summary>The body's background image (Style/BackgroundImage, embedded), or null.</summary>
+        public byte[] TloTresci;
+        /// <summary>Whether the background image is repeated over the body (BackgroundRepeat).</summary>
+        public bool TloPowtarzane = true;
 
         /// <summary>A text box not yet worked out: header and footer ones depend on the page number.</summary>
         private class Pole
@@ -87,10 +92,29 @@ namespace Microsoft.Reporting.WinForms
                 else if (e.Name.LocalName == "Body")
                 {
                     r.Zbierz(e, tresc, null);
+                    r.CzytajTlo(raport, e);
                 }
             }
             r.Podziel(naglowek, tresc, stopka);
             return r;
+        }
+
+        /// <summary>The body style's background image, when it is one of the report's embedded images.</summary>
+        private void CzytajTlo(XElement raport, XElement body)
+        {
+            XElement styl = Dziecko(body, "Style");
+            XElement tlo = styl == null ? null : Dziecko(styl, "BackgroundImage");
+            if (tlo == null || Wartosc(tlo, "Source") != "Embedded")
+            {
+                return;
+            }
+            string nazwa = Wartosc(tlo, "Value");
+            XElement obraz = raport.Descendants().FirstOrDefault(x => x.Name.LocalName == "EmbeddedImage" && (string)x.Attribute("Name") == nazwa);
+            if (obraz != null)
+            {
+                TloTresci = Convert.FromBase64String(Wartosc(obraz, "ImageData"));
+                TloPowtarzane = Wartosc(tlo, "BackgroundRepeat") != "NoRepeat";
+            }
         }
 
         /// <summary>First descendant value of that name, or null.</summary>
@@ -173,7 +197,31 @@ namespace Microsoft.Reporting.WinForms
                 ZbierzWiersze(naglowek, wynik, pierwszy);
             }
             XElement szczegoly = Dziecko(tabela, "Details");
-            if (szczegoly != null && dane != null)
+            XElement grupa = tabela.Elements().Where(x => x.Name.LocalName == "TableGroups").SelectMany(x => Dzieci(x, "TableGroup")).FirstOrDefault();
+            if (szczegoly != null && dane != null && grupa != null)
+            {
+                // One level of grouping: per group value, in order of first appearance, the group
+                // header with the group's first row, its details rows, the group footer.
+                string wyrazenie = Wartosc(grupa, "GroupExpression") ?? "";
+                foreach (IGrouping<string, DataRow> g in dane.Rows.Cast<DataRow>().GroupBy(w => Wylicz(wyrazenie, w, 0, 0)))
+                {
+                    XElement naglowekGrupy = Dziecko(grupa, "Header");
+                    if (naglowekGrupy != null)
+                    {
+                        ZbierzWiersze(naglowekGrupy, wynik, g.First());
+                    }
+                    foreach (DataRow w in g)
+                    {
+                        ZbierzWiersze(szczegoly, wynik, w);
+                    }
+                    XElement stopkaGrupy = Dziecko(grupa, "Footer");
+                    if (stopkaGrupy != null)
+                    {
+                        ZbierzWiersze(stopkaGrupy, wynik, g.First());
+                    }
+                }
+            }
+            else if (szczegoly != null && dane != null)
             {
                 foreach (DataRow w in dane.Rows)
                 {
@@ -192,6 +240,12 @@ namespace Microsoft.Reporting.WinForms
         {
             foreach (XElement tr in czesc.Descendants().Where(x => x.Name.LocalName == "TableRow"))
             {
+                // A row hidden for this data row (Visibility/Hidden) gives no line.
+                XElement ukryty = Dziecko(tr, "Visibility") == null ? null : Dziecko(Dziecko(tr, "Visibility"), "Hidden");
+                if (ukryty != null && string.Equals(Wylicz(ukryty.Value.Trim(), wiersz, 0, 0), "true", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
                 Pole p = null;
                 List<string> komorki = new List<string>();
                 foreach (XElement tc in tr.Descendants().Where(x => x.Name.LocalName == "TableCell"))
@@ -373,7 +427,122 @@ namespace Microsoft.Reporting.WinForms
             {
                 return "";
             }
+            int nawias = w.IndexOf('(');
+            if (nawias > 0 && w.EndsWith(")"))
+            {
+                List<string> a = Rozdziel(w.Substring(nawias + 1, w.Length - nawias - 2), ',');
+                int n1, n2;
+                switch (w.Substring(0, nawias).ToUpperInvariant())
+                {
+                    case "SWITCH":
+                        return Switch(a, wiersz, strona, stron);
+                    case "IIF":
+                        return a.Count == 3 ? Skladnik(Warunek(a[0], wiersz, strona, stron) ? a[1] : a[2], wiersz, strona, stron) : "";
+                    case "LEN":
+                        return Skladnik(a[0], wiersz, strona, stron).Length.ToString(CultureInfo.InvariantCulture);
+                    case "LEFT":
+                        string l = Skladnik(a[0], wiersz, strona, stron);
+                        return a.Count == 2 && int.TryParse(a[1], out n1) ? l.Substring(0, Math.Min(Math.Max(n1, 0), l.Length)) : l;
+                    case "MID":
+                        string m = Skladnik(a[0], wiersz, strona, stron);
+                        if (a.Count < 2 || !int.TryParse(a[1], out n1) || n1 < 1 || n1 > m.Length)
+                        {
+                            return "";
+                        }
+                        return a.Count == 3 && int.TryParse(a[2], out n2) ? m.Substring(n1 - 1, Math.Min(Math.Max(n2, 0), m.Length - n1 + 1)) : m.Substring(n1 - 1);
+                }
+            }
             return w;
+        }
+
+        /// <summary>A comparison "a op b" (op one of = &lt;&gt; &lt; &gt; &lt;= &gt;=), numbers compared as numbers; or true/false.</summary>
+        private static bool Warunek(string warunek, DataRow wiersz, int strona, int stron)
+        {
+            int nawiasy = 0;
+            bool cudzyslow = false;
+            for (int i = 0; i < warunek.Length; i++)
+            {
+                char c = warunek[i];
+                if (c == '"')
+                {
+                    cudzyslow = !cudzyslow;
+                }
+                else if (!cudzyslow && c == '(')
+                {
+                    nawiasy++;
+                }
+                else if (!cudzyslow && c == ')')
+                {
+                    nawiasy--;
+                }
+                else if (!cudzyslow && nawiasy == 0 && (c == '=' || c == '<' || c == '>'))
+                {
+                    string op = c != '=' && i + 1 < warunek.Length && (warunek[i + 1] == '=' || warunek[i + 1] == '>') ? warunek.Substring(i, 2) : c.ToString();
+                    string a = Skladnik(warunek.Substring(0, i).Trim(), wiersz, strona, stron);
+                    string b = Skladnik(warunek.Substring(i + op.Length).Trim(), wiersz, strona, stron);
+                    double x, y;
+                    int wynik = double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out x) && double.TryParse(b, NumberStyles.Float, CultureInfo.InvariantCulture, out y)
+                        ? x.CompareTo(y) : string.CompareOrdinal(a, b);
+                    switch (op)
+                    {
+                        case "<>": return wynik != 0;
+                        case ">=": return wynik >= 0;
+                        case "<=": return wynik <= 0;
+                        case "=": return wynik == 0;
+                        case ">": return wynik > 0;
+                        default: return wynik < 0;
+                    }
+                }
+            }
+            return string.Equals(Skladnik(warunek, wiersz, strona, stron), "true", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Switch(warunek, wartosc, ...): the value after the first condition that holds. None holds:
+        /// empty.
+        /// </summary>
+        private static string Switch(List<string> argumenty, DataRow wiersz, int strona, int stron)
+        {
+            for (int i = 0; i + 1 < argumenty.Count; i += 2)
+            {
+                if (Warunek(argumenty[i], wiersz, strona, stron))
+                {
+                    return Skladnik(argumenty[i + 1], wiersz, strona, stron);
+                }
+            }
+            return "";
+        }
+
+        /// <summary>Splits at the separator outside quotes and brackets; the parts trimmed.</summary>
+        private static List<string> Rozdziel(string tekst, char separator)
+        {
+            List<string> wynik = new List<string>();
+            int nawiasy = 0;
+            bool cudzyslow = false;
+            int poczatek = 0;
+            for (int i = 0; i < tekst.Length; i++)
+            {
+                char c = tekst[i];
+                if (c == '"')
+                {
+                    cudzyslow = !cudzyslow;
+                }
+                else if (!cudzyslow && c == '(')
+                {
+                    nawiasy++;
+                }
+                else if (!cudzyslow && c == ')')
+                {
+                    nawiasy--;
+                }
+                else if (!cudzyslow && nawiasy == 0 && c == separator)
+                {
+                    wynik.Add(tekst.Substring(poczatek, i - poczatek).Trim());
+                    poczatek = i + 1;
+                }
+            }
+            wynik.Add(tekst.Substring(poczatek).Trim());
+            return wynik;
         }
 
         /// <summary>Drops the one-argument functions a value is wrapped in (CStr, Trim, First, ...).</summary>
