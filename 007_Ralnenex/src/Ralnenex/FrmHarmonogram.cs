@@ -458,11 +458,6 @@ namespace RalneNex
             chbRed.Image = imageList1.Images["Symbol-Error32.png"];
             chbYello.Image = imageList1.Images["Symbol-Exclamation32.png"];
 
-            // Mono's preview leaves its print button (tag 0) doing nothing; it prints the document here.
-            foreach (Control c in pPrevDialog.Controls)
-                if (c is ToolBar)
-                    ((ToolBar)c).ButtonClick += (s, e) => { if (0.Equals(e.Button.Tag)) { pDoc.PrintController = new StandardPrintController(); pDoc.Print(); } };
-
 
         }
 
