@@ -201,12 +201,17 @@ namespace NGridDrawer.Components
         {
             // On a printer: hundredths of an inch, as its Display unit, given as scaled points, so
             // that Mono's printer graphics place text and lines alike.
+            RectangleF bounds = e.MarginBounds;
             if (!((PrintDocument)sender).PrintController.IsPreview)
             {
                 e.Graphics.PageUnit = GraphicsUnit.Point;
                 e.Graphics.PageScale = 0.72f;
+                // Mono's printer graphics then draw in whole points: the margins (hundredths of
+                // an inch) go in points, or the right-hand columns fall off the sheet.
+                if (Type.GetType("Mono.Runtime") != null)
+                    bounds = new RectangleF(bounds.X * 0.72f, bounds.Y * 0.72f, bounds.Width * 0.72f, bounds.Height * 0.72f);
             }
-            e.HasMorePages = printPage(e.Graphics, e.MarginBounds);
+            e.HasMorePages = printPage(e.Graphics, bounds);
         }
 
         #endregion
