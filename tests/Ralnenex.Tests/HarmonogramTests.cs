@@ -47,6 +47,20 @@ namespace Ralnenex.Tests
                     dokument.Print();
                     Assert.NotEmpty(podglad.GetPreviewPageInfo());
 
+                    // Na drukarce (Mono: PostScript do pliku) arkusz poziomy mieści całą siatkę w marginesach.
+                    if (PrinterSettings.InstalledPrinters.Count > 0)
+                    {
+                        string plik = Path.Combine(Path.GetTempPath(), "harmonogram_test.ps");
+                        dokument.DefaultPageSettings.Landscape = true;
+                        dokument.PrinterSettings.PrintToFile = true;
+                        dokument.PrinterSettings.PrintFileName = plik;
+                        dokument.PrintController = new StandardPrintController();
+                        dokument.Print();
+                        string ramka = Array.Find(File.ReadAllLines(plik), l => l.StartsWith("%%PageBoundingBox:"));
+                        string[] liczby = ramka.Split(' ');
+                        Assert.True(int.Parse(liczby[3]) <= 842 - 72 + 1, ramka);
+                        Assert.True(int.Parse(liczby[3]) > 421, ramka);
+                    }
 
                     // Usunięcie: klik wiersza wybiera wpis, przycisk go kasuje.
                     typeof(FrmHarmonogram).GetMethod("dgvHarmonogram_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
