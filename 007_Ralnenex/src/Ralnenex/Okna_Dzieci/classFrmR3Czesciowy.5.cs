@@ -438,6 +438,10 @@ namespace RalneNex.Okna_Dzieci
             foreach (DataGridViewColumn k in dataGridView1.Columns)
             {
                 if (kolumna != null && k.Name != kolumna) continue;
+                // Klucze wiersza zostają w raporcie źródłowym; typ wiersza tylko z tytułem na
+                // początku kopii (InsertFromClippboardIntelligent wstawia wtedy tytuł grupy).
+                if (k.Name == "R00k_1_ID" || k.Name == "R00_Grupa" || k.Name == "R00_idLP") continue;
+                if (k.Name == "R00_RowType" && !t.ValueNeed("R00_RowType", wiersze[0]).StartsWith("T")) continue;
                 kolumny.Add(k);
                 tabela.Columns.Add(NazwaDoSchowka(k.Name), typeof(string));
             }
@@ -801,6 +805,15 @@ namespace RalneNex.Okna_Dzieci
                 return;
             }
             UstalKolorTlaKomorki(ref e);
+            // Tekst tytułu grupy (R00_Warnings) jest rysowany w kolumnie nazwy wiersza tytułu.
+            if (e.ColumnIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "R00_Name" && t.ValueNeed("R00_RowType", e.RowIndex).StartsWith("T"))
+            {
+                e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                TextRenderer.DrawText(e.Graphics, t.ValueNeed("R00_Warnings", e.RowIndex), e.CellStyle.Font, e.CellBounds,
+                    (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+                e.Handled = true;
+            }
         }
 
         #endregion
