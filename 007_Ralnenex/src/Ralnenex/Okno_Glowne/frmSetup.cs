@@ -677,6 +677,9 @@ namespace RalneNex.Okno_Glowne
                 {
                     fontFamily = "Arial";
                 }
+                // The family the system draws for this name (Mono substitutes an installed family
+                // for one that is missing, e.g. for Arial).
+                fontFamily = new Font(fontFamily, this.comboBoxFont.Font.Size).Name;
                 // If the saved family is not installed, no item matches and the previous font
                 // selection stays.
                 for (int j = 0; j < this.comboBoxFont.Items.Count; j++)
@@ -1278,7 +1281,11 @@ namespace RalneNex.Okno_Glowne
             {
                 // Starting a folder path opens it in the shell. A failure is shown together with
                 // the path.
-                System.Diagnostics.Process.Start(Program.KatalogRoboczyLocalData);
+                // Outside Windows the desktop's opener (xdg-open) shows the folder, as Help does.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Program.KatalogRoboczyLocalData + "\"");
+                else
+                    System.Diagnostics.Process.Start(Program.KatalogRoboczyLocalData);
             }
             catch (Exception exception)
             {
