@@ -285,17 +285,27 @@ public class EdycjaWierszyTests : IDisposable
         Assert.Equal(99, okno.dataGridView1.Columns["R03_Rs"].Width);
         okno.Zamknij();
 
-        bool symbol = Program.defaultSetting.AutoNumberSymbol;
-        bool wolna = Program.defaultSetting.AutoFindNextFreeCell;
-        Program.defaultSetting.AutoNumberSymbol = !symbol;
-        Program.defaultSetting.AutoFindNextFreeCell = !wolna;
-        Program.defaultSetting.Save();
-        RalneNex.RalneNexdefaultSetting odczyt = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
-        Assert.Equal(!symbol, odczyt.AutoNumberSymbol);
-        Assert.Equal(!wolna, odczyt.AutoFindNextFreeCell);
-        Program.defaultSetting.AutoNumberSymbol = symbol;
-        Program.defaultSetting.AutoFindNextFreeCell = wolna;
-        Program.defaultSetting.Save();
+        // Przyciski automatyzacji okna głównego przełączają ustawienia i zapisują je.
+        RalneNex.RalneNexdefaultSetting poprzednie = Program.defaultSetting;
+        Program.defaultSetting = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
+        try
+        {
+            bool symbol = Program.defaultSetting.AutoNumberSymbol;
+            bool wolna = Program.defaultSetting.AutoFindNextFreeCell;
+            foreach (string przycisk in new[] { "ribbonButtonAutoSymbol_Click", "ribbonButtonAutoFindFreeCell_Click" })
+                typeof(RalneNex.FrmMain).GetMethod(przycisk, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
+            RalneNex.RalneNexdefaultSetting odczyt = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
+            Assert.Equal(!symbol, odczyt.AutoNumberSymbol);
+            Assert.Equal(!wolna, odczyt.AutoFindNextFreeCell);
+            Program.defaultSetting.AutoNumberSymbol = symbol;
+            Program.defaultSetting.AutoFindNextFreeCell = wolna;
+            Program.defaultSetting.Save();
+        }
+        finally
+        {
+            Program.defaultSetting = poprzednie;
+        }
     }
 
     [Fact]
