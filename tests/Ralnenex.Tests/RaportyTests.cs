@@ -156,6 +156,33 @@ public class RaportyTests : IDisposable
     }
 
     [Fact]
+    public void OdczytyTrojfazoweIzolacjiTrafiajaDoKolumnWKolejnosci()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R07, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R07);
+        int jedna, trzy;
+        okno.ChceDaneFazowe(out jedna, out trzy);
+        Assert.Equal(6, trzy);
+        var odczyty = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>();
+        for (int i = 1; i <= 6; i++)
+        {
+            var odczyt = new System.Collections.Generic.Dictionary<string, string> { { "RISO_R1", i + "00 MΩ" } };
+            if (i == 6) odczyt.Add("RISO_UNOM", "500 V");
+            odczyty.Add(odczyt);
+        }
+        var wiersze = okno.PrzypiszDaneFazowe(4, odczyty);
+        Assert.Single(wiersze);
+        Assert.Equal("100 MΩ", wiersze[0]["R07_L1L2"]);
+        Assert.Equal("600 MΩ", wiersze[0]["R07_L3PEN"]);
+        Assert.Equal("500 V", wiersze[0]["R07_Uiso"]);
+        // Jedna faza: pozostałe odczyty są czyszczone.
+        wiersze = okno.PrzypiszDaneFazowe(2, odczyty.GetRange(0, 1));
+        Assert.Equal("100 MΩ", wiersze[0]["R07_L2PEN"]);
+        Assert.Equal("", wiersze[0]["R07_L1L2"]);
+        okno.Zamknij();
+    }
+
+    [Fact]
     public void UstawieniaDomyslneStronyTytulowejZapisaneWczytaneIPrzywrocone()
     {
         classFrmTitle okno = new classFrmTitle();

@@ -69,7 +69,7 @@ namespace RalneNex.Okna_Dzieci
             // labelTytulNaglowka
             // 
             this.labelTytulNaglowka.BackColor = System.Drawing.Color.Transparent;
-            this.labelTytulNaglowka.Dock = System.Windows.Forms.DockStyle.Left;
+            this.labelTytulNaglowka.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelTytulNaglowka.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold);
             this.labelTytulNaglowka.Location = new System.Drawing.Point(0, 0);
             this.labelTytulNaglowka.Name = "labelTytulNaglowka";
