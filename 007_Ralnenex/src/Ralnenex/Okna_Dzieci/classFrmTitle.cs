@@ -41,6 +41,9 @@ namespace RalneNex.Okna_Dzieci
             BackColor = mRibbon.RibbonColors.ReturnBacgroundGradientColors()[0];
             CustomDataGridView.UstawStyl(dataGridViewMierniki);
             CustomDataGridView.UstawStyl(dataGridViewOsoby);
+            // Kolumny powstają dopiero przy wiązaniu danych, gdy okno ma już rodzica.
+            dataGridViewMierniki.DataBindingComplete += delegate { UkryjKolumny(dataGridViewMierniki, "MIEk_1_ID"); };
+            dataGridViewOsoby.DataBindingComplete += delegate { UkryjKolumny(dataGridViewOsoby, "OSOk_1_ID", "OSO_Podpis", "OSO_Source"); };
             this.Text = Program.OpcjeKolumn.ReadString(StaleRaportu.SekcjaNazwyRaportow, Enum.GetName(typeof(EnumRaportow), EnumRaportow.TITLE), "!!!");
             t = new RaportTITLE(ref Program.MainForm.protokol.Connection, ref Program.MainForm.protokol.SavePoint);
             WczytajWartosciDoFormularza();
@@ -455,26 +458,26 @@ namespace RalneNex.Okna_Dzieci
             this.labelDataProtokolu = ZrobEtykiete("labelDataProtokolu", 96);
             this.dateTimePickerProtokol = ZrobDate("dateTimePickerProtokol", 96);
             this.labelWlasciciel = ZrobEtykiete("labelWlasciciel", 124);
-            this.textBoxWlasciciel = ZrobPole("textBoxWlasciciel", 190, 124, 400, 20);
+            this.textBoxWlasciciel = ZrobPole("textBoxWlasciciel", 190, 124, 400, 60);
             this.ribbonButtonWlasciciel = ZrobPrzycisk("ribbonButtonWlasciciel", "...", 600, 122, new EventHandler(this.ribbonButtonWlasciciel_Click));
-            this.labelObiekt = ZrobEtykiete("labelObiekt", 152);
-            this.textBoxObiekt = ZrobPole("textBoxObiekt", 190, 152, 400, 20);
-            this.labelPogoda = ZrobEtykiete("labelPogoda", 180);
-            this.textBoxPogoda = ZrobPole("textBoxPogoda", 190, 180, 400, 20);
-            this.labelPrzyczyna = ZrobEtykiete("labelPrzyczyna", 208);
-            this.textBoxPrzyczyna = ZrobPole("textBoxPrzyczyna", 190, 208, 400, 20);
-            this.labelOrzeczenie = ZrobEtykiete("labelOrzeczenie", 236);
-            this.textBoxOrzeczenie = ZrobPole("textBoxOrzeczenie", 190, 236, 500, 60);
-            this.labelUwagi = ZrobEtykiete("labelUwagi", 304);
-            this.textBoxUwagi = ZrobPole("textBoxUwagi", 190, 304, 500, 60);
-            this.labelMierniki = ZrobEtykiete("labelMierniki", 372);
-            this.dataGridViewMierniki = ZrobSiatke("dataGridViewMierniki", 372);
-            this.ribbonButtonDodajMiernik = ZrobPrzycisk("ribbonButtonDodajMiernik", "Dodaj", 700, 372, new EventHandler(this.ribbonButtonDodajMiernik_Click));
-            this.ribbonButtonUsunMiernik = ZrobPrzycisk("ribbonButtonUsunMiernik", "Usuń", 700, 400, new EventHandler(this.ribbonButtonUsunMiernik_Click));
-            this.labelOsoby = ZrobEtykiete("labelOsoby", 490);
-            this.dataGridViewOsoby = ZrobSiatke("dataGridViewOsoby", 490);
-            this.ribbonButtonDodajOsobe = ZrobPrzycisk("ribbonButtonDodajOsobe", "Dodaj", 700, 490, new EventHandler(this.ribbonButtonDodajOsobe_Click));
-            this.ribbonButtonUsunOsobe = ZrobPrzycisk("ribbonButtonUsunOsobe", "Usuń", 700, 518, new EventHandler(this.ribbonButtonUsunOsobe_Click));
+            this.labelObiekt = ZrobEtykiete("labelObiekt", 192);
+            this.textBoxObiekt = ZrobPole("textBoxObiekt", 190, 192, 400, 60);
+            this.labelPogoda = ZrobEtykiete("labelPogoda", 260);
+            this.textBoxPogoda = ZrobPole("textBoxPogoda", 190, 260, 400, 20);
+            this.labelPrzyczyna = ZrobEtykiete("labelPrzyczyna", 288);
+            this.textBoxPrzyczyna = ZrobPole("textBoxPrzyczyna", 190, 288, 400, 20);
+            this.labelOrzeczenie = ZrobEtykiete("labelOrzeczenie", 316);
+            this.textBoxOrzeczenie = ZrobPole("textBoxOrzeczenie", 190, 316, 500, 60);
+            this.labelUwagi = ZrobEtykiete("labelUwagi", 384);
+            this.textBoxUwagi = ZrobPole("textBoxUwagi", 190, 384, 500, 60);
+            this.labelMierniki = ZrobEtykiete("labelMierniki", 452);
+            this.dataGridViewMierniki = ZrobSiatke("dataGridViewMierniki", 452);
+            this.ribbonButtonDodajMiernik = ZrobPrzycisk("ribbonButtonDodajMiernik", "Dodaj", 700, 452, new EventHandler(this.ribbonButtonDodajMiernik_Click));
+            this.ribbonButtonUsunMiernik = ZrobPrzycisk("ribbonButtonUsunMiernik", "Usuń", 700, 480, new EventHandler(this.ribbonButtonUsunMiernik_Click));
+            this.labelOsoby = ZrobEtykiete("labelOsoby", 570);
+            this.dataGridViewOsoby = ZrobSiatke("dataGridViewOsoby", 570);
+            this.ribbonButtonDodajOsobe = ZrobPrzycisk("ribbonButtonDodajOsobe", "Dodaj", 700, 570, new EventHandler(this.ribbonButtonDodajOsobe_Click));
+            this.ribbonButtonUsunOsobe = ZrobPrzycisk("ribbonButtonUsunOsobe", "Usuń", 700, 598, new EventHandler(this.ribbonButtonUsunOsobe_Click));
             // 
             // classFrmTitle
             // 
