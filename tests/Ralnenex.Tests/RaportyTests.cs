@@ -152,6 +152,9 @@ public class RaportyTests : IDisposable
         okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Rs"];
         okno.NadpiszCell(rs);
         Assert.Equal(ocena, okno.t.ValueNeed("R00_Evaluate", 1));
+        // Siatka pokazuje tekst z listy ocen, nie zapisaną wartość.
+        string tekst = ocena == "1" ? Program.lang.ReadString("Other", "_Positiv", "+") : Program.lang.ReadString("Other", "_Negativ", "-");
+        Assert.Equal(tekst, okno.dataGridView1.Rows[1].Cells["R00_Evaluate"].FormattedValue);
         okno.Zamknij();
     }
 

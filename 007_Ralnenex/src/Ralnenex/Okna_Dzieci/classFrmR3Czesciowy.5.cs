@@ -804,5 +804,29 @@ namespace RalneNex.Okna_Dzieci
         }
 
         #endregion
+
+        #region Wygląd komórek list
+
+        /// <summary>
+        /// Komórka listy (ocena, test, ciągłość) pokazuje tekst z listy kolumny zamiast zapisanej
+        /// wartości ("-1" jako "-"); pod Mono komórka listy sama go nie dobiera.
+        /// </summary>
+        private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            DataGridViewComboBoxColumn lista = dataGridView1.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            DataTable tabela = lista == null ? null : lista.DataSource as DataTable;
+            if (tabela == null || e.Value == null) return;
+            foreach (DataRow wiersz in tabela.Rows)
+            {
+                if (wiersz[lista.ValueMember].ToString() == e.Value.ToString())
+                {
+                    e.Value = wiersz[lista.DisplayMember].ToString();
+                    e.FormattingApplied = true;
+                    return;
+                }
+            }
+        }
+
+        #endregion
     }
 }
