@@ -42,8 +42,8 @@ namespace RalneNex.Okna_Dzieci
             CustomDataGridView.UstawStyl(dataGridViewMierniki);
             CustomDataGridView.UstawStyl(dataGridViewOsoby);
             // Kolumny powstają dopiero przy wiązaniu danych, gdy okno ma już rodzica.
-            dataGridViewMierniki.DataBindingComplete += delegate { UkryjKolumny(dataGridViewMierniki, "MIEk_1_ID"); };
-            dataGridViewOsoby.DataBindingComplete += delegate { UkryjKolumny(dataGridViewOsoby, "OSOk_1_ID", "OSO_Podpis", "OSO_Source"); };
+            dataGridViewMierniki.DataBindingComplete += delegate { UkryjKolumny(dataGridViewMierniki, "MIEk_1_ID"); NazwijKolumny(dataGridViewMierniki); };
+            dataGridViewOsoby.DataBindingComplete += delegate { UkryjKolumny(dataGridViewOsoby, "OSOk_1_ID", "OSO_Podpis", "OSO_Source"); NazwijKolumny(dataGridViewOsoby); };
             this.Text = Program.OpcjeKolumn.ReadString(StaleRaportu.SekcjaNazwyRaportow, Enum.GetName(typeof(EnumRaportow), EnumRaportow.TITLE), "!!!");
             t = new RaportTITLE(ref Program.MainForm.protokol.Connection, ref Program.MainForm.protokol.SavePoint);
             WczytajWartosciDoFormularza();
@@ -232,6 +232,15 @@ namespace RalneNex.Okna_Dzieci
                 if (siatka.Columns.Contains(k))
                     siatka.Columns[k].Visible = false;
             }
+        }
+
+        /// <summary>
+        /// Nagłówki kolumn list z pliku tłumaczeń (sekcja strony, klucz nazwa kolumny).
+        /// </summary>
+        private void NazwijKolumny(DataGridView siatka)
+        {
+            foreach (DataGridViewColumn k in siatka.Columns)
+                k.HeaderText = Program.lang.ReadString(nazwa_strony, k.Name, k.HeaderText);
         }
 
         private void pole_Zmiana(object sender, EventArgs e)
