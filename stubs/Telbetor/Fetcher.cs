@@ -7,12 +7,13 @@
 //     <settings>...</settings> <defaultSettings>...</defaultSettings>
 //   </meter>
 // A meter with a serial number is reached through an OR-1 converter and answers only to its PIN.
-// Work runs on a BackgroundWorker, so the events come back on the caller's (UI) thread.
+// Work runs on a BackgroundWorker; its events come back on the caller's (UI) thread through a timer.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Collections.Concurrent;
 using System.Threading;
 using System.Xml;
 
@@ -343,21 +344,46 @@ namespace Telbetor
             BackgroundWorker w = new BackgroundWorker();
             w.WorkerReportsProgress = true;
             w.WorkerSupportsCancellation = true;
+            // Mono's WinForms context posts to the thread that made the first control, which need
+            // not be the caller's: the worker's events are queued and a timer of the caller's
+            // thread raises them there.
+            ConcurrentQueue<Action> zdarzenia = new ConcurrentQueue<Action>();
+            System.Windows.Forms.Timer zegar = new System.Windows.Forms.Timer();
+            zegar.Interval = 10;
+            zegar.Tick += delegate
+            {
+                Action zdarzenie;
+                while (zdarzenia.TryDequeue(out zdarzenie)) zdarzenie();
+            };
             w.DoWork += delegate (object s, DoWorkEventArgs e) { praca(w, e); };
             w.ProgressChanged += delegate (object s, ProgressChangedEventArgs e)
             {
-                if (postep != null) postep(e.ProgressPercentage, e.UserState);
+                zdarzenia.Enqueue(delegate { if (postep != null) postep(e.ProgressPercentage, e.UserState); });
             };
             w.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs e)
             {
-                if (_worker == w) _worker = null;
-                if (e.Cancelled) blad(bladPrzerwania);
-                else if (e.Error is BladMiernika) blad(((BladMiernika)e.Error).Blad);
-                else if (e.Error != null) blad(ErrorID.COMMERROR);
-                else koniec(e.Result);
+                zdarzenia.Enqueue(delegate
+                {
+                    zegar.Dispose();
+                    if (_worker == w) _worker = null;
+                    if (e.Cancelled) blad(bladPrzerwania);
+                    else if (e.Error is BladMiernika) blad(((BladMiernika)e.Error).Blad);
+                    else if (e.Error != null) blad(ErrorID.COMMERROR);
+                    else koniec(e.Result);
+                });
             };
             _worker = w;
-            w.RunWorkerAsync();
+            SynchronizationContext kontekst = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                w.RunWorkerAsync();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(kontekst);
+            }
+            zegar.Start();
         }
 
         /// <summary>
