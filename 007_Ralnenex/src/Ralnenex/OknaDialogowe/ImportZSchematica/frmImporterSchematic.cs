@@ -393,8 +393,6 @@ namespace RalneNex.OknaDialogowe.ImportZSchematica
 
                 }
 
-                g.Dispose();
-
             }
             catch (Exception x)
             {
