@@ -185,6 +185,29 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // Przycisk nagłówka zwija go do paska tytułu i rozwija z powrotem do pełnej wysokości,
+    // w której znów widać pola stałych grupy (Uiso, Ra).
+    [Fact]
+    public void NaglowekZwinietyIRozwinietyPrzyciskiem()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R07, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R07);
+        okno.Show();
+        Control naglowek = Pole(okno, "ribbonPanel1"), przycisk = Pole(okno, "ribbonButton1");
+        Control ra = Pole(okno, "comboBoxRa");
+        var klik = typeof(classFrmPoltora).GetMethod("ribbonButton1_Click",
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        bool rozwiniety = naglowek.Height > Pole(okno, "ribbonPanel3").Height;
+        if (rozwiniety) klik.Invoke(okno, new object[] { przycisk, EventArgs.Empty });
+        Assert.Equal(Pole(okno, "ribbonPanel3").Height, naglowek.Height);
+        Assert.True(ra.Bottom > naglowek.ClientSize.Height);
+        klik.Invoke(okno, new object[] { przycisk, EventArgs.Empty });
+        Assert.Equal(210, naglowek.Height);
+        Assert.True(ra.Bottom <= naglowek.ClientSize.Height);
+        Assert.Equal("▲", przycisk.Text);
+        okno.Zamknij();
+    }
+
     [Fact]
     public void UstawieniaDomyslneStronyTytulowejZapisaneWczytaneIPrzywrocone()
     {

@@ -82,7 +82,7 @@ namespace RalneNex.Okna_Dzieci
             // ribbonButton1
             // 
             this.ribbonButton1.Dock = System.Windows.Forms.DockStyle.Right;
-            this.ribbonButton1.IsFlat = true;
+            this.ribbonButton1.IsFlat = false;
             this.ribbonButton1.IsHover = false;
             this.ribbonButton1.IsPressed = true;
             this.ribbonButton1.Location = new System.Drawing.Point(1074, 0);

@@ -231,6 +231,8 @@ namespace RalneNex.Okna_Dzieci
         {
             if (sender != null)
                 ribbonButton1.IsPressed = !ribbonButton1.IsPressed;
+            // Strzałka pokazuje, co zrobi kliknięcie (przycisk nie ma obrazka).
+            ribbonButton1.Text = ribbonButton1.IsPressed ? "▲" : "▼";
             this.SuspendLayout();
             if (ribbonButton1.IsPressed)
                 ribbonPanel1.Height = NaglowekHeight;
