@@ -20,7 +20,11 @@ namespace FenleZa.FileSystem.SDS
         /// </summary>
         private const string ZmiennaUrzadzenia = "SDS_DEVICE_DIR";
 
-        private static readonly HashSet<string> otwarteDyski = new HashSet<string>();
+        /// <summary>
+        /// How many times each disc is open: FenleZa opens a disc for each file call and closes it
+        /// from a finalizer, so a disc stays open until its last close.
+        /// </summary>
+        private static readonly Dictionary<string, int> otwarteDyski = new Dictionary<string, int>();
         private static readonly List<string> wpisy = new List<string>();
         private static int nastepnyWpis;
 
@@ -80,13 +84,26 @@ namespace FenleZa.FileSystem.SDS
         {
             string dysk = NazwaDysku(path);
             if (KatalogDysku(dysk) == null) return false;
-            otwarteDyski.Add(dysk);
+            lock (otwarteDyski)
+            {
+                int ile;
+                otwarteDyski.TryGetValue(dysk, out ile);
+                otwarteDyski[dysk] = ile + 1;
+            }
             return true;
         }
 
         public static bool CloseDisc(string path)
         {
-            return otwarteDyski.Remove(NazwaDysku(path));
+            string dysk = NazwaDysku(path);
+            lock (otwarteDyski)
+            {
+                int ile;
+                if (!otwarteDyski.TryGetValue(dysk, out ile)) return false;
+                if (ile > 1) otwarteDyski[dysk] = ile - 1;
+                else otwarteDyski.Remove(dysk);
+            }
+            return true;
         }
 
         #endregion
@@ -252,7 +269,9 @@ namespace FenleZa.FileSystem.SDS
             status = DOSStatus.STATUS_OK;
             string dysk = NazwaDysku(path);
             string katalog = KatalogDysku(dysk);
-            if (katalog == null || !otwarteDyski.Contains(dysk))
+            bool otwarty;
+            lock (otwarteDyski) otwarty = otwarteDyski.ContainsKey(dysk);
+            if (katalog == null || !otwarty)
             {
                 status = DOSStatus.STATUS_NOTOPEN;
                 return null;
