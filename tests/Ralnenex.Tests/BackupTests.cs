@@ -1,6 +1,8 @@
 extern alias BelsaRenExe;
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,6 +57,49 @@ namespace Ralnenex.Tests
             Assert.Equal("ustawienia", File.ReadAllText(Path.Combine(dane, "Settings.mdb")));
             Assert.Equal("protokol", File.ReadAllText(Path.Combine(dane, "hala.dsl4")));
             Assert.Equal(pasek.MaxValue, pasek.Value);
+        }
+
+        [Fact]
+        public void TheMainWindowsBackupButtonHandsTheBackupProgramTheUsersDataFolder()
+        {
+            global::ProtokolTests.Przygotuj();
+            // Ralnenex_Backup_Form.exe stands beside the tests as beside Ralnenex.exe; the user's
+            // data folder is the test's own copy of Data.
+            Program.KatalogRoboczy = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            using (var test = new global::ProtokolTests.OknoTestowe())
+                typeof(RalneNex.FrmMain).GetMethod("ribbonButtonConvertBackup_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(test.Okno, new object[] { null, EventArgs.Empty });
+
+            string[] argumenty = ArgumentyProgramuKopii();
+            Assert.NotNull(argumenty);
+            Assert.Equal(Program.KatalogRoboczyLocalData, argumenty[0] + Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
+        /// The arguments of the backup program this process started (its command line after the
+        /// exe's path); the program is ended here.
+        /// </summary>
+        private static string[] ArgumentyProgramuKopii()
+        {
+            string rodzic = Process.GetCurrentProcess().Id.ToString();
+            for (int proba = 0; proba < 100; proba++, Thread.Sleep(200))
+                foreach (string proces in Directory.GetDirectories("/proc"))
+                {
+                    string stat, linia;
+                    try
+                    {
+                        stat = File.ReadAllText(proces + "/stat");
+                        linia = File.ReadAllText(proces + "/cmdline");
+                    }
+                    catch (Exception) { continue; }
+                    string[] argumenty = linia.TrimEnd('\0').Split('\0');
+                    int exe = Array.FindIndex(argumenty, a => a.EndsWith("Ralnenex_Backup_Form.exe"));
+                    if (exe < 0 || stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1] != rodzic)
+                        continue;
+                    Process.GetProcessById(int.Parse(Path.GetFileName(proces))).Kill();
+                    return argumenty.Skip(exe + 1).ToArray();
+                }
+            return null;
         }
 
         [Theory]

@@ -40,7 +40,7 @@ public class ProtokolTests
     /// FrmMain na czas testu; Dispose zamyka też okna, które po drodze otworzył (okienko panelu
     /// bocznego, menu główne).
     /// </summary>
-    private sealed class OknoTestowe : IDisposable
+    internal sealed class OknoTestowe : IDisposable
     {
         private readonly List<Form> przed = new List<Form>();
         internal readonly FrmMain Okno;

@@ -471,7 +471,7 @@ namespace RalneNex
         {
             try
             {
-                string args = "\"" + Program.KatalogRoboczy + "\\Data\"   " + System.Windows.Forms.Application.ExecutablePath;
+                string args = "\"" + Program.KatalogRoboczyLocalData.TrimEnd(System.IO.Path.DirectorySeparatorChar) + "\"   " + System.Windows.Forms.Application.ExecutablePath;
                 // wywołanie zewnetrznego programu
                 System.Diagnostics.ProcessStartInfo pi = new System.Diagnostics.ProcessStartInfo();
                 pi.FileName = System.IO.Path.Combine(Program.KatalogRoboczy, "Ralnenex_Backup_Form.exe");
