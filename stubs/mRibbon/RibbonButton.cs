@@ -1,8 +1,11 @@
-// Stand-in for the mRibbon library's RibbonButton: a Button drawn the ribbon way (its Image and
-// Text placed by ImageAlign and TextAlign, a highlight on hover, the pressed look while held down
-// or while IsPressed), raising Click like any button.
+// Stand-in for the mRibbon library's RibbonButton: a Button drawn the ribbon way (a light face
+// unless IsFlat, its Image and Text placed by ImageAlign and TextAlign, a highlight on hover, the
+// pressed look while held down or while IsPressed), raising Click like any button. A button with
+// neither text nor a visible image shows its tooltip or, lacking one, its name.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace mRibbon
@@ -85,9 +88,13 @@ namespace mRibbon
                 RibbonControl.RenderSelection(g, r, 3f, true);
             else if (Enabled && _isHover)
                 RibbonControl.RenderSelection(g, r, 3f, false);
-            else if (!_isFlat)
-                using (Pen pen = new Pen(Color.FromArgb(120, RibbonColors.ReturnOuterRectangleColor())))
+            else if (!_isFlat && r.Width > 0 && r.Height > 0)
+            {
+                using (LinearGradientBrush lico = new LinearGradientBrush(r, Color.White, RibbonColors.ReturnBacgroundGradientColors()[2], LinearGradientMode.Vertical))
+                    RibbonControl.FillRoundRectangle(g, lico, r, 3f);
+                using (Pen pen = new Pen(RibbonColors.ReturnOuterRectangleColor()))
                     RibbonControl.DrawRoundRectangle(g, pen, r, 3f);
+            }
 
             Rectangle obszar = new Rectangle(Padding.Left, Padding.Top,
                 Width - Padding.Horizontal, Height - Padding.Vertical);
@@ -131,7 +138,10 @@ namespace mRibbon
                 }
             }
 
-            if (!string.IsNullOrEmpty(Text) && obszarTekstu.Width > 0 && obszarTekstu.Height > 0)
+            string napis = Text;
+            if (string.IsNullOrEmpty(napis) && !ObrazWidoczny(obraz))
+                napis = Podpis();
+            if (!string.IsNullOrEmpty(napis) && obszarTekstu.Width > 0 && obszarTekstu.Height > 0)
             {
                 TextFormatFlags flagi = TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis;
                 switch (TextAlign)
@@ -146,8 +156,39 @@ namespace mRibbon
                     case ContentAlignment.BottomCenter: flagi |= TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter; break;
                     default: flagi |= TextFormatFlags.Bottom | TextFormatFlags.Right; break;
                 }
-                TextRenderer.DrawText(g, Text, Font, obszarTekstu, Enabled ? ForeColor : SystemColors.GrayText, flagi);
+                TextRenderer.DrawText(g, napis, Font, obszarTekstu, Enabled ? ForeColor : SystemColors.GrayText, flagi);
             }
+        }
+
+        /// <summary>
+        /// True when the image has a pixel that is not fully transparent.
+        /// </summary>
+        private static bool ObrazWidoczny(Image obraz)
+        {
+            Bitmap bitmapa = obraz as Bitmap;
+            if (bitmapa == null)
+                return obraz != null;
+            for (int x = 0; x < bitmapa.Width; x++)
+                for (int y = 0; y < bitmapa.Height; y++)
+                    if (bitmapa.GetPixel(x, y).A > 0)
+                        return true;
+            return false;
+        }
+
+        /// <summary>
+        /// The button's tooltip from a ToolTip of its form, or its name when none has one.
+        /// </summary>
+        private string Podpis()
+        {
+            Form forma = FindForm();
+            for (Type typ = forma == null ? null : forma.GetType(); typ != null && typ != typeof(Form); typ = typ.BaseType)
+                foreach (FieldInfo pole in typ.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    ToolTip podpowiedz = pole.GetValue(forma) as ToolTip;
+                    if (podpowiedz != null && !string.IsNullOrEmpty(podpowiedz.GetToolTip(this)))
+                        return podpowiedz.GetToolTip(this);
+                }
+            return Name;
         }
 
         /// <summary>
