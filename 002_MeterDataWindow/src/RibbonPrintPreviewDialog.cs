@@ -756,22 +756,24 @@ using MeterDataWindow;
             // 
             // btnFirst
             // 
-            this.btnFirst.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnFirst.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.btnFirst.Image = ((System.Drawing.Image)(resources.GetObject("btnFirst.Image")));
             this.btnFirst.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnFirst.Name = "btnFirst";
             this.btnFirst.Size = new System.Drawing.Size(23, 22);
-            this.btnFirst.Text = "First Page";
+            this.btnFirst.Text = "«";
+            this.btnFirst.ToolTipText = "First Page";
             this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
             // 
             // btnMovePrevious
             // 
-            this.btnMovePrevious.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnMovePrevious.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.btnMovePrevious.Image = ((System.Drawing.Image)(resources.GetObject("btnMovePrevious.Image")));
             this.btnMovePrevious.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnMovePrevious.Name = "btnMovePrevious";
             this.btnMovePrevious.Size = new System.Drawing.Size(23, 22);
-            this.btnMovePrevious.Text = "Move Previous Page";
+            this.btnMovePrevious.Text = "‹";
+            this.btnMovePrevious.ToolTipText = "Move Previous Page";
             this.btnMovePrevious.Click += new System.EventHandler(this.btnMovePrevious_Click);
             // 
             // txtCurrentPage
@@ -781,22 +783,24 @@ using MeterDataWindow;
             // 
             // btnMoveNext
             // 
-            this.btnMoveNext.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnMoveNext.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.btnMoveNext.Image = ((System.Drawing.Image)(resources.GetObject("btnMoveNext.Image")));
             this.btnMoveNext.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnMoveNext.Name = "btnMoveNext";
             this.btnMoveNext.Size = new System.Drawing.Size(23, 22);
-            this.btnMoveNext.Text = "Move Next Page";
+            this.btnMoveNext.Text = "›";
+            this.btnMoveNext.ToolTipText = "Move Next Page";
             this.btnMoveNext.Click += new System.EventHandler(this.btnMoveNext_Click);
             // 
             // btnMoveLast
             // 
-            this.btnMoveLast.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnMoveLast.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.btnMoveLast.Image = ((System.Drawing.Image)(resources.GetObject("btnMoveLast.Image")));
             this.btnMoveLast.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnMoveLast.Name = "btnMoveLast";
             this.btnMoveLast.Size = new System.Drawing.Size(23, 22);
-            this.btnMoveLast.Text = "Move Last page";
+            this.btnMoveLast.Text = "»";
+            this.btnMoveLast.ToolTipText = "Move Last page";
             this.btnMoveLast.Click += new System.EventHandler(this.btnMoveLast_Click);
             // 
             // toolStripSeparator2
