@@ -65,6 +65,22 @@ namespace Ralnenex.Tests
             Wywolaj(okno, "ListaTabel_AfterSelect", drzewo, new TreeViewEventArgs(wezel));
         }
 
+        /// <summary>
+        /// Answers the program's message boxes as a user would, so a test does not wait on one;
+        /// disposed, it stops.
+        /// </summary>
+        internal static System.Windows.Forms.Timer ZamykajKomunikaty()
+        {
+            System.Windows.Forms.Timer zamykacz = new System.Windows.Forms.Timer { Interval = 200 };
+            zamykacz.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "MessageBoxForm") f.Close();
+            };
+            zamykacz.Start();
+            return zamykacz;
+        }
+
         static Wyniki ObiektWyniki(OknoDanych okno)
         {
             return (Wyniki)typeof(OknoDanych).GetField("ObiektWyniki", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
@@ -190,6 +206,40 @@ namespace Ralnenex.Tests
                     // All rows, sorted by bank and cell.
                     wyniki.PokazFunkcje("ALL", "");
                     Assert.Equal("R 2P", wyniki.DataTable.Rows[0]["Funkcja"].ToString());
+                    Wywolaj(okno, "ZamknijPlikVal");
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // J39: a .dpe of PAT results, made from the dpe template, opens and shows its results.
+        [Fact]
+        public void PlikDPE_OtwieraSieZWynikami()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string plik = Path.Combine(dir, "pat.dpe");
+                global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
+                Assert.True(global::SelroVo.SelroVo.GenerateDPEFile(plik));
+                using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + plik))
+                {
+                    c.Open();
+                    new Mono.Data.Sqlite.SqliteCommand("INSERT INTO `Wyniki` (`POM_MIERNIK`,`POM_NR_BADANIA`,`POM_Norma`) VALUES ('PAT-805','1/1','N14'),('PAT-805','1/2','N14')", c).ExecuteNonQuery();
+                }
+                // A table that cannot be read ends in the program's message box, answered here.
+                using (ZamykajKomunikaty())
+                using (OknoDanych okno = new OknoDanych("EN", false, true))
+                {
+                    Wywolaj(okno, "OtworzPlikDPE", plik);
+                    Wybierz(okno, "ALL");
+                    DataGridView siatka = (DataGridView)okno.Controls.Find("dataGridVal", true)[0];
+                    Assert.Equal(2, siatka.Rows.Count);
+                    Assert.Equal("1/2", siatka.Rows[1].Cells["POM_NR_BADANIA"].Value);
                     Wywolaj(okno, "ZamknijPlikVal");
                 }
             }

@@ -1,8 +1,6 @@
 using System;
 using Mono.Data.Sqlite;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using SelroVo;
 using Xunit;
 
@@ -76,15 +74,8 @@ namespace Ralnenex.Tests
                 File.WriteAllText(plik, File.ReadAllText(plik).Replace("<TestVoltage value=\"500\"", "<TestVoltage value=\"250\""));
                 // The write ends with the code's own message to restart the meter; it is answered
                 // as a user would, so the test does not wait on it.
-                Timer zamykacz = new Timer { Interval = 200 };
-                zamykacz.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (f.GetType().Name == "MessageBoxForm") f.Close();
-                };
-                zamykacz.Start();
-                Assert.True(global::SelroVo.SelroVo.WriteSettingPAT80X("EN", new global::SelroVo.SelroVo.TimeSetClass(), plik, adres, null));
-                zamykacz.Dispose();
+                using (MeterDataWindowTests.ZamykajKomunikaty())
+                    Assert.True(global::SelroVo.SelroVo.WriteSettingPAT80X("EN", new global::SelroVo.SelroVo.TimeSetClass(), plik, adres, null));
                 Assert.Contains("<TestVoltage value=\"250\"", File.ReadAllText(miernik));
             }
             finally
