@@ -29,8 +29,8 @@ namespace Ralnenex.Tests
         }
 
         /// <summary>
-        /// Opens in the window a new file with what the stand-in MPI-510 meter holds: its memory
-        /// (three Riso cells) and its logger, read and parsed as SelroVo does.
+        /// Opens in the window a new file with what the stand-in MPI-510 meter holds in its memory
+        /// (three Riso cells, then twelve logger samples), read and parsed as SelroVo does.
         /// </summary>
         static void OtworzOdczytMPI(OknoDanych okno, string dir)
         {
@@ -42,10 +42,7 @@ namespace Ralnenex.Tests
                 global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
                 global::SelroVo.MeterTyp typ;
                 string xml = Path.Combine(dir, "pamiec.xml");
-                Assert.Null(CzytajMiernik(Telbetor.MeterModel.MPI, "", "", xml, new int[] { 1 }, new int[] { 1 }, new int[] { 3 }, global::SelroVo.SelroVo.StorageType.Memory));
-                Assert.True(global::SelroVo.xmlParse.Parse(xml, tymczasowy, out typ));
-                xml = Path.Combine(dir, "logger.xml");
-                Assert.Null(CzytajMiernik(Telbetor.MeterModel.MPI, "", "", xml, new int[1], new int[] { 1 }, new int[] { 12 }, global::SelroVo.SelroVo.StorageType.Logger));
+                Assert.Null(CzytajMiernik(Telbetor.MeterModel.MPI, "", "", xml, new int[] { 1 }, new int[] { 1 }, new int[] { 15 }, global::SelroVo.SelroVo.StorageType.Memory));
                 Assert.True(global::SelroVo.xmlParse.Parse(xml, tymczasowy, out typ));
                 Wywolaj(okno, "NowyPlikVal", Path.Combine(dir, "mpi.val4"));
                 ObiektWyniki(okno).ZaimportujDaneZpliku(tymczasowy, " ");
