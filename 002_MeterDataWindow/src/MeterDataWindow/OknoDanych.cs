@@ -2011,7 +2011,7 @@ namespace MeterDataWindow
             this.labelStatus.Values.Text = "labelStatus";
             // OpenDialogVAL
             this.OpenDialogVAL.DefaultExt = "*.VAL4";
-            this.OpenDialogVAL.Filter = "*.VAL4;*.VAL|*.VAL4;*.VAL|*.*|*.*";
+            this.OpenDialogVAL.Filter = "*.VAL4;*.VAL|*.val4;*.val;*.VAL4;*.VAL|*.*|*.*";
             // saveFileDialog1
             this.saveFileDialog1.FileOk += this.saveFileDialog1_FileOk;
             // dataGridViewComboBoxColumn1
