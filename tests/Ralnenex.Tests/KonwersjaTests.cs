@@ -8,7 +8,7 @@ using Xunit;
 namespace Ralnenex.Tests
 {
     // Konwersja baz starego programu (FrmConvertMain): słowniki z data.mdb, harmonogram ze schedule.mdb
-    // (raport rozpoznany po opisie z lang.ini przez Nini).
+    // (raport rozpoznany po opisie z lang.ini przez Nini), zabezpieczenia z FusesNew.mdb.
     public class KonwersjaTests
     {
         // Mała baza w starym układzie, tylko z kolumnami, które czyta konwerter (.mdb to tu plik SQLite).
@@ -41,6 +41,16 @@ namespace Ralnenex.Tests
             Baza(dane + "schedule.mdb",
                 "CREATE TABLE Schedule (data TEXT, Owner TEXT, Msr TEXT, Protocol TEXT, Warnings TEXT, Report TEXT)",
                 "INSERT INTO Schedule VALUES ('2030-05-01', 'Firma ABC', 'Hala 1', 'Badanie ochrony IT', '', 'a.pe3')");
+            // Bezpiecznik WTN00 z charakterystyką gG; stare id (4, 9) nie są id nowej bazy.
+            Baza(dane + "FusesNew.mdb",
+                "CREATE TABLE Fuse (Fusk_1_ID INTEGER, Fus_Name TEXT)",
+                "INSERT INTO Fuse VALUES (4, 'WTN00')",
+                "CREATE TABLE Name (Namk_1_ID INTEGER, Nam_Char TEXT, Nam_RCD TEXT)",
+                "INSERT INTO Name VALUES (9, 'gG', 'False')",
+                "CREATE TABLE Merge (Fus_ID INTEGER, Nam_ID INTEGER)",
+                "INSERT INTO Merge VALUES (4, 9)",
+                "CREATE TABLE Characteristic (Nam_ID INTEGER, Cha_In REAL, `0,1` TEXT, `0,2` TEXT, `0,4` TEXT, `0,5` TEXT, `1` TEXT, `5` TEXT)",
+                "INSERT INTO Characteristic VALUES (9, 16, '10', '9', '8', '7', '6', '5')");
             File.WriteAllText(dane + "lang.ini", "[General]\nReports1=Badanie ochrony TN\nReports3=Badanie ochrony IT\n");
 
             Program.lang = new Lang(nowy + "lang.xml");
@@ -56,6 +66,8 @@ namespace Ralnenex.Tests
                 string wlasciciel = baza.DajWlascicielId("Firma ABC", "ABC", "Długa 1");
                 Assert.Equal("Hala 1", baza.DajMiejscaPomiarowe(wlasciciel).Rows[0]["MIE_Nazwa"]);
                 Assert.Equal("R03", baza.GetHarmnogram(null, null, null, "", "").Rows[0]["RAP_Name"]);
+                // Dane › Zabezpieczenia pokazuje charakterystyki bezpiecznika tym zapytaniem.
+                Assert.Equal("gG", Program.BazaFuses2.GetName("WTN00", false).Rows[0]["Nam_Char"]);
             }
             finally
             {

@@ -144,7 +144,7 @@ namespace RalneNex.Convertion
             //sprawdza, czy łączenie pomiar/bezpiecznki jest istnieje w bazie PE4, jeśli nie to dodaje 
             if (!bazaFuses.IsMergeInDb(name_char, fuse_name))
             {
-                bazaFuses.AddMerge(name_char, fuse_name);
+                bazaFuses.AddMerge(bazaFuses.GetFuseId(fuse_name), bazaFuses.GetNameId(name_char));
             }
         }
 
@@ -263,7 +263,7 @@ namespace RalneNex.Convertion
 
                 #region Łączenie
                 // The join turns the old numeric ids into fuse and characteristic names, because
-                // the new database links them by name, not by the old ids.
+                // the new database gives them ids of its own; the merge looks those up by name.
                 string szukajLaczenie = " select Fuse.Fus_Name, Name.Nam_Char from ((Merge " +
                 " INNER JOIN " +
                 " Name ON Name.Namk_1_ID = Merge.Nam_ID) " +
