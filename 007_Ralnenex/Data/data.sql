@@ -24,6 +24,26 @@ CREATE TABLE `GrupaItemsRelation` (`GIRk_1_ID` AUTOINCREMENT PRIMARY KEY, `GRU_I
 
 CREATE TABLE `Izolacja` (`IZOk_1_ID` AUTOINCREMENT PRIMARY KEY, `IZO_Nazwa` VARCHAR(255), `IZO_Wartosc` DOUBLE);
 CREATE TABLE `IzolacjaParametr` (`IPAk_1_ID` AUTOINCREMENT PRIMARY KEY, `IPA_Izolacja` INTEGER, `IPA_T` DOUBLE, `IPA_Xt` DOUBLE);
+-- Cable insulations (OknoPomiaryKabla): IZO_Wartosc the required insulation resistance Rdop in MΩ
+-- for 1 km at 20 °C; IPA_Xt the factor k20 that turns a resistance measured at IPA_T (°C) into one at 20 °C.
+INSERT INTO `Izolacja` (`IZO_Nazwa`, `IZO_Wartosc`) VALUES ('PVC', 20);
+INSERT INTO `Izolacja` (`IZO_Nazwa`, `IZO_Wartosc`) VALUES ('XLPE', 100);
+INSERT INTO `Izolacja` (`IZO_Nazwa`, `IZO_Wartosc`) VALUES ('Guma', 75);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (1, 10, 0.4);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (1, 15, 0.63);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (1, 20, 1);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (1, 25, 1.58);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (1, 30, 2.51);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (2, 10, 0.69);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (2, 15, 0.83);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (2, 20, 1);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (2, 25, 1.2);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (2, 30, 1.44);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (3, 10, 0.55);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (3, 15, 0.74);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (3, 20, 1);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (3, 25, 1.35);
+INSERT INTO `IzolacjaParametr` (`IPA_Izolacja`, `IPA_T`, `IPA_Xt`) VALUES (3, 30, 1.82);
 
 CREATE TABLE `Kg` (`KGk_1_ID` AUTOINCREMENT PRIMARY KEY, `KG_Value` VARCHAR(255), `KG_Name` VARCHAR(255));
 
