@@ -278,8 +278,8 @@ namespace RalneNex.OknaDialogowe.ImportZSchematica
         /// Builds one DataStorage per selected row. SelectedRows comes back in selection order, so
         /// the indices are sorted first to keep grid order. For example, picking rows 5, 2 and 3
         /// sends 2, 3, 5. A field goes in only while its header box is checked. Symbol and Name go
-        /// to fixed R00 keys, and Value goes to the column chosen in comboBox1. With every box
-        /// unchecked, each entry is empty.
+        /// to fixed R00 keys, and Value goes to the column chosen in comboBox1, or nowhere while none
+        /// is chosen. With every box unchecked, each entry is empty.
         /// </summary>
         private List<DataStorage> WyznaczDaneDowyslania()
         {
@@ -303,7 +303,7 @@ namespace RalneNex.OknaDialogowe.ImportZSchematica
                 if (((DGVColumnHeader)dataGridView1.Columns["Name"].HeaderCell).Check)
                     a.AddCell("R00_Name", r.Cells["Name"].Value.ToString());
 
-                if (((DGVColumnHeader)dataGridView1.Columns["Value"].HeaderCell).Check)
+                if (((DGVColumnHeader)dataGridView1.Columns["Value"].HeaderCell).Check && comboBox1.SelectedValue != null)
                     a.AddCell(comboBox1.SelectedValue.ToString(), r.Cells["Value"].Value.ToString());
 
                 b.Add(a);
