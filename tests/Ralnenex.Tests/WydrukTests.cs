@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
@@ -145,6 +146,45 @@ public class WydrukTests : IDisposable
 
         // Strona tytułowa, spis treści, R03 i podsumowanie.
         Assert.True(StronyPodgladu(o) >= 4);
+    }
+
+    /// <summary>
+    /// Strona pozioma (lewa połowa czarna) na arkuszu, który dał dokument podglądu: połowy strony
+    /// leżą wzdłuż dłuższego boku arkusza, czyli strona nie jest ściśnięta w poprzek arkusza.
+    /// </summary>
+    [Fact]
+    public void StronaPoziomaZachowujeNaArkuszuOrientacjeIProporcje()
+    {
+        using (WholePagePrintPreview podglad = new WholePagePrintPreview(Opcje(false)))
+        {
+            Wywolaj(podglad, "Generuj");
+            Bitmap strona = new Bitmap(297, 210);
+            using (Graphics g = Graphics.FromImage(strona))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Black, 0, 0, 148, 210);
+            }
+            List<Image> strony = (List<Image>)typeof(WholePagePrintPreview).GetField("strony", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(podglad);
+            strony.Clear();
+            strony.Add(strona);
+            PreviewPrintController kontroler = new PreviewPrintController();
+            podglad.Document.PrintController = kontroler;
+            podglad.Document.Print();
+            Bitmap arkusz = new Bitmap(Assert.Single(kontroler.GetPreviewPageInfo()).Image);
+            int w = arkusz.Width, h = arkusz.Height;
+            Func<int, int, int> kolor = (x, y) => arkusz.GetPixel(x, y).ToArgb();
+            if (w < h)
+            {
+                // Arkusz pionowy: strona obrócona, jej połowy to góra i dół arkusza.
+                Assert.NotEqual(kolor(w / 4, h / 4), kolor(w / 4, 3 * h / 4));
+                Assert.Equal(kolor(w / 4, h / 4), kolor(3 * w / 4, h / 4));
+            }
+            else
+            {
+                Assert.NotEqual(kolor(w / 4, h / 4), kolor(3 * w / 4, h / 4));
+                Assert.Equal(kolor(w / 4, h / 4), kolor(w / 4, 3 * h / 4));
+            }
+        }
     }
 
     [Fact]

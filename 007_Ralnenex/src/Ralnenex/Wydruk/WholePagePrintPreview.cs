@@ -182,7 +182,18 @@ namespace RalneNex.Wydruk
         {
             if (drukowana < strony.Count)
             {
-                e.Graphics.DrawImage(strony[drukowana], e.PageBounds);
+                Image strona = strony[drukowana];
+                Rectangle arkusz = e.PageBounds;
+                // Mono zostawia arkusz pionowy mimo Landscape: strone obraca sie wtedy o 90 stopni
+                // (gora strony przy lewym brzegu arkusza) i rysuje z zachowaniem proporcji.
+                if ((strona.Width > strona.Height) != (arkusz.Width > arkusz.Height))
+                {
+                    strona = (Image)strona.Clone();
+                    strona.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                }
+                float skala = Math.Min((float)arkusz.Width / strona.Width, (float)arkusz.Height / strona.Height);
+                e.Graphics.DrawImage(strona, arkusz.X, arkusz.Y, strona.Width * skala, strona.Height * skala);
+                if (strona != strony[drukowana]) strona.Dispose();
             }
             drukowana++;
             int ostatnia = zakres_wydruku == PrintRange.SomePages ? Math.Min(strona_do, strony.Count - 1) : strony.Count - 1;
