@@ -108,7 +108,7 @@ namespace RalneNex.Wydruk
                         dodawanaKlasa.szerokosc = szerokosc;
                         dodawanaKlasa.nazwa_pola = kol;
                         string opis = napisy.ReadSubSectionStringExactValue(nazwa_tabeli, "kolumny", kol, "name", "!!!");
-                        string jednostka = napisy.ReadSubSectionStringExactValue(nazwa_tabeli, "kolumny", kol, "defaultUnit", "");
+                        string jednostka = napisy.ReadSubSectionStringExactValue(nazwa_tabeli, "kolumny", kol, "defaultUnit", "!!!");
                         // Any non-empty unit sets Jednostka (numbers are right-aligned later) and
                         // adds it on a second header line, e.g. "U" with unit "V" becomes
                         // "U\n[V]".
