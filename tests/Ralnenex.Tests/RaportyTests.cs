@@ -158,6 +158,27 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // NOK wybrane z listy kolumny Test (dwuklik otwiera listę komórki) zapisuje się jako wartość
+    // listy "-1", więc ocena R05 jest negatywna.
+    [Fact]
+    public void TestNOKWybranyZListyR05ZapisanyJakoWartoscIOcenionyNegatywnie()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R05, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R05);
+        okno.Show();
+        okno.DodajTytulSQL("Rozdzielnia", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        DataGridViewCell test = okno.dataGridView1.Rows[1].Cells["R05_Test"];
+        okno.dataGridView1.CurrentCell = test;
+        typeof(classFrmR3Czesciowy).GetMethod("dataGridView1_CellDoubleClick_1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(okno, new object[] { okno.dataGridView1, new DataGridViewCellEventArgs(test.ColumnIndex, 1) });
+        ((ComboBox)okno.dataGridView1.EditingControl).Text = Program.lang.ReadString("Other", "_TestNOK", "NOK");
+        okno.dataGridView1.EndEdit();
+        Assert.Equal("-1", okno.t.ValueNeed("R05_Test", 1));
+        Assert.Equal("-1", okno.t.ValueNeed("R00_Evaluate", 1));
+        okno.Zamknij();
+    }
+
     [Fact]
     public void OdczytyTrojfazoweIzolacjiTrafiajaDoKolumnWKolejnosci()
     {

@@ -331,7 +331,9 @@ namespace RalneNex.Okna_Dzieci
             {
                 // A null pushed value is stored as an empty string, so CellValueNeeded still
                 // treats the cell as being edited.
-                EditingValue = e.Value.ToString();
+                // Pod Mono komórka listy oddaje wybrany tekst ("NOK"); zapisuje się wartość z
+                // listy kolumny ("-1"), tak jak pod .NET.
+                EditingValue = ZListyKolumny(e.ColumnIndex, e.Value, false) ?? e.Value.ToString();
                 EditCell = new Point(e.RowIndex, e.ColumnIndex);
             }
             else

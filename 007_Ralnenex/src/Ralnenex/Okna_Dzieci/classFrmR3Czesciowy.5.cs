@@ -826,18 +826,29 @@ namespace RalneNex.Okna_Dzieci
         /// </summary>
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            DataGridViewComboBoxColumn lista = dataGridView1.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            string tekst = ZListyKolumny(e.ColumnIndex, e.Value, true);
+            if (tekst == null) return;
+            e.Value = tekst;
+            e.FormattingApplied = true;
+        }
+
+        /// <summary>
+        /// Z listy kolumny (ocena, test, ciągłość): tekst dla zapisanej wartości (doTekstu) albo
+        /// wartość dla tekstu; null, gdy kolumna nie ma listy lub lista nie zna szukanego.
+        /// </summary>
+        private string ZListyKolumny(int kolumna, object szukany, bool doTekstu)
+        {
+            DataGridViewComboBoxColumn lista = dataGridView1.Columns[kolumna] as DataGridViewComboBoxColumn;
             DataTable tabela = lista == null ? null : lista.DataSource as DataTable;
-            if (tabela == null || e.Value == null) return;
+            if (tabela == null || szukany == null) return null;
+            string z = doTekstu ? lista.ValueMember : lista.DisplayMember;
+            string na = doTekstu ? lista.DisplayMember : lista.ValueMember;
             foreach (DataRow wiersz in tabela.Rows)
             {
-                if (wiersz[lista.ValueMember].ToString() == e.Value.ToString())
-                {
-                    e.Value = wiersz[lista.DisplayMember].ToString();
-                    e.FormattingApplied = true;
-                    return;
-                }
+                if (wiersz[z].ToString() == szukany.ToString())
+                    return wiersz[na].ToString();
             }
+            return null;
         }
 
         #endregion
