@@ -158,6 +158,33 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // Stała Rdop/Ra z okna zamkniętego w oknie MDI (jak okna raportów w oknie głównym) zostaje
+    // domyślną: następne okno ją pokazuje, a tytuł grupy i dwa pomiary ją biorą.
+    [Theory]
+    [InlineData(EnumRaportow.R06, "R06_Ra")]
+    [InlineData(EnumRaportow.R10, "R10_Ra")]
+    public void StalaRaZOknaMdiPrzyjetaPrzezPierwszaGrupeNastepnegoOkna(EnumRaportow raport, string kolumna)
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
+        using (Form glowne = new Form { IsMdiContainer = true })
+        {
+            glowne.Show();
+            okno.MdiParent = glowne;
+            okno.Show();
+            Pole(okno, "comboBoxRa").Text = "2";
+            okno.Zamknij();
+        }
+
+        okno = OtworzRaport(raport);
+        Assert.Equal("2", Pole(okno, "comboBoxRa").Text);
+        okno.DodajTytulSQL("Uziom", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(2);
+        Assert.Equal(3, okno.dataGridView1.Rows.Count);
+        Assert.StartsWith("2", okno.t.ValueNeed(kolumna, 2));
+        okno.Zamknij();
+    }
+
     // NOK wybrane z listy kolumny Test (dwuklik otwiera listę komórki) zapisuje się jako wartość
     // listy "-1", więc ocena R05 jest negatywna.
     [Fact]

@@ -299,7 +299,7 @@ namespace RalneNex.Okna_Dzieci
             this.ClientSize = new System.Drawing.Size(823, 611);
             this.Name = "classFrmR04";
             this.Text = "classFrmR04";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.classFrmR03_1_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.classFrmR03_1_FormClosing);
             this.ribbonPanel1.ResumeLayout(false);
             this.ribbonPanel1.PerformLayout();
             this.ribbonPanel3.ResumeLayout(false);
@@ -609,8 +609,10 @@ namespace RalneNex.Okna_Dzieci
             base.ZapiszWartosciZformularza();
         }
         
-        private void classFrmR03_1_FormClosed(object sender, FormClosedEventArgs e)
+        private void classFrmR03_1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Przy FormClosing, nie FormClosed: pod Mono okno MDI jest zwalniane przed FormClosed
+            // i puste pola nadpisywały wartości domyślne (Rdop/Ra pusta w następnym oknie).
             Program.defaultSetting.R04_ButtonNaglowek = this.ribbonButton1.IsPressed;
 
             // Un, Uo, Ul and Ta become defaults only when they parse as integers. Text like

@@ -151,7 +151,7 @@ namespace RalneNex.Okna_Dzieci
             this.ClientSize = new System.Drawing.Size(823, 594);
             this.Name = "classFrmR06";
             this.Text = "classFrmR06";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.classFrmR03_1_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.classFrmR03_1_FormClosing);
             this.ribbonPanel1.ResumeLayout(false);
             this.ribbonPanel1.PerformLayout();
             this.ribbonPanel3.ResumeLayout(false);

@@ -87,8 +87,10 @@ namespace RalneNex.Okna_Dzieci
                 base.ZapiszWartosciZformularza();
         }
 
-        private void classFrmR03_1_FormClosed(object sender, FormClosedEventArgs e)
+        private void classFrmR03_1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Przy FormClosing, nie FormClosed: pod Mono okno MDI jest zwalniane przed FormClosed
+            // i puste pola nadpisywały wartości domyślne (Rdop/Ra pusta w następnym oknie).
             Program.defaultSetting.R06_ButtonNaglowek = this.ribbonButton1.IsPressed;
 
             Program.defaultSetting.RaDefault = comboBoxRa.Text;

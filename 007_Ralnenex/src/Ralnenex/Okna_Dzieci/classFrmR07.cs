@@ -257,8 +257,10 @@ namespace RalneNex.Okna_Dzieci
 
         }
 
-        private void classFrmR03_1_FormClosed(object sender, FormClosedEventArgs e)
+        private void classFrmR03_1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Przy FormClosing, nie FormClosed: pod Mono okno MDI jest zwalniane przed FormClosed
+            // i puste pola nadpisywały wartości domyślne (Rdop/Ra pusta w następnym oknie).
             // The page's settings are kept for the next time the form opens.
             Program.defaultSetting.R07_ButtonNaglowek = this.ribbonButton1.IsPressed;
             Program.defaultSetting.RaDefault = this.comboBoxRa.Text;
@@ -1109,7 +1111,7 @@ namespace RalneNex.Okna_Dzieci
             this.KeyPreview = true;
             this.Name = "classFrmR07";
             this.Text = "classFrmR04";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.classFrmR03_1_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.classFrmR03_1_FormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.classFrmR07_KeyDown);
             this.ribbonPanel1.ResumeLayout(false);
             this.ribbonPanel1.PerformLayout();

@@ -97,8 +97,10 @@ namespace RalneNex.Okna_Dzieci
         }
         #endregion
         #region Event handlers
-        private void classFrmR09_FormClosed(object sender, FormClosedEventArgs e)
+        private void classFrmR09_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Przy FormClosing, nie FormClosed: pod Mono okno MDI jest zwalniane przed FormClosed
+            // i puste pola nadpisywały wartości domyślne (Rdop/Ra pusta w następnym oknie).
             Program.defaultSetting.R09_ButtonNaglowek = ribbonButton1.IsPressed;
             Program.defaultSetting.RaDefault = comboBoxRa.Text;
             Program.defaultSetting.Save();
@@ -113,7 +115,7 @@ namespace RalneNex.Okna_Dzieci
                 t.ZapiszDane();
             }
             this.t.Dispose();
-            // Close raises FormClosed, which stores the current entries as defaults.
+            // Close raises FormClosing, which stores the current entries as defaults.
             this.Close();
             this.Dispose();
         }
@@ -246,7 +248,7 @@ namespace RalneNex.Okna_Dzieci
             this.ClientSize = new System.Drawing.Size(823, 645);
             this.Name = "classFrmR09";
             this.Text = "classFrmR09";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.classFrmR09_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.classFrmR09_FormClosing);
             this.ribbonPanel1.ResumeLayout(false);
             this.ribbonPanel1.PerformLayout();
             this.ribbonPanel3.ResumeLayout(false);

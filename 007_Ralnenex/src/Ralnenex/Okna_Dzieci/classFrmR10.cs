@@ -137,8 +137,10 @@ namespace RalneNex.Okna_Dzieci
         }
 
 
-        private void classFrmR03_1_FormClosed(object sender, FormClosedEventArgs e)
+        private void classFrmR03_1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Przy FormClosing, nie FormClosed: pod Mono okno MDI jest zwalniane przed FormClosed
+            // i puste pola nadpisywały wartości domyślne (Rdop/Ra pusta w następnym oknie).
             // These values are restored the next time the form opens.
             Program.defaultSetting.R10_ButtonNaglowek = this.ribbonButton1.IsPressed;
             Program.defaultSetting.RaDefault = comboBoxRa.Text;
