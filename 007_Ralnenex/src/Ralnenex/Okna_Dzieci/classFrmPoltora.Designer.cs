@@ -99,7 +99,7 @@ namespace RalneNex.Okna_Dzieci
             this.labelTypSieci.BackColor = System.Drawing.Color.Transparent;
             this.labelTypSieci.Location = new System.Drawing.Point(459, 93);
             this.labelTypSieci.Name = "labelTypSieci";
-            this.labelTypSieci.Size = new System.Drawing.Size(51, 23);
+            this.labelTypSieci.Size = new System.Drawing.Size(60, 23);
             this.labelTypSieci.TabIndex = 4;
             this.labelTypSieci.Text = "labelTypSieci";
             this.labelTypSieci.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -148,8 +148,8 @@ namespace RalneNex.Okna_Dzieci
             // 
             // classFrmPoltora
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Bez AutoScaleMode: skaluje dopiero okno raportu (R01…R18); Mono skaluje przy każdym
+            // InitializeComponent, więc kontrolki tej klasy (data kolejnego badania) były skalowane kilka razy.
             this.ClientSize = new System.Drawing.Size(1104, 645);
             this.Controls.Add(this.ribbonPanel1);
             this.KeyPreview = true;

@@ -182,8 +182,8 @@ namespace RalneNex.Okna_Dzieci
             // 
             // classFrmR3Czesciowy
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Skalowanie czcionką zostaje oknu raportu, jak w classFrmPoltora (pod Mono każdy poziom
+            // skalowałby od nowa pole daty kolejnego badania w nagłówku).
             this.ClientSize = new System.Drawing.Size(1104, 645);
             this.Controls.Add(this.dataGridView1);
             this.Controls.SetChildIndex(this.dataGridView1, 0);
