@@ -287,6 +287,33 @@ namespace Ralnenex.Tests
             }
         }
 
+        // J39: a file that this program saved with an MPI reading (its logger listed in _Tester)
+        // imported into a new file brings each logger sample once.
+        [Fact]
+        public void ImportPlikuZLoggeremMPI_PrzenosiProbkiRaz()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                using (OknoDanych okno = new OknoDanych("EN", false, true))
+                {
+                    OtworzOdczytMPI(okno, dir);
+                    Wywolaj(okno, "ZamknijPlikVal");
+                    Wywolaj(okno, "NowyPlikVal", Path.Combine(dir, "nowy.val4"));
+                    ObiektWyniki(okno).ZaimportujDaneZpliku(Path.Combine(dir, "mpi.val4"), null);
+                    Wywolaj(okno, "PrzebudujBoczneMenu");
+                    Wybierz(okno, "_MPI51X_Logger_U");
+                    Assert.Equal(12, ((DataGridView)okno.Controls.Find("dataGridVal", true)[0]).Rows.Count);
+                    Wywolaj(okno, "ZamknijPlikVal");
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         // J42: the logger of the file shows as a chart of the columns marked for it, one curve
         // each, against the sample time, and the chart gives an image.
         [Fact]

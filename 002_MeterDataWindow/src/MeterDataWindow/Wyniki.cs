@@ -1131,7 +1131,9 @@ namespace MeterDataWindow
                 for (int i=0;i<dostepneMierniki.Count;i++)
                 {
 
-                    if (dostepneMierniki[i].miernik == TypyMiernikow.MPI510_MPI511 || dostepneMierniki[i].miernik == TypyMiernikow.MPI508)
+                    // Plik z loggerem w _Tester (zapisany przez ten program) ma go już na liście.
+                    if ((dostepneMierniki[i].miernik == TypyMiernikow.MPI510_MPI511 || dostepneMierniki[i].miernik == TypyMiernikow.MPI508)
+                        && !dostepneMierniki.Contains(new Mierniki(TypyMiernikow.MPI51X_Logger, "")))
                     {
                         dostepneMierniki.Add(new Mierniki(TypyMiernikow.MPI51X_Logger,dostepneMierniki[i].sn));
                         break;
