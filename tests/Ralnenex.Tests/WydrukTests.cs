@@ -137,6 +137,8 @@ public class WydrukTests : IDisposable
 
         MemoryStream pomiary = WzorStronyRalneNex.Tworz(s, r03.orientacja_strony, false, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, r03, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
         Assert.Contains("Fields!R00_Name.Value", Tekst(pomiary));
+        // Kolumna bez jednostki (Symbol, Nazwa, Ocena) ma w nagłówku samą nazwę.
+        Assert.DoesNotContain("[!!!]", Tekst(pomiary));
         string strony = Strony(pomiary, r03.tabela);
         // Tytuł grupy nad jej pomiarami; wiersz pomiaru: nazwa, a kilka kolumn dalej Uo.
         Assert.Matches("Rozdzielnia RG-1[^G]*Gniazdo biuro[ |]*230", strony);
