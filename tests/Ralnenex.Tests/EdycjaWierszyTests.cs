@@ -200,18 +200,34 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
-    public void WybraneZabezpieczenieTrafiaDoWiersza()
+    public void ZabezpieczenieWybraneWOknieTrafiaDoKolejnychWierszy()
     {
+        OknoZabezpieczenv2.BazaFusesMDBv2 baza = Program.BazaFuses2;
+        Assert.True(baza.AddMerge(baza.SaveFuse("S301"), baza.GetNameId("C", false)));
         classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
-        Grupa(okno, "RG", "1");
-        int wiersz = okno.dataGridView1.Rows.Count - 1;
-        Wskaz(okno, wiersz, "R01_FuseName");
-        // Wynik okna FormFusev2 (OpenFormFusev2) przekazany do wiersza jak w EdytujFuse.
-        typeof(classFrmR3Czesciowy).GetMethod("UniwersalInsertFuse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .Invoke(okno, new object[] { okno.t.ValueNeed("R00k_1_ID", wiersz), "R01_FuseName", "B", "16", "16", "", "", "", "", false, false, true, "0.4", "80", "" });
-        Assert.Equal("B", okno.t.ValueNeed("R01_FuseName", wiersz));
-        Assert.Equal("16", okno.t.ValueNeed("R01_FuseType", wiersz));
-        Assert.StartsWith("16", okno.t.ValueNeed("R01_FuseIn", wiersz));
+        Grupa(okno, "RG", "1", "2");
+        // Okno zabezpieczeń (FormFusev2) zamyka OK, jak użytkownik po wyborze.
+        Timer ok = new Timer { Interval = 200 };
+        ok.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is OknoZabezpieczenv2.FormFusev2)
+                {
+                    ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
+                    return;
+                }
+        };
+        ok.Start();
+        for (int wiersz = 1; wiersz <= 2; wiersz++)
+        {
+            // Podwójne kliknięcie komórki "Zabezp." wiersza.
+            Wskaz(okno, wiersz, "R01_FuseName");
+            typeof(classFrmR3Czesciowy).GetMethod("dataGridView1_CellDoubleClick_1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(okno, new object[] { okno.dataGridView1, new DataGridViewCellEventArgs(okno.dataGridView1.Columns["R01_FuseName"].Index, wiersz) });
+            Assert.Equal("S301", okno.t.ValueNeed("R01_FuseName", wiersz));
+            Assert.Equal("C", okno.t.ValueNeed("R01_FuseType", wiersz));
+        }
+        ok.Dispose();
         okno.Zamknij();
     }
 

@@ -13,8 +13,12 @@ namespace Ralnenex.Tests
     {
         private static BazaFusesMDBv2 Baza()
         {
-            Program.lang = new Lang(JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar + "lang.xml");
-            return new BazaFusesMDBv2(JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar + "Fuses.mdb", false);
+            string dane = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            Program.lang = new Lang(dane + "lang.xml");
+            // Okno zabezpieczeń bierze kolumny siatek i słownik prądów jak po Program.Main.
+            Program.OpcjeKolumnGlobalne = new Napisy(dane + "ColumnsSetupGlobal.xml", false);
+            Program.slowniki = new ClassSlowniki(dane + "slownik.xml");
+            return new BazaFusesMDBv2(dane + "Fuses.mdb", false);
         }
 
         private static void Wywolaj(object okno, string metoda)
@@ -46,6 +50,44 @@ namespace Ralnenex.Tests
             Assert.Equal("-", baza.GetFusesIa("C", false, "17", "5"));
             Assert.Equal("", baza.GetFusesIa("Z", false, "16", "5"));
             Assert.Equal("", baza.GetFusesIa("C", false, "x", "5"));
+        }
+
+        [Fact]
+        public void ZabezpieczenieDodaneWOknieZabezpieczenDajeSieUsunac()
+        {
+            BazaFusesMDBv2 baza = Baza();
+            // Dane › Zabezpieczenia (FrmMain.OpenFuzes): różnicówki, tryb globalny, pusta baza.
+            Fusev2 fuse = new Fusev2();
+            fuse.RCD = true;
+            fuse.GlobalMode = true;
+            using (FormFusev2 okno = new FormFusev2(fuse, baza))
+            {
+                okno.Show();
+                // Dodaj: nazwa i charakterystyka A w oknie FormFuse2Adder, OK.
+                Timer dodaj = new Timer { Interval = 200 };
+                dodaj.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is FormFuse2Adder)
+                        {
+                            dodaj.Stop();
+                            f.Controls.Find("cstTextBox1", true)[0].Text = "P304";
+                            Zaznacz(Siatka(f, "dataGridView2"), "A");
+                            Wywolaj(f, "ribbonButton1_Click");
+                            Wywolaj(f, "rbOk_Click");
+                            return;
+                        }
+                };
+                dodaj.Start();
+                Wywolaj(okno, "rbAddFuse_Click");
+                dodaj.Dispose();
+                Assert.NotEqual("", baza.GetFuseId("P304"));
+
+                // Edytuj i Usuń działają na dodanym zabezpieczeniu bez zmiany wiersza.
+                Assert.True(okno.Controls.Find("rbEditFuse", true)[0].Enabled);
+                Wywolaj(okno, "rbDelFuse_Click");
+            }
+            Assert.Equal("", baza.GetFuseId("P304"));
         }
 
         [Fact]

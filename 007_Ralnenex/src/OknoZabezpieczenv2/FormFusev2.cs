@@ -336,7 +336,11 @@ namespace OknoZabezpieczenv2
 								_fuseUsed.DB_FuseId = fuseId;
 							}
 						}
+						// Mono raises SelectionChanged again for the cell already current, which
+						// would call this method again without end.
+						dgvFuse.SelectionChanged -= dgvFuse_SelectionChanged;
 						dgvFuse.CurrentCell = dgvFuse.Rows[CurrentRow].Cells[_columnnameFuse];
+						dgvFuse.SelectionChanged += dgvFuse_SelectionChanged;
 					}
 					catch (Exception ex)
 					{
@@ -547,6 +551,9 @@ namespace OknoZabezpieczenv2
 				// caller. From the constructor, the form is then not created.
 				throw;
 			}
+			// The fuse list is bound with its handler detached, so the ids and buttons follow its
+			// current row here (after adding, editing or deleting a fuse).
+			if (loadFuse) SelectElementChangedFuse();
 		}
 
 		//*****************************************************************************
