@@ -232,6 +232,23 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
+    public void CofniecieWycofujeZmianeWOtwartymRaporcie()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A", "B");
+        Wpisz(okno, 2, "R00_Symbol", "X");
+        Assert.Equal("T:RG,A,X", Wiersze(okno));
+        // Kursor na tytule grupy: zaznaczony cały wiersz.
+        Wskaz(okno, 0, "R00_Name");
+        // Jak toolStripButtonCofnij_Click: cofnięcie w protokole, okno raportu wczytane od nowa.
+        Program.MainForm.protokol.Cofnij();
+        okno.ReloadOkno();
+        Assert.Equal("T:RG,A,B", Wiersze(okno));
+        Assert.Equal(0, okno.dataGridView1.CurrentCell.RowIndex);
+        okno.Zamknij();
+    }
+
+    [Fact]
     public void WierszeSkopiowaneZR01WklejoneDoR02()
     {
         classFrmR3Czesciowy r01 = OtworzRaport(EnumRaportow.R01);

@@ -599,6 +599,9 @@ namespace RalneNex.Okna_Dzieci
         //Zdarzenie zmiany zaznaczenia - ustawia dostępność przycisków i kontrolek
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {
+            // Mono raises this from Columns.Clear (WczytajKolumny) once the columns are gone while
+            // a row is still current; there is nothing to show then.
+            if (!dataGridView1.Columns.Contains("R00_RowType")) return;
             // Unhooked while handling because changing SelectionMode, ClearSelection and Selected
             // would raise this event again. It must be re-attached on every path, at the end of
             // the method.
