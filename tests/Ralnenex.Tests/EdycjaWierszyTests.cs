@@ -249,6 +249,40 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
+    public void OpcjeKolumnZPaneluZmieniajaTylkoWybraneKolumny()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A");
+        int szerokosc = okno.dataGridView1.Columns["R01_FuseName"].Width;
+        frmOpcjeKolumn opcje = new frmOpcjeKolumn();
+        opcje.ZaladujUstawienia(Program.OpcjeKolumn, "R01");
+        opcje.Show();
+        // Wiersz kolumny staje się bieżący w liście okna (frmOpcjeKolumn_Shown z selectedCell).
+        System.Reflection.MethodInfo wybierz = typeof(frmOpcjeKolumn).GetMethod("frmOpcjeKolumn_Shown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        // Wybrana kolumna pokazuje swoje ustawienia w panelu; jedna przemianowana, druga ukryta.
+        opcje.selectedCell = "R00_Name";
+        wybierz.Invoke(opcje, new object[] { opcje, EventArgs.Empty });
+        Assert.Equal("Nazwa", Pole(opcje, "textBox1").Text);
+        Assert.True(((CheckBox)Pole(opcje, "checkBoxVisible")).Checked);
+        Pole(opcje, "textBox1").Text = "Obwód";
+        opcje.selectedCell = "R01_FuseType";
+        wybierz.Invoke(opcje, new object[] { opcje, EventArgs.Empty });
+        ((CheckBox)Pole(opcje, "checkBoxVisible")).Checked = false;
+        // OK, dalej jak FrmMain: opcje zapisane, okno raportu wczytane od nowa.
+        ((mRibbon.RibbonButton)Pole(opcje, "ribbonButtonOK")).PerformClick();
+        opcje.ZaktualizujOpcje();
+        opcje.Dispose();
+        okno.ReloadOkno();
+        Assert.Equal("Obwód", okno.dataGridView1.Columns["R00_Name"].HeaderText);
+        Assert.True(okno.dataGridView1.Columns["R00_Name"].Visible);
+        Assert.False(okno.dataGridView1.Columns["R01_FuseType"].Visible);
+        Assert.Equal("Zabezp.", okno.dataGridView1.Columns["R01_FuseName"].HeaderText);
+        Assert.True(okno.dataGridView1.Columns["R01_FuseName"].Visible);
+        Assert.Equal(szerokosc, okno.dataGridView1.Columns["R01_FuseName"].Width);
+        okno.Zamknij();
+    }
+
+    [Fact]
     public void WierszeSkopiowaneZR01WklejoneDoR02()
     {
         classFrmR3Czesciowy r01 = OtworzRaport(EnumRaportow.R01);

@@ -22,6 +22,10 @@ namespace RalneNex.Okno_Glowne
         /// </summary>
         Napisy opcje = null;
         List<string> gdzieZmienionoJednostkeLubDokladnosc = new List<string>();
+        /// <summary>
+        /// Row whose settings the edit panel holds (-1 before the first RowEnter).
+        /// </summary>
+        int wierszPanelu = -1;
       
         public frmOpcjeKolumn()
         {
@@ -108,7 +112,10 @@ namespace RalneNex.Okno_Glowne
         {
             //gdy przechodzimy 2 razy na tego samego row to raczej mamy do czynienia ze 
             // sterowaniem od siebie w klasie, dlatego pomijamy w takiej sytuacji procedure
-            if (dataGridView1.CurrentRow != null && dataGridView1.CurrentRow.Index == e.RowIndex) return;
+            // Under Mono CurrentRow is already the entered row here, so the row the panel holds
+            // is kept apart.
+            if (e.RowIndex == wierszPanelu) return;
+            wierszPanelu = e.RowIndex;
             Int32 pe = 0;
 
             Int32.TryParse(dataGridView1.Rows[e.RowIndex].Cells["PoziomEdycji"].Value.ToString(), out pe);
@@ -116,9 +123,8 @@ namespace RalneNex.Okno_Glowne
             Int32 widdth = -1;
 
             // Must be set before rozpoznajPoziomEdycji, because level 2 reads
-            // checkBoxVisible.Checked. Only the exact text "True", as RowLeave writes it back,
-            // checks the box.
-            checkBoxVisible.Checked = dataGridView1.Rows[e.RowIndex].Cells["Visible"].Value.ToString() == true.ToString();
+            // checkBoxVisible.Checked. "true" in any case checks the box, as the report reads it.
+            checkBoxVisible.Checked = dataGridView1.Rows[e.RowIndex].Cells["Visible"].Value.ToString().Equals(true.ToString(), StringComparison.OrdinalIgnoreCase);
             rozpoznajPoziomEdycji(pe);
 
             if (pe > 0)
@@ -439,6 +445,7 @@ namespace RalneNex.Okno_Glowne
                 dataGridView1.RowEnter -= new DataGridViewCellEventHandler(dataGridView1_RowEnter);
                 dataGridView1.CellPainting -= new DataGridViewCellPaintingEventHandler(dataGridView1_CellPainting);
                 dataGridView1.Columns.Clear();
+                wierszPanelu = -1;
 
                 #region 1.Podbudowa tabeli
                 DataGridViewColumn dc = new DataGridViewTextBoxColumn();
