@@ -283,6 +283,30 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
+    public void ZwykleWklejenieIWolnaKomorkaIdaPoWidocznychKolumnach()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A", "B", "C", "D");
+        Wpisz(okno, 1, "R01_Ud", "12");
+        okno.dataGridView1.ClearSelection();
+        okno.dataGridView1.Rows[1].Cells["R00_Symbol"].Selected = true;
+        okno.dataGridView1.Rows[2].Cells["R00_Symbol"].Selected = true;
+        okno.Copy();
+
+        // Wklejenie tekstu ze schowka (inteligentne wklejanie wyłączone) na wiersze C i D.
+        Wskaz(okno, 3, "R00_Symbol");
+        okno.Past();
+        Assert.Equal("T:RG,A,B,A,B", Wiersze(okno));
+        Assert.StartsWith("12", okno.t.ValueNeed("R01_Ud", 3));
+
+        // Po wpisaniu wartości kursor idzie do następnej pustej kolumny do edycji.
+        Program.defaultSetting.AutoFindNextFreeCell = true;
+        Wpisz(okno, 4, "R01_Ta", "0,4");
+        Assert.Equal("R01_Ud", okno.dataGridView1.CurrentCell.OwningColumn.Name);
+        okno.Zamknij();
+    }
+
+    [Fact]
     public void WierszeSkopiowaneZR01WklejoneDoR02()
     {
         classFrmR3Czesciowy r01 = OtworzRaport(EnumRaportow.R01);

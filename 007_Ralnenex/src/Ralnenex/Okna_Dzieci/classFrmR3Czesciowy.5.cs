@@ -123,13 +123,14 @@ namespace RalneNex.Okna_Dzieci
         /// </summary>
         private List<DataGridViewColumn> WidoczneKolumny()
         {
+            // Columns.GetFirstColumn/GetNextColumn return null under Mono, so the list is built
+            // from the columns themselves.
             List<DataGridViewColumn> lista = new List<DataGridViewColumn>();
-            DataGridViewColumn kolumna = dataGridView1.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (kolumna != null)
+            foreach (DataGridViewColumn kolumna in dataGridView1.Columns)
             {
-                lista.Add(kolumna);
-                kolumna = dataGridView1.Columns.GetNextColumn(kolumna, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                if (kolumna.Visible) lista.Add(kolumna);
             }
+            lista.Sort(delegate(DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
             return lista;
         }
 
