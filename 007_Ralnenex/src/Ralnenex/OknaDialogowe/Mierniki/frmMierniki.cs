@@ -172,7 +172,8 @@ namespace RalneNex.OknaDialogowe.Mierniki
             dataGridView1.DataSource = Program.BazaData.DajMierniki(textBox1.Text);
             if (dataGridView1.Rows.Count > 0)
             {
-                dataGridView1.CurrentCell = dataGridView1.FirstDisplayedCell;
+                // Mono gives no FirstDisplayedCell; the cell the binding made current stays.
+                dataGridView1.CurrentCell = dataGridView1.FirstDisplayedCell ?? dataGridView1.CurrentCell;
             }
             else
             {

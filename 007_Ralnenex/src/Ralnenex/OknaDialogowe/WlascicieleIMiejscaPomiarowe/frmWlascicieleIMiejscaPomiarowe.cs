@@ -189,7 +189,8 @@ namespace RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe
         {
             dataGridView1.DataSource = Program.BazaData.DajWlascicieli(textBox1.Text);
             if (dataGridView1.Rows.Count > 0)
-                dataGridView1.CurrentCell = dataGridView1.FirstDisplayedCell;
+                // Mono gives no FirstDisplayedCell; the cell the binding made current stays.
+                dataGridView1.CurrentCell = dataGridView1.FirstDisplayedCell ?? dataGridView1.CurrentCell;
             else
                 dataGridView1.CurrentCell = null;
             this.ribbonButtonEdytujWlasciciela.Enabled = (dataGridView1.CurrentRow != null);
