@@ -200,18 +200,109 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
-    public void WybraneZabezpieczenieTrafiaDoWiersza()
+    public void ZabezpieczenieWybraneWOknieTrafiaDoKolejnychWierszy()
+    {
+        OknoZabezpieczenv2.BazaFusesMDBv2 baza = Program.BazaFuses2;
+        Assert.True(baza.AddMerge(baza.SaveFuse("S301"), baza.GetNameId("C", false)));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "1", "2");
+        // Okno zabezpieczeń (FormFusev2) zamyka OK, jak użytkownik po wyborze.
+        Timer ok = new Timer { Interval = 200 };
+        ok.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is OknoZabezpieczenv2.FormFusev2)
+                {
+                    ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
+                    return;
+                }
+        };
+        ok.Start();
+        for (int wiersz = 1; wiersz <= 2; wiersz++)
+        {
+            // Podwójne kliknięcie komórki "Zabezp." wiersza.
+            Wskaz(okno, wiersz, "R01_FuseName");
+            typeof(classFrmR3Czesciowy).GetMethod("dataGridView1_CellDoubleClick_1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(okno, new object[] { okno.dataGridView1, new DataGridViewCellEventArgs(okno.dataGridView1.Columns["R01_FuseName"].Index, wiersz) });
+            Assert.Equal("S301", okno.t.ValueNeed("R01_FuseName", wiersz));
+            Assert.Equal("C", okno.t.ValueNeed("R01_FuseType", wiersz));
+        }
+        ok.Dispose();
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void CofniecieWycofujeZmianeWOtwartymRaporcie()
     {
         classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
-        Grupa(okno, "RG", "1");
-        int wiersz = okno.dataGridView1.Rows.Count - 1;
-        Wskaz(okno, wiersz, "R01_FuseName");
-        // Wynik okna FormFusev2 (OpenFormFusev2) przekazany do wiersza jak w EdytujFuse.
-        typeof(classFrmR3Czesciowy).GetMethod("UniwersalInsertFuse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-            .Invoke(okno, new object[] { okno.t.ValueNeed("R00k_1_ID", wiersz), "R01_FuseName", "B", "16", "16", "", "", "", "", false, false, true, "0.4", "80", "" });
-        Assert.Equal("B", okno.t.ValueNeed("R01_FuseName", wiersz));
-        Assert.Equal("16", okno.t.ValueNeed("R01_FuseType", wiersz));
-        Assert.StartsWith("16", okno.t.ValueNeed("R01_FuseIn", wiersz));
+        Grupa(okno, "RG", "A", "B");
+        Wpisz(okno, 2, "R00_Symbol", "X");
+        Assert.Equal("T:RG,A,X", Wiersze(okno));
+        // Kursor na tytule grupy: zaznaczony cały wiersz.
+        Wskaz(okno, 0, "R00_Name");
+        // Jak toolStripButtonCofnij_Click: cofnięcie w protokole, okno raportu wczytane od nowa.
+        Program.MainForm.protokol.Cofnij();
+        okno.ReloadOkno();
+        Assert.Equal("T:RG,A,B", Wiersze(okno));
+        Assert.Equal(0, okno.dataGridView1.CurrentCell.RowIndex);
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void OpcjeKolumnZPaneluZmieniajaTylkoWybraneKolumny()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A");
+        int szerokosc = okno.dataGridView1.Columns["R01_FuseName"].Width;
+        frmOpcjeKolumn opcje = new frmOpcjeKolumn();
+        opcje.ZaladujUstawienia(Program.OpcjeKolumn, "R01");
+        opcje.Show();
+        // Wiersz kolumny staje się bieżący w liście okna (frmOpcjeKolumn_Shown z selectedCell).
+        System.Reflection.MethodInfo wybierz = typeof(frmOpcjeKolumn).GetMethod("frmOpcjeKolumn_Shown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        // Wybrana kolumna pokazuje swoje ustawienia w panelu; jedna przemianowana, druga ukryta.
+        opcje.selectedCell = "R00_Name";
+        wybierz.Invoke(opcje, new object[] { opcje, EventArgs.Empty });
+        Assert.Equal("Nazwa", Pole(opcje, "textBox1").Text);
+        Assert.True(((CheckBox)Pole(opcje, "checkBoxVisible")).Checked);
+        Pole(opcje, "textBox1").Text = "Obwód";
+        opcje.selectedCell = "R01_FuseType";
+        wybierz.Invoke(opcje, new object[] { opcje, EventArgs.Empty });
+        ((CheckBox)Pole(opcje, "checkBoxVisible")).Checked = false;
+        // OK, dalej jak FrmMain: opcje zapisane, okno raportu wczytane od nowa.
+        ((mRibbon.RibbonButton)Pole(opcje, "ribbonButtonOK")).PerformClick();
+        opcje.ZaktualizujOpcje();
+        opcje.Dispose();
+        okno.ReloadOkno();
+        Assert.Equal("Obwód", okno.dataGridView1.Columns["R00_Name"].HeaderText);
+        Assert.True(okno.dataGridView1.Columns["R00_Name"].Visible);
+        Assert.False(okno.dataGridView1.Columns["R01_FuseType"].Visible);
+        Assert.Equal("Zabezp.", okno.dataGridView1.Columns["R01_FuseName"].HeaderText);
+        Assert.True(okno.dataGridView1.Columns["R01_FuseName"].Visible);
+        Assert.Equal(szerokosc, okno.dataGridView1.Columns["R01_FuseName"].Width);
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void ZwykleWklejenieIWolnaKomorkaIdaPoWidocznychKolumnach()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A", "B", "C", "D");
+        Wpisz(okno, 1, "R01_Ud", "12");
+        okno.dataGridView1.ClearSelection();
+        okno.dataGridView1.Rows[1].Cells["R00_Symbol"].Selected = true;
+        okno.dataGridView1.Rows[2].Cells["R00_Symbol"].Selected = true;
+        okno.Copy();
+
+        // Wklejenie tekstu ze schowka (inteligentne wklejanie wyłączone) na wiersze C i D.
+        Wskaz(okno, 3, "R00_Symbol");
+        okno.Past();
+        Assert.Equal("T:RG,A,B,A,B", Wiersze(okno));
+        Assert.StartsWith("12", okno.t.ValueNeed("R01_Ud", 3));
+
+        // Po wpisaniu wartości kursor idzie do następnej pustej kolumny do edycji.
+        Program.defaultSetting.AutoFindNextFreeCell = true;
+        Wpisz(okno, 4, "R01_Ta", "0,4");
+        Assert.Equal("R01_Ud", okno.dataGridView1.CurrentCell.OwningColumn.Name);
         okno.Zamknij();
     }
 
