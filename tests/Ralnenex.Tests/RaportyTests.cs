@@ -186,9 +186,9 @@ public class RaportyTests : IDisposable
     }
 
     // NOK wybrane z listy kolumny Test (dwuklik otwiera listę komórki) zapisuje się jako wartość
-    // listy "-1", więc ocena R05 jest negatywna.
+    // listy "-1", więc ocena R05 jest negatywna; wiersz OK w granicach wyłącznika jest pozytywny.
     [Fact]
-    public void TestNOKWybranyZListyR05ZapisanyJakoWartoscIOcenionyNegatywnie()
+    public void TestR05ZListyZapisanyJakoWartosc_NOKNegatywnie_OKPozytywnie()
     {
         Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R05, true));
         classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R05);
@@ -203,6 +203,18 @@ public class RaportyTests : IDisposable
         okno.dataGridView1.EndEdit();
         Assert.Equal("-1", okno.t.ValueNeed("R05_Test", 1));
         Assert.Equal("-1", okno.t.ValueNeed("R00_Evaluate", 1));
+
+        // OK i wyłącznik AC 30 mA, który zadziałał przy 20 mA w 25 ms: ocena pozytywna.
+        string id = okno.t.ValueNeed("R00k_1_ID", 1);
+        okno.t.WstawPoleTekstoweSQL(id, 1, "R05_RCDType", "AC", false);
+        okno.t.WstawPoleTekstoweSQL(id, 1, "R05_RCDIdn", "30", false);
+        okno.t.WstawPoleTekstoweSQL(id, 1, "R05_RCDTa", "300", false);
+        foreach (string[] wpis in new[] { new[] { "R05_Ia", "20 mA" }, new[] { "R05_TRCD", "25 ms" }, new[] { "R05_Test", "1" } })
+        {
+            okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells[wpis[0]];
+            okno.NadpiszCell(wpis[1]);
+        }
+        Assert.Equal("1", okno.t.ValueNeed("R00_Evaluate", 1));
         okno.Zamknij();
     }
 
