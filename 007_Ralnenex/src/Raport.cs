@@ -1504,7 +1504,7 @@ internal class Raport : IDisposable
                 sql.Append(") VALUES ('" + (lp + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
 
                 for (int i = 0; i < daneRecords.Count; i++)
-                    sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
+                    sql.Append(daneRecords.Cell(i) == "null" ? ",null" : ",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
                 sql.Append(")");
                 komenda.CommandText = sql.ToString();
                 komenda.ExecuteNonQuery();
@@ -1641,7 +1641,7 @@ internal class Raport : IDisposable
                     sql.Append(",`" + daneRecords.CellName(i) + "`");
                 sql.Append(") VALUES ('" + (lp + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
                 for (int i = 0; i < daneRecords.Count; i++)
-                    sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
+                    sql.Append(daneRecords.Cell(i) == "null" ? ",null" : ",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
                 sql.Append(")");
                 komenda.CommandText = sql.ToString();
                 komenda.ExecuteNonQuery();

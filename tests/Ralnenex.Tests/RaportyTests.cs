@@ -307,6 +307,24 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // J34: objects sent from the schematic import land in the report; a group constant left
+    // empty (R03's PE unticked) stays empty, not the text "null".
+    [Fact]
+    public void ObiektyZeSchematuTrafiajaDoRaportuBezTekstuNull()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R03, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R03);
+        ((CheckBox)okno.Controls.Find("checkBoxPE", true)[0]).Checked = false;
+        okno.DodajTytulSQL("Rozdzielnia", null, 0, false, true);
+        DataStorage obiekt = new DataStorage();
+        obiekt.AddCell("R00_Symbol", "GN1");
+        obiekt.AddCell("R03_FuseIa", "16");
+        okno.DodajPomiarAutomatycznieBezMiernika(new System.Collections.Generic.List<DataStorage> { obiekt }, 2);
+        Assert.Equal("GN1", okno.t.ValueNeed("R00_Symbol", 1));
+        Assert.Equal("", okno.t.ValueNeed("R03_PN", 1));
+        okno.Zamknij();
+    }
+
     // J40: results sent from the meter-data window go into the open report: an added MRU-200
     // reading fills the column the links file gives (R06_Rs from Re), a Riso reading sent to
     // phase L1 fills the L1 column of R07.
