@@ -163,7 +163,7 @@ namespace mRibbon
         /// <summary>
         /// True when the image has a pixel that is not fully transparent.
         /// </summary>
-        private static bool ObrazWidoczny(Image obraz)
+        internal static bool ObrazWidoczny(Image obraz)
         {
             Bitmap bitmapa = obraz as Bitmap;
             if (bitmapa == null)

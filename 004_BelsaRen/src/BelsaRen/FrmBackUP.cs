@@ -30,9 +30,9 @@ namespace BelsaRen
             // data path.
             var lang = new Lang(Path.GetDirectoryName(Application.ExecutablePath) + "\\Data\\lang.xml");
 
-            // Replaces the placeholder texts set in the designer, looked up under this form's
-            // name.
-            lang.AutoReadForControls(Controls, Name);
+            // Replaces the caption and the placeholder texts set in the designer, looked up under
+            // this form's name.
+            lang.WczytajAutoDlaKontenera(Controls, true, Name);
         }
 
         private void ribbonButton1_Click(object sender, EventArgs e)
