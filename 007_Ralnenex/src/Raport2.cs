@@ -269,11 +269,11 @@ class Raport2 : Raport
                 oceniono = 0;
                 string unitConvert = "";
 
-                // A Ra computed in this call is used. An empty result leaves zsRa at 0 after the
-                // failed parse.
+                // A Ra computed in this call is used. An empty result (no device) leaves zsRa NaN,
+                // so the Ud check rates the row.
                 if (val_Ra != null)
                 {
-                    Double.TryParse(val_Ra, out zsRa);
+                    if (!Double.TryParse(val_Ra, out zsRa)) zsRa = Double.NaN;
                 }
                 else
                 {

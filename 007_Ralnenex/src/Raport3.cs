@@ -246,10 +246,13 @@ internal class Raport3 : Raport
                 string unitToCompare = "";
 
 
-                // If RaValue is "" it does not parse, so ra keeps the value TryParse assigns on
-                // failure (0), not NaN.
+                // If RaValue is "" (no device) it does not parse, so ra is NaN and the Ud check
+                // rates the row.
                 if (RaValue != null)
-                    double.TryParse(RaValue, out ra);
+                {
+                    if (!double.TryParse(RaValue, out ra))
+                        ra = double.NaN;
+                }
                 else
                     if (!double.TryParse(ValueNeed("R03_Ra", ID), out ra))
                         ra = double.NaN;

@@ -135,26 +135,58 @@ public class RaportyTests : IDisposable
     }
 
     [Theory]
-    [InlineData("1", "5", "1")]
-    [InlineData("1", "20", "-1")]
-    [InlineData("-1", "5", "-1")]
-    public void OcenaUziemieniaZTestuIRezystancjiDopuszczalnej(string test, string rs, string ocena)
+    [InlineData(EnumRaportow.R06, "1", "5", "1")]
+    [InlineData(EnumRaportow.R06, "1", "20", "-1")]
+    [InlineData(EnumRaportow.R06, "-1", "5", "-1")]
+    // R09 (bez kolumny Test): Rsx, tu równe Rs (bez K i L), 6 Ω przy Ra 10 Ω pozytywne, 48 Ω negatywne.
+    [InlineData(EnumRaportow.R09, null, "6", "1")]
+    [InlineData(EnumRaportow.R09, null, "48", "-1")]
+    public void OcenaUziemieniaZTestuIRezystancjiDopuszczalnej(EnumRaportow raport, string test, string rs, string ocena)
     {
         // Ra ze stałych nagłówka (10 Ω) trafia do wiersza przy dodaniu; wynik pozytywny, gdy
         // Rs ≤ Ra i test przeszedł.
-        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
-        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
         Pole(okno, "comboBoxRa").Text = "10";
         okno.DodajTytulSQL("Uziom", null, 0, false, true);
         okno.DodajPomiarManualnieSQL(1);
-        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Test"];
-        okno.NadpiszCell(test);
-        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Rs"];
+        if (test != null)
+        {
+            okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells["R06_Test"];
+            okno.NadpiszCell(test);
+        }
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[1].Cells[raport + "_Rs"];
         okno.NadpiszCell(rs);
         Assert.Equal(ocena, okno.t.ValueNeed("R00_Evaluate", 1));
         // Siatka pokazuje tekst z listy ocen, nie zapisaną wartość.
         string tekst = ocena == "1" ? Program.lang.ReadString("Other", "_Positiv", "+") : Program.lang.ReadString("Other", "_Negativ", "-");
         Assert.Equal(tekst, okno.dataGridView1.Rows[1].Cells["R00_Evaluate"].FormattedValue);
+        okno.Zamknij();
+    }
+
+    // R02/R03 po zmianie UL (Ra liczony od nowa): bez zabezpieczenia Ra pusty, ocenia sprawdzenie
+    // Ud ≤ UL (UL 50 V ze stałych); z zabezpieczeniem Ia 16 A Rs 1 Ω mieści się w Ra.
+    [Theory]
+    [InlineData(EnumRaportow.R02, "", "20", "1")]
+    [InlineData(EnumRaportow.R02, "", "60", "-1")]
+    [InlineData(EnumRaportow.R02, "16", "20", "1")]
+    [InlineData(EnumRaportow.R03, "", "20", "1")]
+    [InlineData(EnumRaportow.R03, "", "60", "-1")]
+    [InlineData(EnumRaportow.R03, "16", "20", "1")]
+    public void OcenaSamoczynnegoWylaczeniaBezZabezpieczeniaZUd(EnumRaportow raport, string ia, string ud, string ocena)
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
+        Pole(okno, "comboBoxUl").Text = "50";
+        okno.DodajTytulSQL("Rozdzielnia", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        string id = okno.t.ValueNeed("R00k_1_ID", 1);
+        okno.t.WstawPoleTekstoweSQL(id, 1, raport + "_FuseIa", ia, false);
+        okno.t.WstawPoleTekstoweSQL(id, 1, raport + "_Ta", "1", false);
+        okno.t.WstawPoleTekstoweSQL(id, 1, raport + "_Ud", ud, false);
+        okno.t.WstawPoleTekstoweSQL(id, 1, raport + "_Rs", "1", false);
+        okno.t.WyliczWynik(id, raport + "_Ul");
+        Assert.Equal(ocena, okno.t.ValueNeed("R00_Evaluate", 1));
         okno.Zamknij();
     }
 

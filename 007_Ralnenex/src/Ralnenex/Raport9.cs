@@ -114,8 +114,8 @@ namespace RalneNex
                     {
                         Raport.DajWartoscWJednostcePodstawowej(wynik + " " + JednostkiKolumn.Cell("R09_Rsx"), out wynik, out jednostka);
                         Raport.DajWartoscWJednostcePodstawowej(wymaganie + " " + JednostkiKolumn.Cell("R09_Ra"), out wymaganie, out jednostka);
-                        // Passes when the corrected resistance is at least the requirement.
-                        if (wynik >= wymaganie)
+                        // Passes when the corrected resistance is at most the requirement.
+                        if (wynik <= wymaganie)
                             ocena = 1;
                         else
                             ocena = -1;
