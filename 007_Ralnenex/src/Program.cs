@@ -106,6 +106,8 @@ static class Program
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an error in a window's event; .NET shows it and goes on.
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
             RibbonControl.ColorScheme = ColorScheme.Blue;
             KatalogRoboczy = Path.GetDirectoryName(Application.ExecutablePath);
             // The language file is loaded before the splash thread starts, because the splash
@@ -207,6 +209,17 @@ static class Program
             Logger.WriteError(_exms);
             MessageBox.Show(_exms);
         }
+    }
+
+    /// <summary>
+    /// The error dialog .NET shows for an unhandled error in a window: Continue keeps the program,
+    /// Quit ends it.
+    /// </summary>
+    private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+    {
+        using (ThreadExceptionDialog okno = new ThreadExceptionDialog(e.Exception))
+            if (okno.ShowDialog() == DialogResult.Abort)
+                Application.Exit();
     }
 
     private static void WatekSplash_Disposed(object sender, EventArgs e)

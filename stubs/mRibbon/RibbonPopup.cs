@@ -2,6 +2,7 @@
 // control that opens it, hiding itself when it loses focus.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace mRibbon
@@ -58,6 +59,12 @@ namespace mRibbon
             punkt.X = Math.Max(ekran.Left, Math.Min(punkt.X, ekran.Right - Width));
             punkt.Y = Math.Max(ekran.Top, Math.Min(punkt.Y, ekran.Bottom - Height));
             Location = punkt;
+            // Mono: after a dialog inside a modal window both that window's ApplicationContext and
+            // the popup's are null, and Mono then gives the focus back to the modal window (the popup
+            // hides at once). A context of its own keeps the popup apart; .NET has no such field.
+            FieldInfo kontekst = typeof(Form).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (kontekst != null && kontekst.FieldType == typeof(ApplicationContext) && kontekst.GetValue(this) == null)
+                kontekst.SetValue(this, new ApplicationContext());
             Show();
             Activate();
         }
@@ -67,6 +74,16 @@ namespace mRibbon
             base.OnDeactivate(e);
             if (_ukrywajPoUtracieFokusu && !LockHide && !IsDisposed)
                 Hide();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // Mono drops the deactivation of a window it has disabled for a dialog: the popup would
+            // stay shown, and raise no Activated when shown again. Enabled, it takes the deactivation.
+            const int WM_ACTIVATE = 0x0006;
+            if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu && !LockHide)
+                Enabled = true;
+            base.WndProc(ref m);
         }
     }
 }

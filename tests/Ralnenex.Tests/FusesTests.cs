@@ -125,5 +125,32 @@ namespace Ralnenex.Tests
             Assert.True(baza.Del("Fuse", "Fusk_1_ID", int.Parse(id)));
             Assert.Equal("", baza.GetFuseId("S301"));
         }
+
+        private static FormFusev2 OknoWiersza(bool rcd)
+        {
+            // Podwójne kliknięcie komórki zabezpieczenia w wierszu raportu.
+            Fusev2 fuse = new Fusev2();
+            fuse.RCD = rcd;
+            FormFusev2 okno = new FormFusev2(fuse, Baza());
+            okno.Show();
+            return okno;
+        }
+
+        [Fact]
+        public void PoleRoznicowkiPodpisaneJakoIn()
+        {
+            // Pole trzyma prąd znamionowy In (LoadRcdIn), nie IΔn z listy charakterystyki.
+            using (FormFusev2 okno = OknoWiersza(true))
+                Assert.StartsWith(Program.lang.ReadString("FormFusev2", "Cha_In", ""), okno.Controls.Find("labRCDIn", true)[0].Text);
+        }
+
+        [Fact]
+        public void WaskaListaCharakterystykiPokazujeSamoIn()
+        {
+            // Lista ma 86 px: widać samą kolumnę In, bez krotności ucinanych do "…".
+            using (FormFusev2 okno = OknoWiersza(false))
+                foreach (DataGridViewColumn kolumna in Siatka(okno, "dgvCharacteristic").Columns)
+                    Assert.Equal(kolumna.Name == "Cha_In", kolumna.Visible);
+        }
     }
 }
