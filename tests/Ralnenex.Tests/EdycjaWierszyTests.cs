@@ -306,6 +306,76 @@ public class EdycjaWierszyTests : IDisposable
         okno.Zamknij();
     }
 
+    private static object Wywolaj(Type typ, object obiekt, string metoda, params object[] argumenty)
+    {
+        return typ.GetMethod(metoda, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(obiekt, argumenty);
+    }
+
+    [Theory]
+    [InlineData(Keys.Enter)]
+    [InlineData(Keys.Tab)]
+    public void WartoscZatwierdzonaKlawiszemPrzenosiDoWolnejKomorkiWiersza(Keys klawisz)
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        okno.Show();
+        Grupa(okno, "RG", "A", "B", "C");
+        Program.defaultSetting.AutoFindNextFreeCell = true;
+        // Podwójne kliknięcie ta środkowego wiersza, wpisanie i Enter lub Tab jak z klawiatury.
+        Wskaz(okno, 2, "R01_Ta");
+        Wywolaj(typeof(classFrmR3Czesciowy), okno, "dataGridView1_CellDoubleClick_1", okno.dataGridView1, new DataGridViewCellEventArgs(okno.dataGridView1.CurrentCell.ColumnIndex, 2));
+        okno.dataGridView1.EditingControl.Text = "400";
+        Wywolaj(typeof(DataGridView), okno.dataGridView1, "ProcessDataGridViewKey", new KeyEventArgs(klawisz));
+        Application.DoEvents();
+        Assert.StartsWith("400", okno.t.ValueNeed("R01_Ta", 2));
+        Assert.Equal(2, okno.dataGridView1.CurrentCell.RowIndex);
+        Assert.Equal("R01_Ud", okno.dataGridView1.CurrentCell.OwningColumn.Name);
+        okno.Zamknij();
+    }
+
+    [Fact]
+    public void IaR01PusteBezZabezpieczeniaAZZabezpieczeniemZBazy()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A", "B");
+        Assert.Equal("", okno.t.ValueNeed("R01_FuseIa", 1));
+        Wpisz(okno, 2, "R01_FuseType", "B");
+        Wpisz(okno, 2, "R01_FuseIn", "16");
+        Wpisz(okno, 2, "R01_Ta", "400 ms");
+        Assert.StartsWith("80", okno.t.ValueNeed("R01_FuseIa", 2));
+        okno.Zamknij();
+    }
+
+    // Konwersja zapisuje ta starego pliku w ms (0.4 s jako 400); Ia wiersza B16 szukane dla 0,4 s.
+    [Fact]
+    public void TaStaregoProtokoluWMsIIaSzukaneDlaNiego()
+    {
+        string stary = _katalog + "stary.dsl";
+        ProtokolTests.ZrobStaryProtokol(stary);
+        Program.MainForm.protokol.Close(false, null);
+        new RalneNex.Convertion.ConvertionFromPe3(stary).ChangeName();
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        // Wiersze: tytuł z konwersji, tytuł RG, pomiar G1.
+        Assert.Equal("400", okno.t.ValueNeed("R01_Ta", 2));
+        Assert.Equal("ms", okno.t.JednostkiKolumn.Cell("R01_Ta"));
+        okno.t.WyliczWynik(okno.t.listaPowiazan[2].ToString(), "R01_Ta");
+        Assert.StartsWith("80", okno.t.ValueNeed("R01_FuseIa", 2));
+        okno.Zamknij();
+    }
+
+    // Kliknięcie jednej komórki wiersza pomiaru zaznacza tylko ją, więc F6 (Wypelnij) wypełnia tylko ją.
+    [Fact]
+    public void KlikniecieKomorkiZaznaczaTylkoJa()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        Grupa(okno, "RG", "A1", "");
+        Wskaz(okno, 2, "R00_Name");
+        Wywolaj(typeof(classFrmR3Czesciowy), okno, "dataGridView1_MouseUp", okno.dataGridView1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Assert.Single(okno.dataGridView1.SelectedCells);
+        Assert.Equal("R00_Name", okno.dataGridView1.SelectedCells[0].OwningColumn.Name);
+        okno.Zamknij();
+    }
+
     [Fact]
     public void WierszeSkopiowaneZR01WklejoneDoR02()
     {

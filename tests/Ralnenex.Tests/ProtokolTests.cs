@@ -280,7 +280,7 @@ public class ProtokolTests
     /// Mały plik w starym formacie (.dsl): tabele i kolumny, które czyta ConvertionFromPe3 -
     /// strona tytułowa Tb_00, uwagi Tb_01, pomiary R01 w Tbx10.
     /// </summary>
-    private static void ZrobStaryProtokol(string plik)
+    internal static void ZrobStaryProtokol(string plik)
     {
         List<string> kolumnyTytulu = new List<string> { "NoRep", "Date", "Weather", "KindMsr", "Evaluate", "Owner1", "Owner2", "Owner3", "Object1", "Object2" };
         for (int i = 1; i <= 4; i++)
@@ -293,9 +293,9 @@ public class ProtokolTests
                 "INSERT INTO Tb_00 (NoRep, Date, Weather, Owner1, Object1, Meter1_Producer, Meter1_Name, Meter1_SN, Person1_Surname, Person1_Name, Person1_Licence, Person1_Position)" +
                 " VALUES ('ZL/7', '2009-05-04', 'słonecznie', 'Spółdzielnia', 'Blok 3', 'Sonel', 'MPI-525', 'S12', 'Nowak', 'Jan', 'E/12', 'pomiarowiec');" +
                 "CREATE TABLE Tb_01 (Tbx10);" +
-                "CREATE TABLE Tbx10 (idLp, Status, Name, Symbol, FuseIn, Zs, Evaluate);" +
-                "INSERT INTO Tbx10 VALUES (1, 'T0', 'Rozdzielnia RG', '', '', '', '');" +
-                "INSERT INTO Tbx10 VALUES (2, '0S', 'Gniazdo 1', 'G1', '16', '1.2', 'pozytywna');";
+                "CREATE TABLE Tbx10 (idLp, Status, Name, Symbol, FuseType, FuseIn, Ta, Zs, Evaluate);" +
+                "INSERT INTO Tbx10 VALUES (1, 'T0', 'Rozdzielnia RG', '', '', '', '', '', '');" +
+                "INSERT INTO Tbx10 VALUES (2, '0S', 'Gniazdo 1', 'G1', 'B', '16', '0.4', '1.2', 'pozytywna');";
             komenda.ExecuteNonQuery();
         }
     }

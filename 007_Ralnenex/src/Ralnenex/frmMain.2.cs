@@ -105,6 +105,7 @@ namespace RalneNex
             Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "Add2Row", "Add2Row"));
             Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
             DodajPomiar(sender, e, 2);
+            Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
             ((classFrmR3Czesciowy)ActiveMdiChild).dataGridView1.Focus();
         }
         void ribbonButtonDodajPomiar5_Click(object sender, EventArgs e)
@@ -112,6 +113,7 @@ namespace RalneNex
             Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "Add5Row", "Add5Row"));
             Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
             DodajPomiar(sender, e, 5);
+            Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
             ((classFrmR3Czesciowy)ActiveMdiChild).dataGridView1.Focus();
         }
         void ribbonButtonDodajPomiarN_Click(object sender, EventArgs e)
@@ -126,6 +128,7 @@ namespace RalneNex
                 Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "AddNRow", "AddNRow") + ile.ToString());
                 Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
                 DodajPomiar(sender, e, ile);
+                Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
             }
             ((classFrmR3Czesciowy)ActiveMdiChild).dataGridView1.Focus();
         }

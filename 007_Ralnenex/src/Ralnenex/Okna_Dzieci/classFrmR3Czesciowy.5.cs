@@ -157,7 +157,8 @@ namespace RalneNex.Okna_Dzieci
         /// Po wpisaniu wartości przenosi kursor do następnej pustej kolumny wiersza pomiaru, którą
         /// można edytować, gdy włączono automatyczne szukanie wolnej komórki.
         /// </summary>
-        protected void SzukajKolejnejKolumnyDoEdycji(string rodzajWiersza, string kolumna)
+        /// <param name="poEdycji">wołane z CellEndEdit: Enter i Tab przesuwają kursor siatki dopiero po nim</param>
+        protected void SzukajKolejnejKolumnyDoEdycji(string rodzajWiersza, string kolumna, bool poEdycji = false)
         {
             if (!Program.defaultSetting.AutoFindNextFreeCell) return;
             if (string.IsNullOrEmpty(rodzajWiersza) || rodzajWiersza[0] != 'P') return;
@@ -170,7 +171,11 @@ namespace RalneNex.Okna_Dzieci
                 string nazwa = widoczne[i].Name;
                 if (!CzyKolumnaEdytowalna(nazwa) || !LokalnieCzyNastepnaMoznaEdytowac(nazwa)) continue;
                 if (t.ValueNeed(nazwa, wiersz) != "") continue;
-                dataGridView1.CurrentCell = dataGridView1.Rows[wiersz].Cells[widoczne[i].Index];
+                DataGridViewCell wolna = dataGridView1.Rows[wiersz].Cells[widoczne[i].Index];
+                dataGridView1.CurrentCell = wolna;
+                // Po Enter i Tab kursor wraca do wolnej komórki, gdy siatka skończy obsługę klawisza.
+                if (poEdycji && Control.MouseButtons == MouseButtons.None)
+                    BeginInvoke((MethodInvoker)delegate { dataGridView1.CurrentCell = wolna; });
                 return;
             }
         }

@@ -387,7 +387,7 @@ namespace RalneNex.Okna_Dzieci
                         dataGridView1.Columns[e.ColumnIndex].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
                     if (!block)
                     {
-                        SzukajKolejnejKolumnyDoEdycji(dataGridView1.CurrentRow.Cells["R00_RowType"].Value.ToString(), dataGridView1.Columns[e.ColumnIndex].Name);
+                        SzukajKolejnejKolumnyDoEdycji(dataGridView1.CurrentRow.Cells["R00_RowType"].Value.ToString(), dataGridView1.Columns[e.ColumnIndex].Name, true);
                     }
                     dataGridView1.ResumeLayout();
                     this.ResumeLayout();
@@ -397,7 +397,7 @@ namespace RalneNex.Okna_Dzieci
                     return;
                 }                
             }
-            SzukajKolejnejKolumnyDoEdycji(dataGridView1.CurrentRow.Cells["R00_RowType"].Value.ToString(), dataGridView1.Columns[e.ColumnIndex].Name);
+            SzukajKolejnejKolumnyDoEdycji(dataGridView1.CurrentRow.Cells["R00_RowType"].Value.ToString(), dataGridView1.Columns[e.ColumnIndex].Name, true);
         }
        
        
@@ -702,8 +702,8 @@ namespace RalneNex.Okna_Dzieci
                     row.Selected = false;
             }
             // If the filter leaves one row or none, the current row is reselected so something
-            // stays selected.
-            if(dataGridView1.SelectedRows.Count<=1)dataGridView1.CurrentCell.OwningRow.Selected = true;
+            // stays selected. Not in cell selection, where Mono would select the whole row.
+            if(dataGridView1.SelectionMode != DataGridViewSelectionMode.CellSelect && dataGridView1.SelectedRows.Count<=1)dataGridView1.CurrentCell.OwningRow.Selected = true;
         }
 
         private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
