@@ -249,6 +249,25 @@ public class EdycjaWierszyTests : IDisposable
     }
 
     [Fact]
+    public void PoDodaniuKilkuWierszyKolejnaZmianaMaSwojeCofniecie()
+    {
+        // "Dodaj pomiar x 2", "x 5": okno główne bez aktywnego okna raportu (Focus na końcu
+        // handlera rzuca), punkt cofnięcia i blokada jak po kliknięciu.
+        foreach (string przycisk in new[] { "ribbonButtonDodajPomiar2_Click", "ribbonButtonDodajPomiar5_Click" })
+        {
+            try
+            {
+                typeof(RalneNex.FrmMain).GetMethod(przycisk, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
+            }
+            catch (System.Reflection.TargetInvocationException) { }
+            var poDodaniu = Program.MainForm.protokol.SavePoint.DajAktualnySavePoint();
+            Program.MainForm.protokol.SavePoint.DodajSavePoint("edycja");
+            Assert.NotSame(poDodaniu, Program.MainForm.protokol.SavePoint.DajAktualnySavePoint());
+        }
+    }
+
+    [Fact]
     public void OpcjeKolumnZPaneluZmieniajaTylkoWybraneKolumny()
     {
         classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
