@@ -438,6 +438,8 @@ namespace Microsoft.Reporting.WinForms
                         return Switch(a, wiersz, strona, stron);
                     case "IIF":
                         return a.Count == 3 ? Skladnik(Warunek(a[0], wiersz, strona, stron) ? a[1] : a[2], wiersz, strona, stron) : "";
+                    case "CHR":
+                        return a.Count == 1 && int.TryParse(a[0], out n1) ? ((char)n1).ToString() : "";
                     case "LEN":
                         return Skladnik(a[0], wiersz, strona, stron).Length.ToString(CultureInfo.InvariantCulture);
                     case "LEFT":

@@ -57,6 +57,7 @@ public class WydrukTests : IDisposable
         DataStorage pomiar = new DataStorage();
         pomiar.AddCell("R00_Name", "Gniazdo biuro");
         pomiar.AddCell("R03_Uo", "230");
+        pomiar.AddCell("R00_Warnings", "Brak ciągłości PE");
         Assert.True(r03.DodajPomiarManualnieNaKoncuSQL(1, pomiar, 1, false) > 0);
         r03.Dispose();
     }
@@ -143,6 +144,11 @@ public class WydrukTests : IDisposable
         // Tytuł grupy nad jej pomiarami; wiersz pomiaru: nazwa, a kilka kolumn dalej Uo.
         Assert.Matches("Rozdzielnia RG-1[^G]*Gniazdo biuro[ |]*230", strony);
 
+        // Strona uwag: kolumny bez jednostki (Lp., Symbol, Nazwa, Uwagi) też mają w nagłówku samą nazwę.
+        string uwagi = Tekst(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o));
+        Assert.Contains("Fields!R00_Warnings.Value", uwagi);
+        Assert.DoesNotContain("[!!!]", uwagi);
+
         string spis = Tekst(StronaSpisTresci.Tworz(s, EnumOrientacja.Pionowa, false, new List<PotrzebneDoSpisuTresci> { new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.R03, NrStorny = 3 } }));
         Assert.Contains(r03.tekstNazwaStronyZLang, spis);
 
@@ -187,6 +193,70 @@ public class WydrukTests : IDisposable
                 Assert.Equal(kolor(w / 4, h / 4), kolor(w / 4, 3 * h / 4));
             }
         }
+    }
+
+    /// <summary>Margines na oprawę do 25 mm: strona tytułowa zostaje pionowa, z listą badań.</summary>
+    [Fact]
+    public void StronaTytulowaZMarginesemNaOprawePozostajePionowa()
+    {
+        ReportPrintOptions o = Opcje(false);
+        int oprawa = Program.defaultSetting.Report_Margin_Oprawa;
+        Program.defaultSetting.Report_Margin_Oprawa = 25;
+        try
+        {
+            MemoryStream tytulowa = WzorStronyRalneNex.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
+            Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(tytulowa));
+            // Lista badań: nazwa raportu R03 ("Badanie skuteczności ...").
+            Assert.Contains("Badanie skuteczno", Strony(tytulowa, o.TabelaListaBadan));
+        }
+        finally
+        {
+            Program.defaultSetting.Report_Margin_Oprawa = oprawa;
+        }
+    }
+
+    /// <summary>Eksport PDF: strona pionowa na arkuszu pionowym, pozioma na poziomym.</summary>
+    [Fact]
+    public void EksportPdfKladzieStroneNaArkuszuJejOrientacji()
+    {
+        using (WholePagePrintPreview podglad = new WholePagePrintPreview(Opcje(false)))
+        {
+            Wywolaj(podglad, "Generuj");
+            List<Image> strony = (List<Image>)typeof(WholePagePrintPreview).GetField("strony", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(podglad);
+            strony.Clear();
+            strony.Add(new Bitmap(210, 297));
+            strony.Add(new Bitmap(297, 210));
+            MemoryStream pdf = new MemoryStream();
+            iTextSharp.text.Document dokument = new iTextSharp.text.Document(iTextSharp.text.PageSize.A3);
+            iTextSharp.text.pdf.PdfWriter.GetInstance(dokument, pdf);
+            typeof(RibbonPrintPreviewDialog).GetField("pdfDoc", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(podglad, dokument);
+            dokument.Open();
+            Wywolaj(podglad, "FillPdfWithElements", iTextSharp.text.PageSize.A3);
+            dokument.Close();
+            iTextSharp.text.pdf.PdfReader czytnik = new iTextSharp.text.pdf.PdfReader(pdf.ToArray());
+            Assert.Equal(2, czytnik.NumberOfPages);
+            Assert.True(czytnik.GetPageSizeWithRotation(1).Width < czytnik.GetPageSizeWithRotation(1).Height);
+            Assert.True(czytnik.GetPageSizeWithRotation(2).Width > czytnik.GetPageSizeWithRotation(2).Height);
+        }
+    }
+
+    /// <summary>Podsumowanie: nazwisko z imieniem, nr uprawnień i stanowisko pomiarowca w osobnych liniach.</summary>
+    [Fact]
+    public void PodsumowanieDrukujeDanePomiarowcaWOsobnychLiniach()
+    {
+        DataStorage osoba = new DataStorage();
+        osoba.AddCell("OSO_Nazwisko", "Kowalski");
+        osoba.AddCell("OSO_Imie", "Jan");
+        osoba.AddCell("OSO_NrUprawnien", "E/123/2020");
+        osoba.AddCell("OSO_Stanowisko", "Kierownik");
+        Program.MainForm.protokol.AddOsoby(osoba);
+        ReportPrintOptions o = Opcje(false);
+        // Opcje wydruku podglądu ustawia już strona zbudowana przed podsumowaniem.
+        WzorStronyRalneNex.ReportOptions = o;
+        MemoryStream rdl = StronaPodsumowanie.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, false, false, false, false, true, new ClassPrzekazRaport(EnumRaportow.PODSUMOWANIE, StaleRaportu.SekcjaPodsumowanie, null), o.TabelaMierniki, o.Dane_Title, o.TabelaOsoby.Rows.Count, o.TabelaMierniki.Rows.Count);
+        string strony = Strony(rdl, o.TabelaOsoby);
+        Assert.DoesNotContain("Chr(", strony);
+        Assert.Matches("\\(Kowalski\\)[^(]*\\(Jan\\)[^(]*\\(E/123/2020\\)[^(]*\\(Kierownik", strony);
     }
 
     [Fact]

@@ -149,7 +149,7 @@ namespace MeterDataWindow
             // Assumes at least one row is selected and that the grid has a "LOG_TIME_SAMPLE"
             // column. od and doo are the lowest and highest selected row indexes, so the subtitle
             // shows the time range in grid order.
-            zedGraph.GraphPane.Title.Text += "\n"+_datagridview.Rows[od].Cells["LOG_TIME_SAMPLE"].Value.ToString() + " - " + _datagridview.Rows[doo].Cells["LOG_TIME_SAMPLE"].Value.ToString();
+            _title += "\n"+_datagridview.Rows[od].Cells["LOG_TIME_SAMPLE"].Value.ToString() + " - " + _datagridview.Rows[doo].Cells["LOG_TIME_SAMPLE"].Value.ToString();
 
             #region Zrob przyciski wyboru krzywej na Wykresie
 

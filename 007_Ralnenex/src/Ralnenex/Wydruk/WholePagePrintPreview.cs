@@ -201,18 +201,20 @@ namespace RalneNex.Wydruk
         }
 
         /// <summary>
-        /// Kazda strona jako obraz na osobnej stronie PDF, dopasowany do jej rozmiaru.
+        /// Kazda strona jako obraz na osobnej stronie PDF, arkusz w orientacji strony, obraz dopasowany do arkusza.
         /// </summary>
         protected override void FillPdfWithElements(iTextSharp.text.Rectangle pageSize)
         {
             foreach (Image strona in strony)
             {
+                iTextSharp.text.Rectangle arkusz = strona.Width > strona.Height ? pageSize.Rotate() : pageSize;
+                pdfDoc.SetPageSize(arkusz);
+                pdfDoc.NewPage();
                 MemoryStream png = new MemoryStream();
                 strona.Save(png, ImageFormat.Png);
                 iTextSharp.text.Image obraz = iTextSharp.text.Image.GetInstance(png.ToArray());
-                obraz.ScaleToFit(pageSize.Width - pdfDoc.LeftMargin - pdfDoc.RightMargin, pageSize.Height - pdfDoc.TopMargin - pdfDoc.BottomMargin);
+                obraz.ScaleToFit(arkusz.Width - pdfDoc.LeftMargin - pdfDoc.RightMargin, arkusz.Height - pdfDoc.TopMargin - pdfDoc.BottomMargin);
                 pdfDoc.Add(obraz);
-                pdfDoc.NewPage();
             }
         }
     }
