@@ -197,7 +197,7 @@ public class WydrukTests : IDisposable
 
     /// <summary>Margines na oprawę do 25 mm: strona tytułowa zostaje pionowa, z listą badań.</summary>
     [Fact]
-    public void StronaTytulowaZMarginesemNaOprawePozostajePionowa()
+    public void StronaTytulowaIUwagZMarginesemNaOprawePozostajaPionowe()
     {
         ReportPrintOptions o = Opcje(false);
         int oprawa = Program.defaultSetting.Report_Margin_Oprawa;
@@ -208,6 +208,8 @@ public class WydrukTests : IDisposable
             Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(tytulowa));
             // Lista badań: nazwa raportu R03 ("Badanie skuteczności ...").
             Assert.Contains("Badanie skuteczno", Strony(tytulowa, o.TabelaListaBadan));
+            // Strona uwag tak samo.
+            Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(WzorStronyRalneNex.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o)));
         }
         finally
         {
