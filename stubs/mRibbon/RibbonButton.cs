@@ -89,12 +89,7 @@ namespace mRibbon
             else if (Enabled && _isHover)
                 RibbonControl.RenderSelection(g, r, 3f, false);
             else if (!_isFlat && r.Width > 0 && r.Height > 0)
-            {
-                using (LinearGradientBrush lico = new LinearGradientBrush(r, Color.White, RibbonColors.ReturnBacgroundGradientColors()[2], LinearGradientMode.Vertical))
-                    RibbonControl.FillRoundRectangle(g, lico, r, 3f);
-                using (Pen pen = new Pen(RibbonColors.ReturnOuterRectangleColor()))
-                    RibbonControl.DrawRoundRectangle(g, pen, r, 3f);
-            }
+                RysujLico(g, r);
 
             Rectangle obszar = new Rectangle(Padding.Left, Padding.Top,
                 Width - Padding.Horizontal, Height - Padding.Vertical);
@@ -158,6 +153,17 @@ namespace mRibbon
                 }
                 TextRenderer.DrawText(g, napis, Font, obszarTekstu, Enabled ? ForeColor : SystemColors.GrayText, flagi);
             }
+        }
+
+        /// <summary>
+        /// The face of a button at rest: light gradient and rounded border.
+        /// </summary>
+        internal static void RysujLico(Graphics g, Rectangle r)
+        {
+            using (LinearGradientBrush lico = new LinearGradientBrush(r, Color.White, RibbonColors.ReturnBacgroundGradientColors()[2], LinearGradientMode.Vertical))
+                RibbonControl.FillRoundRectangle(g, lico, r, 3f);
+            using (Pen pen = new Pen(RibbonColors.ReturnOuterRectangleColor()))
+                RibbonControl.DrawRoundRectangle(g, pen, r, 3f);
         }
 
         /// <summary>

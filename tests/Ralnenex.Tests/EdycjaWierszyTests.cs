@@ -257,8 +257,7 @@ public class EdycjaWierszyTests : IDisposable
         {
             try
             {
-                typeof(RalneNex.FrmMain).GetMethod(przycisk, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
+                Wywolaj(typeof(RalneNex.FrmMain), Program.MainForm, przycisk, null, EventArgs.Empty);
             }
             catch (System.Reflection.TargetInvocationException) { }
             var poDodaniu = Program.MainForm.protokol.SavePoint.DajAktualnySavePoint();
@@ -473,8 +472,7 @@ public class EdycjaWierszyTests : IDisposable
             bool symbol = Program.defaultSetting.AutoNumberSymbol;
             bool wolna = Program.defaultSetting.AutoFindNextFreeCell;
             foreach (string przycisk in new[] { "ribbonButtonAutoSymbol_Click", "ribbonButtonAutoFindFreeCell_Click" })
-                typeof(RalneNex.FrmMain).GetMethod(przycisk, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(Program.MainForm, new object[] { null, EventArgs.Empty });
+                Wywolaj(typeof(RalneNex.FrmMain), Program.MainForm, przycisk, null, EventArgs.Empty);
             RalneNex.RalneNexdefaultSetting odczyt = new RalneNex.RalneNexdefaultSetting(defaultSetting.Directory.Application);
             Assert.Equal(!symbol, odczyt.AutoNumberSymbol);
             Assert.Equal(!wolna, odczyt.AutoFindNextFreeCell);

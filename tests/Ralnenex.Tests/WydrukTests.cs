@@ -204,12 +204,13 @@ public class WydrukTests : IDisposable
         Program.defaultSetting.Report_Margin_Oprawa = 25;
         try
         {
-            MemoryStream tytulowa = WzorStronyRalneNex.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
+            XmlSerializer s = new XmlSerializer(typeof(Rdl.Report));
+            MemoryStream tytulowa = WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.TITLE, StaleRaportu.SekcjaStronaTytulowa, o.TabelaListaBadan, o.Dane_Title), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
             Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(tytulowa));
             // Lista badań: nazwa raportu R03 ("Badanie skuteczności ...").
             Assert.Contains("Badanie skuteczno", Strony(tytulowa, o.TabelaListaBadan));
             // Strona uwag tak samo.
-            Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(WzorStronyRalneNex.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o)));
+            Assert.Contains("<PageWidth>210mm</PageWidth>", Tekst(WzorStronyRalneNex.Tworz(s, EnumOrientacja.Pionowa, false, false, false, new ClassPrzekazRaport(EnumRaportow.UWAGI, StaleRaportu.SekcjaUwagi, o.TabelaUwagi), o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o)));
         }
         finally
         {
