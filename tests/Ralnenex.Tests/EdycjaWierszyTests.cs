@@ -364,6 +364,48 @@ public class EdycjaWierszyTests : IDisposable
         okno.Zamknij();
     }
 
+    // Ia bez zabezpieczenia albo bez ta jest puste lub "-", jak je daje baza, nie sama jednostka "A".
+    [Fact]
+    public void IaBezZabezpieczeniaLubTaBezSamejJednostki()
+    {
+        classFrmR3Czesciowy r02 = OtworzRaport(EnumRaportow.R02);
+        Grupa(r02, "RG", "A");
+        Wpisz(r02, 1, "R02_Ta", "0.4");
+        Assert.Equal("", r02.t.ValueNeed("R02_FuseIa", 1));
+        r02.Zamknij();
+
+        // R01: B16 wybrane w oknie zabezpieczeń (OK) dla wiersza bez ta i wiersza z ta 400 ms.
+        OknoZabezpieczenv2.BazaFusesMDBv2 baza = Program.BazaFuses2;
+        Assert.True(baza.AddMerge(baza.SaveFuse("S301"), baza.GetNameId("B", false)));
+        Program.defaultSetting.LastFuseNameSelect = "S301";
+        Program.defaultSetting.LastFuseTypeSelect = "B";
+        Program.defaultSetting.LastFuseInSelect = "16";
+        Program.defaultSetting.LastFuseRCDSelect = false;
+        classFrmR3Czesciowy r01 = OtworzRaport(EnumRaportow.R01);
+        Grupa(r01, "RG", "A", "B");
+        Wpisz(r01, 2, "R01_Ta", "400 ms");
+        Timer ok = new Timer { Interval = 200 };
+        ok.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f is OknoZabezpieczenv2.FormFusev2)
+                {
+                    ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
+                    return;
+                }
+        };
+        ok.Start();
+        for (int wiersz = 1; wiersz <= 2; wiersz++)
+        {
+            Wskaz(r01, wiersz, "R01_FuseName");
+            Wywolaj(typeof(classFrmR3Czesciowy), r01, "dataGridView1_CellDoubleClick_1", r01.dataGridView1, new DataGridViewCellEventArgs(r01.dataGridView1.Columns["R01_FuseName"].Index, wiersz));
+        }
+        ok.Dispose();
+        Assert.Equal("-", r01.t.ValueNeed("R01_FuseIa", 1));
+        Assert.StartsWith("80", r01.t.ValueNeed("R01_FuseIa", 2));
+        r01.Zamknij();
+    }
+
     // Konwersja zapisuje ta starego pliku w ms (0.4 s jako 400); Ia wiersza B16 szukane dla 0,4 s.
     [Fact]
     public void TaStaregoProtokoluWMsIIaSzukaneDlaNiego()
