@@ -218,8 +218,22 @@ static class Program
     private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
     {
         using (ThreadExceptionDialog okno = new ThreadExceptionDialog(e.Exception))
-            if (okno.ShowDialog() == DialogResult.Abort)
-                Application.Exit();
+        {
+            okno.FormClosing += new FormClosingEventHandler(OknoBledu_FormClosing);
+            okno.ShowDialog();
+        }
+    }
+
+    /// <summary>
+    /// Quit ends the process at once, as .NET's own handler does: no window's FormClosing runs
+    /// (closing the protocol under a modal window would never end), and the protocol's working copy
+    /// stays to be offered at the next start. Mono's Abort (and Escape) calls Application.Exit
+    /// itself after setting the result; the dialog's own FormClosing comes before that.
+    /// </summary>
+    private static void OknoBledu_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        if (((Form)sender).DialogResult == DialogResult.Abort)
+            Environment.Exit(0);
     }
 
     private static void WatekSplash_Disposed(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 // Stand-in for the mRibbon library's RibbonButton: a Button drawn the ribbon way (a light face
 // unless IsFlat, its Image and Text placed by ImageAlign and TextAlign, a highlight on hover, the
-// pressed look while held down or while IsPressed), raising Click like any button. A button with
+// pressed look while held down or while IsPressed), raising Click like any button (in a popup menu
+// the popup hides first; a hidden button drops its highlight). A button with
 // neither text nor a visible image shows its tooltip or, lacking one, its name.
 using System;
 using System.Drawing;
@@ -60,6 +61,26 @@ namespace mRibbon
         {
             IsHover = false;
             base.OnMouseLeave(e);
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // A button hidden with its popup gets no MouseLeave: it would show its highlight when
+            // the popup is shown again.
+            if (!Visible)
+            {
+                _isHover = false;
+                _myszWcisnieta = false;
+            }
+            base.OnVisibleChanged(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            RibbonPopup popup = FindForm() as RibbonPopup;
+            if (popup != null)
+                popup.PoKliknieciuPolecenia();
+            base.OnClick(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

@@ -1,5 +1,6 @@
 // Stand-in for the mRibbon library's RibbonPopup: a borderless form shown under (or at) the
-// control that opens it, hiding itself when it loses focus.
+// control that opens it, hiding itself when it loses focus; a popup menu (one without fields to
+// type into) hides also once a command in it is clicked.
 using System;
 using System.Drawing;
 using System.Reflection;
@@ -67,6 +68,28 @@ namespace mRibbon
                 kontekst.SetValue(this, new ApplicationContext());
             Show();
             Activate();
+        }
+
+        /// <summary>
+        /// Called by a RibbonButton of the popup before its Click runs: a popup menu closes once a
+        /// command in it is clicked, also one that opens no window. A popup with fields (Add, Edit)
+        /// stays shown for its own buttons ("...", remove) and hides itself on OK.
+        /// </summary>
+        internal void PoKliknieciuPolecenia()
+        {
+            if (_ukrywajPoUtracieFokusu && !LockHide && !IsDisposed && Visible && !MaPola(this))
+                Hide();
+        }
+
+        /// <summary>
+        /// True when the control holds a field the user types into.
+        /// </summary>
+        private static bool MaPola(Control kontrolka)
+        {
+            foreach (Control c in kontrolka.Controls)
+                if (c is TextBoxBase || c is ComboBox || c is UpDownBase || MaPola(c))
+                    return true;
+            return false;
         }
 
         protected override void OnDeactivate(EventArgs e)
