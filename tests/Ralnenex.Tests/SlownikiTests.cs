@@ -105,5 +105,25 @@ namespace Ralnenex.Tests
                 Assert.Single(grupa.Select("ITE_Nazwa='Gniazdo 1'"));
             }
         }
+
+        // J24, J25: tekst zapisany w oknie uwag wiersza i w "Informacjach dodatkowych" trafia do
+        // słownika, który ich przycisk "Słownik" podaje przy następnym otwarciu (także po restarcie).
+        [Fact]
+        public void UwagiIInformacjeDodatkoweZapisaneTrafiajaDoSlownikaOkna()
+        {
+            string katalog = Katalog();
+            Program.slowniki = new ClassSlowniki(katalog + "slownik.xml");
+            using (var uwagi = new RalneNex.Okna_Dzieci.OknoEditUwagi())
+            using (var informacje = new RalneNex.Okna_Dzieci.OknoInformacjiDodatkowych())
+            {
+                uwagi.textBoxUwagi.Text = "Brak osłony gniazda\r\nprzy drzwiach";
+                uwagi.GetType().GetMethod("toolStripAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uwagi, new object[] { null, EventArgs.Empty });
+                informacje.textBoxUwagi.Text = "Pomiary przy odłączonych odbiornikach";
+                informacje.GetType().GetMethod("toolStripAdd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(informacje, new object[] { null, EventArgs.Empty });
+            }
+            ClassSlowniki slowniki = new ClassSlowniki(katalog + "slownik.xml");
+            Assert.Contains("Brak osłony gniazda\r\nprzy drzwiach", slowniki.DajSlownik("OknoEditUwagi"));
+            Assert.Contains("Pomiary przy odłączonych odbiornikach", slowniki.DajSlownik("SchematyInformacjeDodatkowe"));
+        }
     }
 }

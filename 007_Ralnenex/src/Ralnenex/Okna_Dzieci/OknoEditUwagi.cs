@@ -39,6 +39,9 @@ namespace RalneNex.Okna_Dzieci
 
         private void toolStripAdd_Click(object sender, EventArgs e)
         {
+            // The saved remark is added to the dictionary that "Słownik" offers, as the inspection
+            // window does with its remarks.
+            Program.slowniki.DodajDoSlownika("OknoEditUwagi", textBoxUwagi.Text);
             this.DialogResult = DialogResult.OK;
         }
 

@@ -20,6 +20,9 @@ namespace RalneNex.Okna_Dzieci
 
         private void toolStripAdd_Click(object sender, EventArgs e)
         {
+            // The saved text is added to the dictionary that "Słownik" offers, as the inspection
+            // window does with its remarks.
+            Program.slowniki.DodajDoSlownika("SchematyInformacjeDodatkowe", this.textBoxUwagi.Text);
             // When shown modally, setting DialogResult closes the dialog.
             this.DialogResult = DialogResult.OK;
         }
