@@ -389,4 +389,36 @@ public class RaportyTests : IDisposable
         Assert.StartsWith("250", okno.t.ValueNeed("R07_Uiso", 1));
         okno.Zamknij();
     }
+    // J17: R12's header shows the group's constants after a reopen: each box holds its value and
+    // no control in front of it (its label) covers it, so a one-character value stays visible.
+    [Fact]
+    public void StaleR12WidoczneWNaglowkuPoPonownymOtwarciu()
+    {
+        string[][] stale = { new[] { "comboBoxROa", "5" }, new[] { "comboBoxRpOa", "4" }, new[] { "comboBoxRPEa", "0.5" }, new[] { "comboBoxRRpa", "3" }, new[] { "comboBoxKlasa", "I" } };
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R12, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R12);
+        okno.DodajTytulSQL("Warsztat", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[0].Cells["R00_Symbol"];
+        foreach (string[] s in stale)
+            Pole(okno, s[0]).Text = s[1];
+        okno.GetType().GetMethod("ribbonButtonApplyConst_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(okno, new object[] { null, EventArgs.Empty });
+        okno.Zamknij();
+
+        ZapiszIOtworzPonownie();
+
+        okno = OtworzRaport(EnumRaportow.R12);
+        okno.Show();
+        okno.dataGridView1.CurrentCell = okno.dataGridView1.Rows[0].Cells["R00_Symbol"];
+        foreach (string[] s in stale)
+        {
+            Control pole = Pole(okno, s[0]);
+            Assert.Equal(s[1], pole.Text);
+            foreach (Control inna in pole.Parent.Controls)
+                if (inna != pole && inna.Visible && pole.Parent.Controls.GetChildIndex(inna) < pole.Parent.Controls.GetChildIndex(pole))
+                    Assert.False(inna.Bounds.IntersectsWith(pole.Bounds), inna.Name + " zasłania " + pole.Name);
+        }
+        okno.Zamknij();
+    }
 }

@@ -384,9 +384,9 @@ namespace RalneNex.Okna_Dzieci
       // comboBoxRRpa
       // 
       this.comboBoxRRpa.FormattingEnabled = true;
-      this.comboBoxRRpa.Location = new System.Drawing.Point(240, 93);
+      this.comboBoxRRpa.Location = new System.Drawing.Point(253, 93);
       this.comboBoxRRpa.Name = "comboBoxRRpa";
-      this.comboBoxRRpa.Size = new System.Drawing.Size(82, 21);
+      this.comboBoxRRpa.Size = new System.Drawing.Size(70, 21);
       this.comboBoxRRpa.TabIndex = 7;
       // 
       // ribbonButtonApplyConst
@@ -420,10 +420,12 @@ namespace RalneNex.Okna_Dzieci
       // 
       // comboBoxROa
       // 
+      // Pola stałych zaczynają się za swoimi etykietami (AutoSize, leżą przed polami): etykieta
+      // nachodząca na pole zasłaniała jego pierwsze znaki, więc wartości "5" czy klasy "I" nie było widać.
       this.comboBoxROa.FormattingEnabled = true;
-      this.comboBoxROa.Location = new System.Drawing.Point(77, 93);
+      this.comboBoxROa.Location = new System.Drawing.Point(95, 93);
       this.comboBoxROa.Name = "comboBoxROa";
-      this.comboBoxROa.Size = new System.Drawing.Size(86, 21);
+      this.comboBoxROa.Size = new System.Drawing.Size(70, 21);
       this.comboBoxROa.TabIndex = 12;
       // 
       // labelRpOa
@@ -441,9 +443,9 @@ namespace RalneNex.Okna_Dzieci
       // comboBoxRpOa
       // 
       this.comboBoxRpOa.FormattingEnabled = true;
-      this.comboBoxRpOa.Location = new System.Drawing.Point(77, 123);
+      this.comboBoxRpOa.Location = new System.Drawing.Point(95, 123);
       this.comboBoxRpOa.Name = "comboBoxRpOa";
-      this.comboBoxRpOa.Size = new System.Drawing.Size(86, 21);
+      this.comboBoxRpOa.Size = new System.Drawing.Size(70, 21);
       this.comboBoxRpOa.TabIndex = 14;
       // 
       // labelRPEa
@@ -461,9 +463,9 @@ namespace RalneNex.Okna_Dzieci
       // comboBoxRPEa
       // 
       this.comboBoxRPEa.FormattingEnabled = true;
-      this.comboBoxRPEa.Location = new System.Drawing.Point(240, 123);
+      this.comboBoxRPEa.Location = new System.Drawing.Point(253, 123);
       this.comboBoxRPEa.Name = "comboBoxRPEa";
-      this.comboBoxRPEa.Size = new System.Drawing.Size(82, 21);
+      this.comboBoxRPEa.Size = new System.Drawing.Size(70, 21);
       this.comboBoxRPEa.TabIndex = 16;
       // 
       // labelKlasa
@@ -482,9 +484,9 @@ namespace RalneNex.Okna_Dzieci
       // 
       this.comboBoxKlasa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.comboBoxKlasa.FormattingEnabled = true;
-      this.comboBoxKlasa.Location = new System.Drawing.Point(394, 92);
+      this.comboBoxKlasa.Location = new System.Drawing.Point(430, 92);
       this.comboBoxKlasa.Name = "comboBoxKlasa";
-      this.comboBoxKlasa.Size = new System.Drawing.Size(80, 21);
+      this.comboBoxKlasa.Size = new System.Drawing.Size(44, 21);
       this.comboBoxKlasa.TabIndex = 18;
       // 
       // classFrmR12
