@@ -369,8 +369,8 @@ internal class Raport : IDisposable
 
     public void Dispose()
     {
-        if (Directory.Exists(Path.GetTempPath() + "RalneNex_tmp\\"))
-            Directory.Delete(Path.GetTempPath() + "RalneNex_tmp\\",true);
+        if (Directory.Exists(Path.Combine(Path.GetTempPath(), "RalneNex_tmp")))
+            Directory.Delete(Path.Combine(Path.GetTempPath(), "RalneNex_tmp"), true);
 
         if (this.Dane != null)
         {
@@ -3366,7 +3366,7 @@ internal class Raport : IDisposable
         {
             OleDbCommand komenda = new OleDbCommand("SELECT * FROM `SCHEMATY` WHERE `R00_Grupa`='" + Enum.GetName(typeof(EnumRaportow), raport) + "' ORDER BY `R00_idLP`", connection, obiektCofniec.DajAktualnySavePoint());
             OleDbDataReader reader = komenda.ExecuteReader();
-            string dr = Path.GetTempPath() + "RalneNex_tmp\\";
+            string dr = Path.Combine(Path.GetTempPath(), "RalneNex_tmp");
             Directory.CreateDirectory(dr);
             while (reader.Read())
             {
@@ -3374,7 +3374,7 @@ internal class Raport : IDisposable
                 {
                     string opis = reader["RSC_Note"].ToString();
                     Image image = Image.FromStream(new MemoryStream((byte[])reader["RSC_Image"]));
-                    string path = dr + reader["R00k_1_ID"].ToString() + ".png";
+                    string path = Path.Combine(dr, reader["R00k_1_ID"].ToString() + ".png");
                     image.Save(path, ImageFormat.Png);
                     image.Dispose();
                     listaPlikow.Add(path, opis);

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Reporting.WinForms (Microsoft Report Viewer): the local report, its data
-// sources and Render. Not a renderer: the report definition's text boxes and table cells are
-// written plainly, line by line in document order, with the data sources' values (see
+// sources and Render. Not a renderer: the report definition's text boxes, table cells and images
+// are written plainly, line by line in document order, with the data sources' values (see
 // RaportTekstowy).
 using System;
 using System.Collections.ObjectModel;
@@ -87,8 +87,8 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// Renders the report. "PDF" gives a PDF document of the report's lines; other formats are
-        /// not rendered by this stand-in.
+        /// Renders the report. "PDF" gives a PDF document of the report's lines and images; other
+        /// formats are not rendered by this stand-in.
         /// </summary>
         public byte[] Render(string format, string deviceInfo, out string mimeType, out string encoding, out string fileNameExtension, out string[] streams, out Warning[] warnings)
         {

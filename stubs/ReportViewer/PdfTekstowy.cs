@@ -1,10 +1,15 @@
 // Stand-in for Microsoft.Reporting.WinForms (Microsoft Report Viewer): Render("PDF"). Writes a
 // plain PDF of the report's pages: one font (Helvetica, with the letters past ASCII named in
-// its encoding), each line at its place; bold lines are drawn with a stroked outline.
+// its encoding), each line at its place; bold lines are drawn with a stroked outline; images as
+// RGB image objects (on white, Flate-compressed).
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
+using System.Runtime.InteropServices;
 using System.Text;
 
 namespace Microsoft.Reporting.WinForms
@@ -39,11 +44,29 @@ namespace Microsoft.Reporting.WinForms
             Dictionary<char, int> kody = new Dictionary<char, int>();
             List<string> roznice = new List<string>();
             List<string> tresci = new List<string>();
+            // Image objects, and for each page the numbers of its images.
+            List<string> obrazy = new List<string>();
+            List<List<int>> obrazyStron = new List<List<int>>();
             foreach (StronaRaportu strona in raport.Strony)
             {
                 StringBuilder sb = new StringBuilder();
+                List<int> obrazyStrony = new List<int>();
+                obrazyStron.Add(obrazyStrony);
                 foreach (RaportTekstowy.Polozenie p in raport.Rozmiesc(strona))
                 {
+                    if (p.Linia.Obrazy != null)
+                    {
+                        foreach (ObrazRaportu o in p.Linia.Obrazy)
+                        {
+                            int szer, wys;
+                            obrazy.Add(Obraz(o.Dane, out szer, out wys));
+                            obrazyStrony.Add(obrazy.Count - 1);
+                            RectangleF r = o.Miejsce(p.X + o.X, p.Y, szer, wys);
+                            sb.Append("q ").Append(L(r.Width)).Append(" 0 0 ").Append(L(r.Height)).Append(' ').Append(L(r.X)).Append(' ').Append(L(raport.Wysokosc - r.Bottom));
+                            sb.Append(" cm /Im").Append(obrazy.Count - 1).Append(" Do Q\n");
+                        }
+                        continue;
+                    }
                     if (p.Linia.Tekst.Length == 0)
                     {
                         continue;
@@ -73,7 +96,8 @@ namespace Microsoft.Reporting.WinForms
                 tresci.Add(sb.ToString());
             }
 
-            // Objects: 1 catalog, 2 pages, 3 font, 4 encoding, then a page and its content for each page.
+            // Objects: 1 catalog, 2 pages, 3 font, 4 encoding, then a page and its content for each
+            // page, then the images.
             List<string> obiekty = new List<string>();
             StringBuilder kids = new StringBuilder();
             for (int i = 0; i < tresci.Count; i++)
@@ -86,9 +110,15 @@ namespace Microsoft.Reporting.WinForms
             obiekty.Add("<< /Type /Encoding /BaseEncoding /WinAnsiEncoding /Differences [128 " + string.Join(" ", roznice) + "] >>");
             for (int i = 0; i < tresci.Count; i++)
             {
-                obiekty.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + L(raport.Szerokosc) + " " + L(raport.Wysokosc) + "] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (6 + 2 * i) + " 0 R >>");
+                StringBuilder xo = new StringBuilder();
+                foreach (int n in obrazyStron[i])
+                {
+                    xo.Append("/Im").Append(n).Append(' ').Append(5 + 2 * tresci.Count + n).Append(" 0 R ");
+                }
+                obiekty.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + L(raport.Szerokosc) + " " + L(raport.Wysokosc) + "] /Resources << /Font << /F1 3 0 R >> /XObject << " + xo + ">> >> /Contents " + (6 + 2 * i) + " 0 R >>");
                 obiekty.Add("<< /Length " + tresci[i].Length + " >>\nstream\n" + tresci[i] + "endstream");
             }
+            obiekty.AddRange(obrazy);
 
             MemoryStream ms = new MemoryStream();
             Encoding latin = Encoding.GetEncoding(28591);
@@ -110,6 +140,58 @@ namespace Microsoft.Reporting.WinForms
             x.Append("trailer\n<< /Size ").Append(obiekty.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
             pisz(x.ToString());
             return ms.ToArray();
+        }
+
+        /// <summary>
+        /// An image object of the picture: its pixels drawn on white, RGB, zlib-compressed; the bytes
+        /// as Latin-1 letters (one letter a byte), as the file is written.
+        /// </summary>
+        private static string Obraz(byte[] dane, out int szerokosc, out int wysokosc)
+        {
+            using (Image obraz = Image.FromStream(new MemoryStream(dane)))
+            using (Bitmap bmp = new Bitmap(obraz.Width, obraz.Height, PixelFormat.Format24bppRgb))
+            {
+                szerokosc = bmp.Width;
+                wysokosc = bmp.Height;
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(obraz, 0, 0, szerokosc, wysokosc);
+                }
+                BitmapData bd = bmp.LockBits(new Rectangle(0, 0, szerokosc, wysokosc), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                byte[] wiersz = new byte[szerokosc * 3];
+                MemoryStream ms = new MemoryStream();
+                ms.WriteByte(0x78);
+                ms.WriteByte(0x9C);
+                uint a = 1, b = 0;
+                using (DeflateStream z = new DeflateStream(ms, CompressionMode.Compress, true))
+                {
+                    for (int y = 0; y < wysokosc; y++)
+                    {
+                        Marshal.Copy(new IntPtr(bd.Scan0.ToInt64() + (long)y * bd.Stride), wiersz, 0, wiersz.Length);
+                        for (int x = 0; x < wiersz.Length; x += 3)
+                        {
+                            // BGR in memory, RGB in the PDF.
+                            byte t = wiersz[x];
+                            wiersz[x] = wiersz[x + 2];
+                            wiersz[x + 2] = t;
+                        }
+                        foreach (byte c in wiersz)
+                        {
+                            a = (a + c) % 65521;
+                            b = (b + a) % 65521;
+                        }
+                        z.Write(wiersz, 0, wiersz.Length);
+                    }
+                }
+                bmp.UnlockBits(bd);
+                // zlib's Adler-32 check of the pixels.
+                uint adler = (b << 16) | a;
+                ms.Write(new[] { (byte)(adler >> 24), (byte)(adler >> 16), (byte)(adler >> 8), (byte)adler }, 0, 4);
+                byte[] bajty = ms.ToArray();
+                return "<< /Type /XObject /Subtype /Image /Width " + szerokosc + " /Height " + wysokosc + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /FlateDecode /Length " + bajty.Length + " >>\nstream\n"
+                    + Encoding.GetEncoding(28591).GetString(bajty) + "\nendstream";
+            }
         }
 
         /// <summary>The byte of a letter in the font's encoding; '?' for a letter it cannot hold.</summary>

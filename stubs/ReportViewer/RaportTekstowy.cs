@@ -2,11 +2,14 @@
 // RDL report definition. No layout engine: the text boxes and table cells are taken in document
 // order, one line per text box or table row, their values worked out from the data sources, and
 // the lines are cut into pages of the definition's page size, each page with the page header and
-// footer lines and the body's embedded background image. The viewer, the printer and the PDF
-// writer all show these pages (the PDF writer without the image).
+// footer lines and the body's embedded background image. An image item (embedded, external file or
+// database field) takes a line of its own, the height of its box; the images in a table row take one
+// line under the row's text, each under its column. The viewer, the printer and the PDF writer all
+// show these pages (the PDF writer without the background image).
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -23,8 +26,27 @@ namespace Microsoft.Reporting.WinForms
         /// <summary>Font size in points.</summary>
         public float Rozmiar;
 
-        /// <summary>Line height in points.</summary>
-        public float Wysokosc { get { return Rozmiar * 1.3f; } }
+        /// <summary>The line's images, or null for a line of text.</summary>
+        public List<ObrazRaportu> Obrazy;
+
+        /// <summary>Line height in points: of the text, or of the highest image box.</summary>
+        public float Wysokosc { get { return Obrazy != null ? Obrazy.Max(o => o.Wysokosc) : Rozmiar * 1.3f; } }
+    }
+
+    /// <summary>An image on its line: the file's bytes and its box (points; X from the line's left edge).</summary>
+    internal class ObrazRaportu
+    {
+        public byte[] Dane;
+        public float X;
+        public float Szerokosc;
+        public float Wysokosc;
+
+        /// <summary>Where the picture of that pixel size is drawn in the box at x, y: scaled to fit, proportions kept (FitProportional).</summary>
+        public RectangleF Miejsce(float x, float y, int szerokosc, int wysokosc)
+        {
+            float k = Math.Min(Szerokosc / szerokosc, Wysokosc / wysokosc);
+            return new RectangleF(x, y, szerokosc * k, wysokosc * k);
+        }
     }
 
     /// <summary>One page: its header, body and footer lines.</summary>
@@ -58,9 +80,12 @@ namespace Microsoft.Reporting.WinForms
             public List<string> Wyrazenia = new List<string>();
             public bool Pogrubiona;
             public float Rozmiar = 10f;
+            /// <summary>An image line's images, or null.</summary>
+            public List<ObrazRaportu> Obrazy;
         }
 
         private ICollection<ReportDataSource> zrodla;
+        private XElement definicja;
 
         /// <summary>Reads an RDL definition and fills its pages with the data sources' values.</summary>
         internal static RaportTekstowy Czytaj(Stream rdl, ICollection<ReportDataSource> zrodla)
@@ -69,6 +94,7 @@ namespace Microsoft.Reporting.WinForms
             XElement raport = dok.Root;
             RaportTekstowy r = new RaportTekstowy();
             r.zrodla = zrodla;
+            r.definicja = raport;
             r.Szerokosc = Miara(Wartosc(raport, "PageWidth"), r.Szerokosc);
             r.Wysokosc = Miara(Wartosc(raport, "PageHeight"), r.Wysokosc);
             r.Lewy = Miara(Wartosc(raport, "LeftMargin"), r.Lewy);
@@ -174,6 +200,13 @@ namespace Microsoft.Reporting.WinForms
                     case "Table":
                         ZbierzTabele(el, wynik);
                         break;
+                    case "Image":
+                        ObrazRaportu o = Obraz(el, wiersz, 0, Szerokosc - Lewy - Prawy, Wysokosc - Gorny - Dolny);
+                        if (o != null)
+                        {
+                            wynik.Add(new Pole { Obrazy = new List<ObrazRaportu> { o } });
+                        }
+                        break;
                     case "PageHeader":
                     case "PageFooter":
                     case "DataSets":
@@ -235,9 +268,14 @@ namespace Microsoft.Reporting.WinForms
             }
         }
 
-        /// <summary>One line per table row: its cells' text boxes, cells separated by " | ".</summary>
+        /// <summary>
+        /// One line per table row: its cells' text boxes, cells separated by " | "; under it a line of
+        /// the row's images, each at its column (the cell's size when the image gives none).
+        /// </summary>
         private void ZbierzWiersze(XElement czesc, List<Pole> wynik, DataRow wiersz)
         {
+            XElement tabela = czesc.Ancestors().First(x => x.Name.LocalName == "Table");
+            List<float> kolumny = tabela.Elements().Where(x => x.Name.LocalName == "TableColumns").SelectMany(x => Dzieci(x, "TableColumn")).Select(k => Miara(Wartosc(k, "Width"), 0)).ToList();
             foreach (XElement tr in czesc.Descendants().Where(x => x.Name.LocalName == "TableRow"))
             {
                 // A row hidden for this data row (Visibility/Hidden) gives no line.
@@ -248,8 +286,26 @@ namespace Microsoft.Reporting.WinForms
                 }
                 Pole p = null;
                 List<string> komorki = new List<string>();
+                List<ObrazRaportu> obrazy = new List<ObrazRaportu>();
+                int kolumna = 0;
                 foreach (XElement tc in tr.Descendants().Where(x => x.Name.LocalName == "TableCell"))
                 {
+                    int rozpietosc;
+                    if (Dziecko(tc, "ColSpan") == null || !int.TryParse(Dziecko(tc, "ColSpan").Value, out rozpietosc) || rozpietosc < 1)
+                    {
+                        rozpietosc = 1;
+                    }
+                    float lewa = kolumny.Take(kolumna).Sum();
+                    float szer = kolumny.Skip(kolumna).Take(rozpietosc).Sum();
+                    kolumna += rozpietosc;
+                    foreach (XElement im in tc.Descendants().Where(e => e.Name.LocalName == "Image"))
+                    {
+                        ObrazRaportu o = Obraz(im, wiersz, lewa, szer, Dziecko(tr, "Height") == null ? 0 : Miara(Dziecko(tr, "Height").Value, 0));
+                        if (o != null)
+                        {
+                            obrazy.Add(o);
+                        }
+                    }
                     List<string> teksty = new List<string>();
                     foreach (XElement tb in tc.Descendants().Where(x => x.Name.LocalName == "Textbox"))
                     {
@@ -266,7 +322,86 @@ namespace Microsoft.Reporting.WinForms
                     p.Wyrazenia.Add(Stala(string.Join(" | ", komorki).TrimEnd(' ', '|')));
                     wynik.Add(p);
                 }
+                if (obrazy.Count > 0)
+                {
+                    wynik.Add(new Pole { Obrazy = obrazy });
+                }
             }
+        }
+
+        /// <summary>
+        /// An image item with its data; null when it has none. Its box: its Width and Height (else the
+        /// given size), its left edge x plus its own Left and that of the rectangles it lies in.
+        /// </summary>
+        private ObrazRaportu Obraz(XElement obraz, DataRow wiersz, float x, float szerokosc, float wysokosc)
+        {
+            byte[] dane = DaneObrazu(obraz, wiersz);
+            try
+            {
+                // Data that is no picture gives no image.
+                Image.FromStream(new MemoryStream(dane ?? new byte[0])).Dispose();
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+            string[] granice = { "Body", "PageHeader", "PageFooter", "TableCell" };
+            foreach (XElement e in obraz.AncestorsAndSelf().TakeWhile(e => !granice.Contains(e.Name.LocalName)))
+            {
+                XElement lewy = Dziecko(e, "Left");
+                x += lewy == null ? 0 : Miara(lewy.Value, 0);
+            }
+            XElement szer = Dziecko(obraz, "Width");
+            XElement wys = Dziecko(obraz, "Height");
+            return new ObrazRaportu
+            {
+                Dane = dane,
+                X = x,
+                Szerokosc = szer == null ? szerokosc : Miara(szer.Value, szerokosc),
+                Wysokosc = wys == null ? wysokosc : Miara(wys.Value, wysokosc)
+            };
+        }
+
+        /// <summary>
+        /// The image file's bytes by its Source: Embedded (the report's EmbeddedImage of that name),
+        /// External (a file path or file: URI) or Database (a field holding the bytes); null when
+        /// there is no such image.
+        /// </summary>
+        private byte[] DaneObrazu(XElement obraz, DataRow wiersz)
+        {
+            XElement wartosc = Dziecko(obraz, "Value");
+            XElement zrodlo = Dziecko(obraz, "Source");
+            if (wartosc == null || zrodlo == null)
+            {
+                return null;
+            }
+            string w = Wylicz(wartosc.Value.Trim(), wiersz, 0, 0);
+            try
+            {
+                switch (zrodlo.Value)
+                {
+                    case "Embedded":
+                        XElement osadzony = this.definicja.Descendants().FirstOrDefault(e => e.Name.LocalName == "EmbeddedImage" && (string)e.Attribute("Name") == w);
+                        return osadzony == null ? null : Convert.FromBase64String(Wartosc(osadzony, "ImageData"));
+                    case "External":
+                        // "file:" and a path (Mono's Uri does not read "file:/tmp/..."), or a file URI.
+                        Uri adres;
+                        string plik = w.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? w.Substring(5) : w;
+                        if (Uri.TryCreate(w, UriKind.Absolute, out adres) && adres.IsFile)
+                        {
+                            plik = adres.LocalPath;
+                        }
+                        return File.Exists(plik) ? File.ReadAllBytes(plik) : null;
+                    case "Database":
+                        string pole = BezFunkcji(wartosc.Value.Trim().TrimStart('='));
+                        pole = pole.StartsWith("Fields!") && pole.EndsWith(".Value") ? pole.Substring(7, pole.Length - 13) : "";
+                        return wiersz != null && wiersz.Table.Columns.Contains(pole) ? wiersz[pole] as byte[] : null;
+                }
+            }
+            catch (FormatException)
+            {
+            }
+            return null;
         }
 
         private static Pole NowePole(XElement textbox)
@@ -609,6 +744,13 @@ namespace Microsoft.Reporting.WinForms
             float zajete = 0;
             foreach (LiniaRaportu l in Linie(tresc, szer, 0, 0))
             {
+                if (l.Obrazy != null)
+                {
+                    // Image boxes fit a page; one higher than what is left of the page is made as
+                    // high as that when at least half of it fits, else it goes to the next page.
+                    float wys = zajete + l.Wysokosc > miejsce && miejsce - zajete >= l.Wysokosc / 2 ? (float)Math.Floor(miejsce - zajete) : miejsce;
+                    l.Obrazy.ForEach(o => o.Wysokosc = Math.Min(o.Wysokosc, wys));
+                }
                 if (zajete + l.Wysokosc > miejsce && biezaca.Tresc.Count > 0)
                 {
                     Strony.Add(biezaca);
@@ -632,6 +774,12 @@ namespace Microsoft.Reporting.WinForms
             List<LiniaRaportu> wynik = new List<LiniaRaportu>();
             foreach (Pole p in pola)
             {
+                if (p.Obrazy != null)
+                {
+                    // Each image box no wider than what is left of the width.
+                    wynik.Add(new LiniaRaportu { Tekst = "", Rozmiar = p.Rozmiar, Obrazy = p.Obrazy.Select(o => new ObrazRaportu { Dane = o.Dane, X = o.X, Szerokosc = Math.Max(1f, Math.Min(o.Szerokosc, szerokosc - o.X)), Wysokosc = o.Wysokosc }).ToList() });
+                    continue;
+                }
                 string tekst = string.Concat(p.Wyrazenia.Select(w => Tekst(w, strona, stron)));
                 int znakow = Math.Max(10, (int)(szerokosc / (p.Rozmiar * 0.5f)));
                 foreach (string kawalek in Zawin(tekst, znakow))

@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Reporting.WinForms (Microsoft Report Viewer): the ReportViewer control.
-// It shows the local report's pages plainly (the lines of RaportTekstowy on white pages, over the
-// body's background image), and prints them through a print dialog. No toolbar: the program hides
-// its buttons anyway.
+// It shows the local report's pages plainly (the lines and images of RaportTekstowy on white
+// pages, over the body's background image), and prints them through a print dialog. No toolbar:
+// the program hides its buttons anyway.
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -150,7 +150,7 @@ namespace Microsoft.Reporting.WinForms
             this.strony.Invalidate();
         }
 
-        /// <summary>Draws a page's lines at the scale (pixels or points per report point).</summary>
+        /// <summary>Draws a page's lines and images at the scale (pixels or points per report point).</summary>
         internal static void Rysuj(Graphics g, RaportTekstowy raport, StronaRaportu strona, float skala)
         {
             if (raport.TloTresci != null)
@@ -159,6 +159,18 @@ namespace Microsoft.Reporting.WinForms
             }
             foreach (RaportTekstowy.Polozenie p in raport.Rozmiesc(strona))
             {
+                if (p.Linia.Obrazy != null)
+                {
+                    foreach (ObrazRaportu o in p.Linia.Obrazy)
+                    {
+                        using (Image obraz = Image.FromStream(new System.IO.MemoryStream(o.Dane)))
+                        {
+                            RectangleF r = o.Miejsce(p.X + o.X, p.Y, obraz.Width, obraz.Height);
+                            g.DrawImage(obraz, r.X * skala, r.Y * skala, r.Width * skala, r.Height * skala);
+                        }
+                    }
+                    continue;
+                }
                 using (Font f = new Font(FontFamily.GenericSansSerif, Math.Max(1f, p.Linia.Rozmiar * skala), p.Linia.Pogrubiona ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.World))
                 {
                     g.DrawString(p.Linia.Tekst, f, Brushes.Black, p.X * skala, p.Y * skala);

@@ -262,6 +262,32 @@ public class WydrukTests : IDisposable
         Assert.Matches("\\(Kowalski\\)[^(]*\\(Jan\\)[^(]*\\(E/123/2020\\)[^(]*\\(Kierownik", strony);
     }
 
+    /// <summary>Dwa schematy R03 z opisami trafiają na stronę schematów: tytuły, opisy i pliki obrazków.</summary>
+    [Fact]
+    public void StronaSchematowNiesieObaSchematyZOpisami()
+    {
+        string plik = _katalog + "schemat.png";
+        new Bitmap(40, 20).Save(plik);
+        Raport3 r03 = new Raport3(ref Program.MainForm.protokol.Connection, ref Program.MainForm.protokol.SavePoint);
+        r03.DodajSchemat(plik);
+        r03.DodajSchemat(plik);
+        DataTable schematy = r03.DajSchematy();
+        r03.AddCommentToSchemat("Rozdzielnia RG-1", Convert.ToInt32(schematy.Rows[0]["R00k_1_ID"]));
+        r03.AddCommentToSchemat("Oświetlenie hali", Convert.ToInt32(schematy.Rows[1]["R00k_1_ID"]));
+        r03.Dispose();
+
+        ReportPrintOptions o = Opcje(false);
+        ClassPrzekazRaport element = Assert.Single(o.ReportElementsToPrint);
+        XmlSerializer s = new XmlSerializer(typeof(Rdl.Report));
+        // Jak w podglądzie: strona schematów zaraz po stronie raportu.
+        WzorStronyRalneNex.Tworz(s, element.orientacja_strony, false, o.PageLegendaDoTabeli, o.PageInformacjeDodatkowe, element, o.TabelaMierniki, o.TabelaDaneGlobalne, o.Dane_Title, o.PageWithHeader, o);
+        string strona = Tekst(StronaObrazki.Tworz(s, element.orientacja_strony, false, element.schemat_sciezki_do_obrazkow, o.Dane_Title));
+        Assert.Matches("(?s)Schemat nr 1.*Rozdzielnia RG-1.*<Source>External</Source>.*Schemat nr 2.*Oświetlenie hali.*<Source>External</Source>", strona);
+        // Obrazek każdego schematu to zapisany plik.
+        Assert.Equal(2, element.schemat_sciezki_do_obrazkow.Count);
+        Assert.All(element.schemat_sciezki_do_obrazkow.Keys, plikSchematu => Assert.Contains("<Value>file:" + plikSchematu + "</Value>", strona));
+    }
+
     [Fact]
     public void WydrukSkroconyNiesiePomiaryWJednymRaporcie()
     {
