@@ -83,7 +83,11 @@ namespace RalneNex.Wydruk
                     }
                     if (o.ReportSchematy && element.schemat_sciezki_do_obrazkow != null && element.schemat_sciezki_do_obrazkow.Count > 0)
                     {
-                        Dodaj(StronaObrazki.Tworz(s, element.orientacja_strony, bw, element.schemat_sciezki_do_obrazkow, o.Dane_Title));
+                        int strSchematow = strony.Count + przesuniecie;
+                        if (Dodaj(StronaObrazki.Tworz(s, element.orientacja_strony, bw, element.schemat_sciezki_do_obrazkow, o.Dane_Title)) > 0)
+                        {
+                            spis.Add(new PotrzebneDoSpisuTresci { NrRaportu = EnumRaportow.EMPTY, NazwaRaportu = Program.lang.ReadString("frmSchematy", "frmSchematy", "!!!frmSchematy"), NrStorny = strSchematow });
+                        }
                     }
                     // Teoria pomiarow jest tylko dla raportow, ktorych szablon .rdlc jest w programie.
                     string teoria = Enum.GetName(typeof(EnumRaportow), element.ktoryRaport);
