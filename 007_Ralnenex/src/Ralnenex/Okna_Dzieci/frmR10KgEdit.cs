@@ -9,6 +9,7 @@ namespace RalneNex.Okna_Dzieci
         public frmR10KgEdit()
         {
             InitializeComponent();
+            Program.lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
         }
 
         public void SetValue(double value)

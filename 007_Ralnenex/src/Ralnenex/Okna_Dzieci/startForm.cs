@@ -19,7 +19,7 @@ namespace RalneNex.Okna_Dzieci
         public startForm()
         {
             InitializeComponent();
-            Program.lang.WczytajAutoDlaKontenera(this.Controls, false, this.Name);
+            Program.lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
             ProgramVisualStyle.SetStyleWindows(this);
             labelNazwa.Text = Program.NazwaProgramu + " v" + Program.wersja;
             // The last file is offered only when it still exists.

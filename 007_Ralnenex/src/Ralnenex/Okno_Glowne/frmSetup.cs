@@ -2308,7 +2308,7 @@ namespace RalneNex.Okno_Glowne
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.FileName = "openFileDialog1";
+            this.openFileDialog1.FileName = "";
             this.openFileDialog1.RestoreDirectory = true;
             this.openFileDialog1.ShowHelp = true;
             this.openFileDialog1.SupportMultiDottedExtensions = true;

@@ -245,7 +245,7 @@ namespace RalneNex.OknaDialogowe.ImportZSchematica
             // 
             // openFileDialog1
             // 
-            this.openFileDialog1.FileName = "openFileDialog1";
+            this.openFileDialog1.FileName = "";
             // 
             // imageList1
             // 
