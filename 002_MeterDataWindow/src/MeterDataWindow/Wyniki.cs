@@ -1407,7 +1407,7 @@ namespace MeterDataWindow
             }
             catch (Exception ex)
             {
-                MessageBox.Show(Owner, OknoDanych.napisy.ReadString("Other", "exportTooOK", "exportToNoOK") + ex.Message, Owner.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Owner, OknoDanych.napisy.ReadString("Other", "exportToNoOK", "exportToNoOK") + ex.Message, Owner.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.WriteError(ex.Message);
             }
             if (connection != null)

@@ -24,8 +24,10 @@ namespace RalneNex.Okna_Dzieci
             labelNazwa.Text = Program.NazwaProgramu + " v" + Program.wersja;
             // The last file is offered only when it still exists.
             string ostatni = Program.defaultSetting.OstatnioOtwartyPlik;
-            linkLabelOstatni.Visible = ostatni.Length > 0 && File.Exists(ostatni);
-            if (linkLabelOstatni.Visible)
+            bool jestOstatni = ostatni.Length > 0 && File.Exists(ostatni);
+            linkLabelOstatni.Visible = jestOstatni;
+            // Visible reads false until the form is shown, so the condition itself is tested.
+            if (jestOstatni)
                 linkLabelOstatni.Text += " " + Path.GetFileName(ostatni);
         }
 

@@ -189,13 +189,14 @@ namespace RalneNex.Okno_Glowne
             this.ribbonButton3.Enabled = false;
             this.checkBoxPrintLogo.Enabled = false;
             // KatalogRoboczyLocalData is joined without a separator, so it must end with one.
-            // KatalogRoboczy must not, because a separator is added here.
+            // The shipped logo is joined with Path.Combine: the picture is opened by the native
+            // image library, which takes the path as it is (no backslashes under Mono).
             string path = Program.KatalogRoboczyLocalData + "logo.png";
-            // A logo copied into local data takes precedence over the one in the program's DATA
+            // A logo copied into local data takes precedence over the one in the program's Data
             // folder.
             if (!File.Exists(path))
             {
-                path = Program.KatalogRoboczy + @"\DATA\logo.png";
+                path = Path.Combine(Program.KatalogRoboczy, "Data", "logo.png");
             }
             if (File.Exists(path))
             {
@@ -279,8 +280,8 @@ namespace RalneNex.Okno_Glowne
         }
 
         /// <summary>
-        /// Deletes the local logo and falls back to the DATA logo. If neither exists, the delete
-        /// button and the print-logo box are disabled.
+        /// Deletes the local logo and falls back to the Data logo. If neither exists, the preview is
+        /// cleared and the delete button and the print-logo box are disabled.
         /// </summary>
         private void ribbonButton3_Click(object sender, EventArgs e)
         {
@@ -291,7 +292,7 @@ namespace RalneNex.Okno_Glowne
             }
             if (!File.Exists(path))
             {
-                path = Program.KatalogRoboczy + @"\DATA\logo.png";
+                path = Path.Combine(Program.KatalogRoboczy, "Data", "logo.png");
             }
             if (File.Exists(path))
             {
@@ -308,6 +309,7 @@ namespace RalneNex.Okno_Glowne
             }
             else
             {
+                this.pictureBox1.Image = null;
                 this.ribbonButton3.Enabled = false;
                 this.checkBoxPrintLogo.Enabled = false;
             }
