@@ -97,7 +97,8 @@ namespace OknoZabezpieczenv2
             [System.Diagnostics.DebuggerStepThrough]
             get
             {
-                return this.Ia + " A";
+                // A missing Ia ("-" or "") has no unit.
+                return this.Ia == "-" || this.Ia == "" ? this.Ia : this.Ia + " A";
             }
         }
 

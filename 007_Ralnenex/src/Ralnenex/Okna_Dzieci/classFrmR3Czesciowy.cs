@@ -311,10 +311,9 @@ namespace RalneNex.Okna_Dzieci
                 else
                 {
                     // The database row is identified by the R00k_1_ID cell of the current row, not
-                    // by the grid index. Ia goes with its unit for the conversion; a missing Ia
-                    // ("-" or "") goes as it is, not as a bare unit.
+                    // by the grid index.
                     string ID = dataGridView1.Rows[dataGridView1.CurrentCell.RowIndex].Cells["R00k_1_ID"].Value.ToString();
-                    UniwersalInsertFuse(ID, pole, fuse.Name, fuse.Typ, fuse.InUnit, fuse.Ido, fuse.Idn1000Unit, fuse.Tidn_min, fuse.T2idn_min, fuse.RCD, fuse.PreventMultimod, !fuse.RCD, fuse.Ta1000, fuse.Ia == "-" || fuse.Ia == "" ? fuse.Ia : fuse.IaUnit, fuse.RangeIn);
+                    UniwersalInsertFuse(ID, pole, fuse.Name, fuse.Typ, fuse.InUnit, fuse.Ido, fuse.Idn1000Unit, fuse.Tidn_min, fuse.T2idn_min, fuse.RCD, fuse.PreventMultimod, !fuse.RCD, fuse.Ta1000, fuse.IaUnit, fuse.RangeIn);
                 }
 
                 // Remembered for the prefill above on the next empty entry. Saved even when the
