@@ -130,7 +130,7 @@ class Raport1 : Raport
         double zsRs = Double.NaN;
 
         // Ia is looked up in the fuse base only when Ta changed or on a full recompute. A lookup
-        // result of "-", or "" (no In or Ta), is stored as it is.
+        // result of "-" is stored as it is.
         if (pole == "R01_Ta" || pole == "ALL")
         {
             int fuseSetup = 0;
@@ -154,7 +154,7 @@ class Raport1 : Raport
             fuse.Idn = zaFuseIn.ToString();
 
             fuse.Ia = Program.BazaFuses2.GetFusesIa(fuse.Typ, fuse.RCD, fuse.In, fuse.Ta);
-            if (fuse.Ia != "-" && fuse.Ia != "")
+            if (fuse.Ia != "-")
             {
                 Raport.DajWartoscWJednosceSpecjalnej(fuse.IaUnit, JednostkiKolumn.Cell("R01_FuseIa"), ZaokragleniaKolumn.Cell("R01_FuseIa"), out val_FuseIa);
             }

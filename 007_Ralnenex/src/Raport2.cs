@@ -125,8 +125,8 @@ class Raport2 : Raport
         double zsRs = Double.NaN, zsRa = Double.NaN;
         double zsUs = Double.NaN;
 
-        // Ia is looked up in the fuse base only when Ta changed or on a full recompute. A lookup
-        // result of "-", or "" (no In, Ta or type), is stored as it is.
+        // Ia is looked up in the fuse base only when Ta changed or on a full recompute. A result
+        // of "-" is stored as it is.
         if (pole == "R02_Ta" || pole == "ALL")
         {
             int fuseSetup = 0;
@@ -150,7 +150,7 @@ class Raport2 : Raport
             fuse.Idn = zaFuseIn.ToString();
 
             fuse.Ia = Program.BazaFuses2.GetFusesIa(fuse.Typ, fuse.RCD, fuse.In, fuse.Ta);
-            if (fuse.Ia != "-" && fuse.Ia != "")
+            if (fuse.Ia != "-")
             {
                 Raport.DajWartoscWJednosceSpecjalnej(fuse.IaUnit, JednostkiKolumn.Cell("R02_FuseIa"), ZaokragleniaKolumn.Cell("R02_FuseIa"), out val_FuseIa);
             }

@@ -57,8 +57,8 @@ internal class Raport4 : Raport
     public override void WyliczWynik(string ID, string pole)
     {
         // Ia is taken from the fuse table using the fuse type, the RCD flag, the rated current and
-        // the disconnection time. A result of "-" means there is no table entry, "" that there is no
-        // In, ta or type; either is stored as is and later fails to parse, which blanks Za.
+        // the disconnection time. A result of "-" means there is no table entry; "-" is stored as
+        // is and later fails to parse, which blanks Za.
         string FuseIa = null;
         if (pole == "R04_Ta" || pole == "ALL")
         {//Ip
@@ -87,7 +87,7 @@ internal class Raport4 : Raport
             w.In = fuseIN.ToString();
 
             w.Ia = Program.BazaFuses2.GetFusesIa(w.Typ, w.RCD, w.In, w.Ta);
-            if (w.Ia != "-" && w.Ia != "")
+            if (w.Ia != "-")
                 Raport.DajWartoscWJednosceSpecjalnej(w.IaUnit, JednostkiKolumn.Cell("R04_FuseIa"), ZaokragleniaKolumn.Cell("R04_FuseIa"), out FuseIa);
             else
                 FuseIa = w.Ia;
