@@ -199,6 +199,27 @@ public class EdycjaWierszyTests : IDisposable
         okno.Zamknij();
     }
 
+    // Podwójne kliknięcie komórki "Zabezp." wiersza R01; okno zabezpieczeń (FormFusev2) zamyka OK,
+    // jak użytkownik po wyborze.
+    private static void WybierzZabezpieczenie(classFrmR3Czesciowy okno, int wiersz)
+    {
+        using (Timer ok = new Timer { Interval = 200 })
+        {
+            ok.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is OknoZabezpieczenv2.FormFusev2)
+                    {
+                        ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
+                        return;
+                    }
+            };
+            ok.Start();
+            Wskaz(okno, wiersz, "R01_FuseName");
+            Wywolaj(typeof(classFrmR3Czesciowy), okno, "dataGridView1_CellDoubleClick_1", okno.dataGridView1, new DataGridViewCellEventArgs(okno.dataGridView1.Columns["R01_FuseName"].Index, wiersz));
+        }
+    }
+
     [Fact]
     public void ZabezpieczenieWybraneWOknieTrafiaDoKolejnychWierszy()
     {
@@ -206,28 +227,12 @@ public class EdycjaWierszyTests : IDisposable
         Assert.True(baza.AddMerge(baza.SaveFuse("S301"), baza.GetNameId("C", false)));
         classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
         Grupa(okno, "RG", "1", "2");
-        // Okno zabezpieczeń (FormFusev2) zamyka OK, jak użytkownik po wyborze.
-        Timer ok = new Timer { Interval = 200 };
-        ok.Tick += delegate
-        {
-            foreach (Form f in Application.OpenForms)
-                if (f is OknoZabezpieczenv2.FormFusev2)
-                {
-                    ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
-                    return;
-                }
-        };
-        ok.Start();
         for (int wiersz = 1; wiersz <= 2; wiersz++)
         {
-            // Podwójne kliknięcie komórki "Zabezp." wiersza.
-            Wskaz(okno, wiersz, "R01_FuseName");
-            typeof(classFrmR3Czesciowy).GetMethod("dataGridView1_CellDoubleClick_1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(okno, new object[] { okno.dataGridView1, new DataGridViewCellEventArgs(okno.dataGridView1.Columns["R01_FuseName"].Index, wiersz) });
+            WybierzZabezpieczenie(okno, wiersz);
             Assert.Equal("S301", okno.t.ValueNeed("R01_FuseName", wiersz));
             Assert.Equal("C", okno.t.ValueNeed("R01_FuseType", wiersz));
         }
-        ok.Dispose();
         okno.Zamknij();
     }
 
@@ -384,23 +389,8 @@ public class EdycjaWierszyTests : IDisposable
         classFrmR3Czesciowy r01 = OtworzRaport(EnumRaportow.R01);
         Grupa(r01, "RG", "A", "B");
         Wpisz(r01, 2, "R01_Ta", "400 ms");
-        Timer ok = new Timer { Interval = 200 };
-        ok.Tick += delegate
-        {
-            foreach (Form f in Application.OpenForms)
-                if (f is OknoZabezpieczenv2.FormFusev2)
-                {
-                    ((mRibbon.RibbonButton)Pole(f, "rbOk")).PerformClick();
-                    return;
-                }
-        };
-        ok.Start();
-        for (int wiersz = 1; wiersz <= 2; wiersz++)
-        {
-            Wskaz(r01, wiersz, "R01_FuseName");
-            Wywolaj(typeof(classFrmR3Czesciowy), r01, "dataGridView1_CellDoubleClick_1", r01.dataGridView1, new DataGridViewCellEventArgs(r01.dataGridView1.Columns["R01_FuseName"].Index, wiersz));
-        }
-        ok.Dispose();
+        WybierzZabezpieczenie(r01, 1);
+        WybierzZabezpieczenie(r01, 2);
         Assert.Equal("-", r01.t.ValueNeed("R01_FuseIa", 1));
         Assert.StartsWith("80", r01.t.ValueNeed("R01_FuseIa", 2));
         r01.Zamknij();
