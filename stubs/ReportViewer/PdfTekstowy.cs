@@ -28,7 +28,7 @@ namespace Microsoft.Reporting.WinForms
             {
                 g[(char)(160 + i)] = nazwy[i];
             }
-            string inne = "\u0104 Aogonek \u0105 aogonek \u0106 Cacute \u0107 cacute \u0118 Eogonek \u0119 eogonek \u0141 Lslash \u0142 lslash \u0143 Nacute \u0144 nacute \u015A Sacute \u015B sacute \u0179 Zacute \u017A zacute \u017B Zdotaccent \u017C zdotaccent \u03A9 Omega \u2126 Omega \u03BC mu \u0394 Delta \u2013 endash \u2014 emdash \u2018 quoteleft \u2019 quoteright \u201C quotedblleft \u201D quotedblright \u201E quotedblbase \u2026 ellipsis \u20AC Euro \u2022 bullet \u2264 lessequal \u2265 greaterequal \u221E infinity";
+            string inne = "\u0104 Aogonek \u0105 aogonek \u0106 Cacute \u0107 cacute \u0118 Eogonek \u0119 eogonek \u0141 Lslash \u0142 lslash \u0143 Nacute \u0144 nacute \u015A Sacute \u015B sacute \u0179 Zacute \u017A zacute \u017B Zdotaccent \u017C zdotaccent \u03A9 Omega \u2126 Omega \u03BC mu \u0394 Delta \u2013 endash \u2014 emdash \u2018 quoteleft \u2019 quoteright \u201C quotedblleft \u201D quotedblright \u201E quotedblbase \u2026 ellipsis \u20AC Euro \u2022 bullet \u2264 lessequal \u2265 greaterequal \u221E infinity \u2091 e";
             string[] pary = inne.Split(' ');
             for (int i = 0; i + 1 < pary.Length; i += 2)
             {

@@ -353,5 +353,25 @@ namespace Ralnenex.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // J41: the print of a meter's data heads each column with its header from the column
+        // file, its symbol where it has one.
+        [Fact]
+        public void WydrukDanych_NaglowkiKolumnZPlikuKolumn()
+        {
+            using (OknoDanych okno = new OknoDanych("EN", false, true))
+            {
+                DataTable dane = new DataTable();
+                dane.Columns.Add("Komorka");
+                dane.Columns.Add("Re");
+                Napisy kolumny = (Napisy)typeof(OknoDanych).GetField("KolumnIni", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                using (var podglad = new MeterDataWindow.Druk.FrmDaneZMiernikaPreview(kolumny, dane, TypyMiernikow.MRU200, "mru.val4", "Re"))
+                {
+                    var nazwy = (System.Collections.Generic.List<string>)typeof(MeterDataWindow.Druk.FrmDaneZMiernikaPreview)
+                        .GetField("selectedFieldsNames", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(podglad);
+                    Assert.Equal(new[] { "Cell", "R\u2091" }, nazwy);
+                }
+            }
+        }
     }
 }

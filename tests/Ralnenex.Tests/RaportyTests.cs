@@ -294,8 +294,10 @@ public class RaportyTests : IDisposable
         Assert.Equal(Pole(okno, "ribbonPanel3").Height, naglowek.Height);
         Assert.True(ra.Bottom > naglowek.ClientSize.Height);
         klik.Invoke(okno, new object[] { przycisk, EventArgs.Empty });
-        Assert.Equal(210, naglowek.Height);
-        Assert.True(ra.Bottom <= naglowek.ClientSize.Height);
+        Assert.True(naglowek.Height >= 210);
+        // Rozwinięty nagłówek mieści wszystkie swoje kontrolki, także przeskalowane przez Mono.
+        foreach (Control c in naglowek.Controls)
+            Assert.True(c.Bottom <= naglowek.ClientSize.Height, c.Name);
         Assert.Equal("▲", przycisk.Text);
         okno.Zamknij();
     }

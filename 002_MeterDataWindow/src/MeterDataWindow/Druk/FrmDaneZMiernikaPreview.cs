@@ -140,7 +140,7 @@ namespace MeterDataWindow.Druk
                 // A value from the exact lookup with "symbol" wins. On null the plain lookup is
                 // used, defaulting to "-". There is one name per column, in column order, so names
                 // stay aligned with selectedFields.
-                var fieldName         = KolumnIni.ReadStringExactValue(NazwaMiernika, item.ColumnName.ToString(), "symbol");
+                var fieldName         = KolumnIni.ReadStringExactValue(NazwaMiernika, item.ColumnName.ToString(), "symbol", null);
                 if (fieldName         == null)
                 {
                     fieldName         = KolumnIni.ReadString(NazwaMiernika, item.ColumnName.ToString(), "-");

@@ -223,6 +223,16 @@ namespace RalneNex.Okna_Dzieci
 
         #region Nagłówek
 
+        protected override void OnLoad(EventArgs e)
+        {
+            // Etykieta układu sieci ma w projektancie stałą szerokość: szerszy napis zawija się i
+            // widać tylko "Układ". Wyrównana do prawej, rośnie w lewo do szerokości napisu.
+            int szerokosc = labelTypSieci.PreferredWidth;
+            if (szerokosc > labelTypSieci.Width)
+                labelTypSieci.SetBounds(labelTypSieci.Right - szerokosc, labelTypSieci.Top, szerokosc, labelTypSieci.Height);
+            base.OnLoad(e);
+        }
+
         /// <summary>
         /// Zwija lub rozwija nagłówek. Wołane z (null, null) po odczytaniu stanu przycisku z
         /// ustawień, wtedy tylko ustawia wysokość według IsPressed.
@@ -235,7 +245,15 @@ namespace RalneNex.Okna_Dzieci
             ribbonButton1.Text = ribbonButton1.IsPressed ? "▲" : "▼";
             this.SuspendLayout();
             if (ribbonButton1.IsPressed)
-                ribbonPanel1.Height = NaglowekHeight;
+            {
+                // Mono skaluje kontrolki nagłówka według czcionki, a NaglowekHeight nie: nagłówek
+                // sięga co najmniej do dolnej krawędzi najniższej z nich.
+                int wysokosc = NaglowekHeight;
+                foreach (Control c in ribbonPanel1.Controls)
+                    if (c.Visible || !ribbonPanel1.Visible)
+                        wysokosc = Math.Max(wysokosc, c.Bottom + 3);
+                ribbonPanel1.Height = wysokosc;
+            }
             else
                 ribbonPanel1.Height = ribbonPanel3.Height;
             this.ResumeLayout();
