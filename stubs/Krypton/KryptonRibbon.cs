@@ -409,7 +409,15 @@ namespace ComponentFactory.Krypton.Ribbon
             p.TextImageRelation = TextImageRelation.ImageAboveText;
             p.ImageAlign = ContentAlignment.TopCenter;
             p.TextAlign = ContentAlignment.BottomCenter;
-            p.Click += delegate { b.PerformClick(); };
+            // Mono: a button whose command held the pointer in a dialog, or hid its tab, gets no
+            // MouseLeave and would keep its highlight once the pointer is elsewhere.
+            MethodInvoker zgas = delegate
+            {
+                if (!p.IsDisposed && (!p.Visible || !p.ClientRectangle.Contains(p.PointToClient(Control.MousePosition))))
+                    typeof(Control).GetMethod("OnMouseLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(p, new object[] { EventArgs.Empty });
+            };
+            p.Click += delegate { b.PerformClick(); if (!p.IsDisposed) p.BeginInvoke(zgas); };
+            p.VisibleChanged += delegate { zgas(); };
             b.Przycisk = p;
             b.Odswiez();
             return p;
