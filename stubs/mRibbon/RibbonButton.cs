@@ -1,7 +1,8 @@
 // Stand-in for the mRibbon library's RibbonButton: a Button drawn the ribbon way (a light face
 // unless IsFlat, its Image and Text placed by ImageAlign and TextAlign, a highlight on hover, the
 // pressed look while held down or while IsPressed), raising Click like any button (in a popup menu
-// the popup hides first; a hidden button drops its highlight). A button with
+// the popup hides first; once the click has run, a button hidden or no longer under the pointer
+// drops its highlight). A button with
 // neither text nor a visible image shows its tooltip or, lacking one, its name.
 using System;
 using System.Drawing;
@@ -63,24 +64,21 @@ namespace mRibbon
             base.OnMouseLeave(e);
         }
 
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            // A button hidden with its popup gets no MouseLeave: it would show its highlight when
-            // the popup is shown again.
-            if (!Visible)
-            {
-                _isHover = false;
-                _myszWcisnieta = false;
-            }
-            base.OnVisibleChanged(e);
-        }
-
         protected override void OnClick(EventArgs e)
         {
             RibbonPopup popup = FindForm() as RibbonPopup;
             if (popup != null)
                 popup.PoKliknieciuPolecenia();
             base.OnClick(e);
+            // Mono sends no MouseLeave while a dialog opened by the click holds the pointer, nor to a
+            // button hidden with its popup (nor VisibleChanged): once the click has run, a button
+            // hidden or no longer under the pointer drops its highlight.
+            if (!IsDisposed && (!Visible || !RectangleToScreen(ClientRectangle).Contains(Control.MousePosition)))
+            {
+                _isHover = false;
+                _myszWcisnieta = false;
+                Invalidate();
+            }
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
