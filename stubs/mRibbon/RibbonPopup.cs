@@ -1,6 +1,7 @@
 // Stand-in for the mRibbon library's RibbonPopup: a borderless form shown under (or at) the
-// control that opens it, hiding itself when it loses focus; a popup menu (one without fields to
-// type into) hides also once a command in it is clicked.
+// control that opens it, hiding itself when it loses focus (after a dialog of its own, when its
+// owner is clicked); a popup menu (one without fields to type into) hides also once a command in
+// it is clicked.
 using System;
 using System.Drawing;
 using System.Reflection;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 
 namespace mRibbon
 {
-    public class RibbonPopup : Form
+    public class RibbonPopup : Form, IMessageFilter
     {
         /// <summary>
         /// The control the popup was opened from (null when opened at a point).
@@ -92,6 +93,30 @@ namespace mRibbon
             return false;
         }
 
+        /// <summary>
+        /// Registered while the popup's deactivation was lost to a dialog of its own: a click in
+        /// the owner then hides the popup as losing focus would.
+        /// </summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_LBUTTONDOWN = 0x0201, WM_RBUTTONDOWN = 0x0204, WM_MBUTTONDOWN = 0x0207;
+            if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_MBUTTONDOWN)
+                && Visible && !LockHide && Owner != null)
+            {
+                Control kontrolka = Control.FromChildHandle(m.HWnd);
+                if (kontrolka != null && kontrolka.TopLevelControl == Owner)
+                    OnDeactivate(EventArgs.Empty);
+            }
+            return false;
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (!Visible)
+                Application.RemoveMessageFilter(this);
+            base.OnVisibleChanged(e);
+        }
+
         protected override void OnDeactivate(EventArgs e)
         {
             base.OnDeactivate(e);
@@ -106,6 +131,13 @@ namespace mRibbon
             const int WM_ACTIVATE = 0x0006;
             if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu && !LockHide)
                 Enabled = true;
+            // Kept shown for its own dialog (LockHide), it loses that deactivation, and no other comes
+            // when the user goes on in the owner after the dialog: clicks there are watched instead.
+            else if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu)
+            {
+                Application.RemoveMessageFilter(this);
+                Application.AddMessageFilter(this);
+            }
             base.WndProc(ref m);
         }
     }
