@@ -1,6 +1,7 @@
 // Stand-in for ComponentFactory.Krypton.Ribbon (Krypton Ribbon): a ribbon shown as a tab control
 // whose pages hold the groups of each tab; a group shows its buttons (large image, text) and each
-// button raises Click. Changes to tabs, groups or buttons show at once.
+// button raises Click (and drops its highlight once the click has run, where the pointer has
+// left it). Changes to tabs, groups or buttons show at once.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
