@@ -75,9 +75,8 @@ namespace mRibbon
             // hidden or no longer under the pointer drops its highlight.
             if (!IsDisposed && (!Visible || !RectangleToScreen(ClientRectangle).Contains(Control.MousePosition)))
             {
-                _isHover = false;
                 _myszWcisnieta = false;
-                Invalidate();
+                IsHover = false;
             }
         }
 

@@ -129,14 +129,18 @@ namespace mRibbon
             // Mono drops the deactivation of a window it has disabled for a dialog: the popup would
             // stay shown, and raise no Activated when shown again. Enabled, it takes the deactivation.
             const int WM_ACTIVATE = 0x0006;
-            if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu && !LockHide)
-                Enabled = true;
-            // Kept shown for its own dialog (LockHide), it loses that deactivation, and no other comes
-            // when the user goes on in the owner after the dialog: clicks there are watched instead.
-            else if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu)
+            if (m.Msg == WM_ACTIVATE && m.WParam == IntPtr.Zero && !Enabled && _ukrywajPoUtracieFokusu)
             {
-                Application.RemoveMessageFilter(this);
-                Application.AddMessageFilter(this);
+                if (!LockHide)
+                    Enabled = true;
+                else
+                {
+                    // Kept shown for its own dialog (LockHide), it loses that deactivation, and no
+                    // other comes when the user goes on in the owner after the dialog: clicks there
+                    // are watched instead.
+                    Application.RemoveMessageFilter(this);
+                    Application.AddMessageFilter(this);
+                }
             }
             base.WndProc(ref m);
         }
