@@ -2,7 +2,7 @@
 // unless IsFlat, its Image and Text placed by ImageAlign and TextAlign, a highlight on hover, the
 // pressed look while held down or while IsPressed), raising Click like any button (in a popup menu
 // the popup hides first; once the click has run, a button hidden or no longer under the pointer
-// drops its highlight). A button with
+// drops its highlight, and a move over a plain button highlights it). A button with
 // neither text nor a visible image shows its tooltip or, lacking one, its name.
 using System;
 using System.Drawing;
@@ -62,6 +62,15 @@ namespace mRibbon
         {
             IsHover = false;
             base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            // After a dialog of its click Mono still counts the pointer as inside and raises no
+            // MouseEnter when it comes back: a move over a plain button highlights it.
+            if (!_isHover)
+                IsHover = true;
+            base.OnMouseMove(e);
         }
 
         protected override void OnClick(EventArgs e)

@@ -71,5 +71,28 @@ namespace Ralnenex.Tests
                 }
             }
         }
+
+        [Fact]
+        public void PanelFiltruMiesciKontrolkiIDatyZRokiem()
+        {
+            string katalog = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            Program.lang = new Lang(katalog + "lang.xml");
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            using (FrmHarmonogram okno = new FrmHarmonogram(baza))
+            {
+                okno.Show();
+                SplitContainer podzial = Pole<SplitContainer>(okno, "splitContainer1");
+                foreach (Control c in podzial.Panel1.Controls)
+                    Assert.True(c.Right <= podzial.SplitterDistance, c.Name);
+                // Najdłuższa data z przyciskiem listy mieści się w wybieraku, a wybierak w ramce.
+                int data = 0;
+                for (DateTime d = new DateTime(2000, 1, 1); d.Year == 2000; d = d.AddDays(1))
+                    data = Math.Max(data, TextRenderer.MeasureText(d.ToLongDateString(), okno.Font).Width);
+                DateTimePicker od = Pole<DateTimePicker>(okno, "dateTimePickFrom");
+                Assert.True(od.Width >= data + SystemInformation.VerticalScrollBarWidth, od.Width + " < " + data);
+                Assert.True(od.Right <= od.Parent.Width, od.Right + " > " + od.Parent.Width);
+                okno.Close();
+            }
+        }
     }
 }

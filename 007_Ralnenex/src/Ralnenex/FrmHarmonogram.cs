@@ -132,6 +132,29 @@ namespace RalneNex
             ReloadDataGridView();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            // Mono rysuje datę w polach na najdłuższą nazwę dnia i miesiąca: wybieraki dat (z ramką
+            // filtru) rosną do szerokości najdłuższej daty, przycisku listy i obramowania.
+            int data = 0;
+            for (DateTime d = new DateTime(2000, 1, 1); d.Year == 2000; d = d.AddDays(1))
+                data = Math.Max(data, TextRenderer.MeasureText(d.ToLongDateString(), dateTimePickFrom.Font).Width);
+            int brak = data + SystemInformation.VerticalScrollBarWidth + 4 - dateTimePickFrom.Width;
+            if (brak > 0)
+            {
+                dateTimePickFrom.Width += brak;
+                dateTimePickTo.Width += brak;
+                ribbonGroupData.Width += brak;
+            }
+            // Mono skaluje też kontrolki lewego panelu według czcionki, a SplitterDistance nie:
+            // panel rośnie do szerokości najszerszej z nich.
+            int szerokosc = splitContainer1.SplitterDistance;
+            foreach (Control c in splitContainer1.Panel1.Controls)
+                szerokosc = Math.Max(szerokosc, c.Right + 7);
+            splitContainer1.SplitterDistance = szerokosc;
+            base.OnLoad(e);
+        }
+
         private void FrmHarmonogram_SizeChanged(object sender, EventArgs e)
         {
             if (this.WindowState == FormWindowState.Maximized)

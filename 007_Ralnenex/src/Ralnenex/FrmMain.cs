@@ -656,16 +656,17 @@ namespace RalneNex
 			#region Uruchom Splasha
 			//Zamknij okno startowe
             Program.WatekSplash.CancelAsync();
-            Application.DoEvents();
-            Refresh();
-			Activate();
             // The UI thread sleeps here until Program.WatekSplash is set to null elsewhere;
             // CancelAsync only requests the stop, so the wait ends only when the splash thread's
-            // code clears that field.
+            // code clears that field. Messages are pumped only after it: Mono's X11 driver keeps
+            // one timer table for both threads, and the splash thread still pumps while it closes.
             while (Program.WatekSplash != null)
             {
                 Thread.Sleep(100);
             }
+            Application.DoEvents();
+            Refresh();
+			Activate();
 			Application.DoEvents();
 			this.Activate();
 			// A one-shot timer: zegaz_Tick stops and disposes it on the first tick, one second
