@@ -67,8 +67,9 @@ namespace mRibbon
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // After a dialog of its click Mono still counts the pointer as inside and raises no
-            // MouseEnter when it comes back: a move over a plain button highlights it.
-            if (!_isHover)
+            // MouseEnter when it comes back: a move over a plain button highlights it (a drag held
+            // from the button reports moves outside it too).
+            if (!_isHover && ClientRectangle.Contains(e.Location))
                 IsHover = true;
             base.OnMouseMove(e);
         }
