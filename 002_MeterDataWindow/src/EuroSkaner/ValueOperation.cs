@@ -77,10 +77,11 @@ namespace EuroSkaner
                     opis = dzielenie[1];
                 }
 
-                // An unparsable number becomes 0 while the result stays true.
+                // An unparsable number becomes 0 and the result is false.
                 if (!double.TryParse(liczbaString, out liczba))
                 { 
                     liczba = 0;
+                    return false;
                 }
 
 				
