@@ -31,7 +31,7 @@ using System.IO;
             switch(lokalizacja)
             {
                 case Directory.Application:
-                    sciezka = Path.GetDirectoryName(Application.ExecutablePath);
+                    sciezka = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar;
                     break;
                 case Directory.AllUser:
                     // CommonAppDataPath ends in a version folder; going one level up keeps the
@@ -44,7 +44,7 @@ using System.IO;
                     sciezka = Path.GetFullPath(System.Windows.Forms.Application.UserAppDataPath + "\\..\\");
                     break;
                 default: 
-                    sciezka = Path.GetDirectoryName(Application.ExecutablePath);
+                    sciezka = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar;
                     break;
             }
             return sciezka;
