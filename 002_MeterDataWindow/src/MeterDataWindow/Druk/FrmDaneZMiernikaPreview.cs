@@ -62,17 +62,23 @@ namespace MeterDataWindow.Druk
             saveFilePDF.FileName          = "report.pdf";
             saveFilePDF.Filter            = "PDF(*.pdf)|*.pdf";
 
-            if (saveFilePDF.ShowDialog() == DialogResult.OK)
+            try
             {
-                // Rendering runs on the UI thread, so the window is disabled to block input until
-                // it finishes. It is re-enabled even when the dialog is cancelled.
-                this.Cursor                = Cursors.WaitCursor;
-                this.Enabled               = false;
+                if (saveFilePDF.ShowDialog() == DialogResult.OK)
+                {
+                    // Rendering runs on the UI thread, so the window is disabled to block input until
+                    // it finishes. It is re-enabled even when the dialog is cancelled.
+                    this.Cursor                = Cursors.WaitCursor;
+                    this.Enabled               = false;
 
-                ExportReport(saveFilePDF.FileName);
+                    ExportReport(saveFilePDF.FileName);
+                }
             }
-            this.Enabled                   = true;
-            this.Cursor                    = Cursors.Default;
+            finally
+            {
+                this.Enabled                   = true;
+                this.Cursor                    = Cursors.Default;
+            }
         }
 
         private void ExportReport(string path)
