@@ -702,10 +702,7 @@ namespace MeterDataWindow
 					}
 					if (czyLogger && !this._zewnetrznaZakladka.Groups.Contains(this.ribbonGroupLoggerAnalizaDanych))
 					{
-						// The group is added and then inserted at index 0. What this leaves in the
-						// collection depends on how the Krypton collection handles the repeated
-						// item.
-						this._zewnetrznaZakladka.Groups.Add(this.ribbonGroupLoggerAnalizaDanych);
+						// The group is inserted once, at index 0.
 						this._zewnetrznaZakladka.Groups.Insert(0, this.ribbonGroupLoggerAnalizaDanych);
 					}
 				}
@@ -1208,12 +1205,13 @@ namespace MeterDataWindow
 				wiersze.RemoveAt(wiersze.Count - 1);
 			}
 			// Only the listed function names produce entries. For any other node the list comes
-			// back empty, even though rows were selected. MIC5000_500 is not in this list.
+			// back empty, even though rows were selected.
 			switch (selectedFunction)
 			{
 			case "MIC2500_RisoIL":
 			case "MIC1000_RisoIL":
 			case "MIC5000_250":
+			case "MIC5000_500":
 			case "MIC5000_1000":
 			case "MIC5000_2500":
 			case "MIC5000_5000":
@@ -1512,13 +1510,14 @@ namespace MeterDataWindow
 		}
 
 		/// <summary>
-		/// Closing only really closes the form when no file is open or the owner is closing.
+		/// Closing only really closes the form when no file is open or the owner, parent window or
+		/// application is closing.
 		/// Otherwise it is just hidden, so the open file and its state survive until it is shown
 		/// again.
 		/// </summary>
 		private void OknoDanych_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (e.CloseReason == CloseReason.FormOwnerClosing && this.ObiektWyniki != null)
+			if ((e.CloseReason == CloseReason.FormOwnerClosing || e.CloseReason == CloseReason.MdiFormClosing || e.CloseReason == CloseReason.ApplicationExitCall || e.CloseReason == CloseReason.WindowsShutDown || e.CloseReason == CloseReason.TaskManagerClosing) && this.ObiektWyniki != null)
 			{
 				this.ObiektWyniki.Close();
 				this.ObiektWyniki = null;
