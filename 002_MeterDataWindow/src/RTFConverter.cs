@@ -131,6 +131,7 @@ class RTFConverter
             // A render failure draws the message into the page instead of throwing. Exceptions
             // that are not SystemException still propagate.
             g.DrawString(String.Format("Unable to render text. {0}", ex.Message), new Font("Arial", 10), Brushes.Black, new Point(0, 0));
+            _lastChar = Text.Length;
         }
 
         if (_autoCrop)
@@ -144,6 +145,7 @@ class RTFConverter
     public ArrayList PrintToImageArrayList()
     {
         ArrayList images = new ArrayList();
+        _lastChar = 0;
 
         // Empty text still yields exactly one image, a 1x1 bitmap, so callers can always index the
         // first entry.
@@ -299,7 +301,7 @@ class RTFConverter
 
         // Drawing at negative offsets shifts the source so that the chosen region lands at the
         // origin of the new bitmap.
-        g.DrawImageUnscaled(img, Top * -1, Left * -1, cropBmp.Width, cropBmp.Height);
+        g.DrawImageUnscaled(img, Left * -1, Top * -1, cropBmp.Width, cropBmp.Height);
 
         return cropBmp;
     }
@@ -326,7 +328,7 @@ class RTFConverter
         {
             for (int x = 0; x < imgBmp.Width; x++)
             {
-                temp = imgBmp.GetPixel(y, x);
+                temp = imgBmp.GetPixel(x, y);
                 if (temp.ToArgb() != mask.ToArgb())
                 {
                     leftPos = x;
@@ -337,6 +339,18 @@ class RTFConverter
             {
                 topPos = y;
                 break;
+            }
+        }
+
+        for (int y = topPos; y < imgBmp.Height; y++)
+        {
+            for (int x = 0; x < leftPos; x++)
+            {
+                if (imgBmp.GetPixel(x, y).ToArgb() != mask.ToArgb())
+                {
+                    leftPos = x;
+                    break;
+                }
             }
         }
 
@@ -355,6 +369,18 @@ class RTFConverter
             {
                 RightPos = y + 1;
                 break;
+            }
+        }
+
+        for (int x = leftPos; x < RightPos; x++)
+        {
+            for (int y = imgBmp.Height - 1; y >= bottomPos; y--)
+            {
+                if (imgBmp.GetPixel(x, y).ToArgb() != mask.ToArgb())
+                {
+                    bottomPos = y + 1;
+                    break;
+                }
             }
         }
 
