@@ -95,13 +95,13 @@ namespace RalneNex.Wydruk
                         // the row to the warning colour, otherwise the normal text colour.
                         styl.Color = $"=IIf(Len(Fields!R00_Warnings.Value)>0,\"{StaleRaportu.KolorWarning}\",\"{StaleRaportu.TextColor}\")";
 
-                        // Note the order: the first branch (warnings present) takes FontStyle and
-                        // the else branch takes FontStyleWarning, unlike the colour line above.
-                        styl.FontStyle = $"=IIf(Len(Fields!R00_Warnings.Value)>0,\"{StaleRaportu.FontStyle}\",\"{StaleRaportu.FontStyleWarning}\")";
+                        // Same order as the colour line above: the first branch (warnings present)
+                        // takes FontStyleWarning and the else branch takes FontStyle.
+                        styl.FontStyle = $"=IIf(Len(Fields!R00_Warnings.Value)>0,\"{StaleRaportu.FontStyleWarning}\",\"{StaleRaportu.FontStyle}\")";
 
-                        // Same branch order as FontStyle: warnings present gives FontWeight, none
-                        // gives FontWeightWarning.
-                        styl.FontWeight = $"=IIf(Len(Fields!R00_Warnings.Value)>0,\"{StaleRaportu.FontWeight}\",\"{StaleRaportu.FontWeightWarning}\")";
+                        // Same branch order as FontStyle: warnings present gives FontWeightWarning,
+                        // none gives FontWeight.
+                        styl.FontWeight = $"=IIf(Len(Fields!R00_Warnings.Value)>0,\"{StaleRaportu.FontWeightWarning}\",\"{StaleRaportu.FontWeight}\")";
 
                     }
                     break;
