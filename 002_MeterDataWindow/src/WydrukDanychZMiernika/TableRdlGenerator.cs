@@ -442,6 +442,7 @@ namespace WydrukDanychZMiernika
             }
             else
             {
+                textbox.Name = "Header_" + m_fields.IndexOf(fieldName).ToString();
                 // Same position lookup as the footer: Fields_Names runs in parallel with Fields. A
                 // duplicate field name shows the label of its first occurrence.
                 textbox.Items = new object[] {
