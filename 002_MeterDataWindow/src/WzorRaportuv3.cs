@@ -901,11 +901,10 @@ internal class WzorRaportuv3 {
         Rdl.RectangleType rectangle = new Rdl.RectangleType();
 
         rectangle.Name = "Rectangle_" + Numeracja_Komorek;
-        // Three values are paired with the first three of five element names: ReportItems, then
-        // Left, then Top. Szerokosc is written under the Left name and Wysokosc under the Top
-        // name.
+        // Three values are paired with three element names: ReportItems, then Width, then
+        // Height. Szerokosc is written as the Width and Wysokosc as the Height.
         rectangle.Items = new Object[] { CreateSpanHeaderTableCellRectangleItems(naglowek), naglowek.Szerokosc + "mm", naglowek.Wysokosc + "mm" };
-        rectangle.ItemsElementName = new Rdl.ItemsChoiceType12[] { Rdl.ItemsChoiceType12.ReportItems, Rdl.ItemsChoiceType12.Left, Rdl.ItemsChoiceType12.Top, Rdl.ItemsChoiceType12.Width, Rdl.ItemsChoiceType12.Height };
+        rectangle.ItemsElementName = new Rdl.ItemsChoiceType12[] { Rdl.ItemsChoiceType12.ReportItems, Rdl.ItemsChoiceType12.Width, Rdl.ItemsChoiceType12.Height };
         return rectangle;
     }
 
