@@ -48,7 +48,7 @@ namespace NGridDrawer.Partitions
         {
             bool isValid = true;
             if (ElementCursor != null && ElementCursor.Current != null)
-               ElementCursor.Reset(); else isValid = false;
+               ElementCursor = sessionPartition.ElementEnumerator; else isValid = false;
 
             return isValid;
         }
