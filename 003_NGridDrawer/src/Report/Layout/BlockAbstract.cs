@@ -56,7 +56,7 @@ namespace NGridDrawer.Report.Layout
 
             // Grows the size by the padding and then takes it off again, so the result is the clip
             // size. Its origin is moved by the left and top padding.
-            var rt = new RectangleF(clipBounds.Location, GetSize(graphic, clipBounds.Size));
+            var rt = new RectangleF(clipBounds.Location, clipBounds.Size + new SizeF(Padding.Left + Padding.Right, Padding.Top + Padding.Bottom));
             rt.Offset(Padding.Left, Padding.Top);
             rt.Width -= Padding.Left + Padding.Right;
             rt.Height -= Padding.Top + Padding.Bottom;
