@@ -38,8 +38,8 @@ internal class Napisy
     /// <param name="canCreateNew">czy plik może być utworzony. Jeżeli jest to pustly plik lub uszkodzony, utworz pusty nowy</param>
     internal Napisy(string fileName, string rootSectionName, bool canCreateNew)
     {
-        // The loop repeats the whole load until it either succeeds or throws; only the generic
-        // catch below restarts it.
+        // The loop repeats the whole load until it either succeeds or throws; it restarts after a
+        // damaged file is deleted, or while an existing file is held by another writer.
         while (true)
         {
             this.fileName = fileName;
@@ -51,16 +51,25 @@ internal class Napisy
             doc.XmlResolver = null;
             try
             {
-                doc.Load(fileName);
+                using (XmlReader xmlReader = XmlReader.Create(fileName, settings))
+                {
+                    doc.Load(xmlReader);
+                }
             }
             catch (IOException)
             {
-                // A missing or unreadable file becomes a fresh document with only the declaration
+                // A missing file becomes a fresh document with only the declaration
                 // and the root element. This happens only when creation is allowed, or in the
                 // Forms designer, where the document is simply left empty.
-                if (canCreateNew)
+                if (canCreateNew && !File.Exists(fileName))
                 {
                     CreateSettingsDocument();
+                }
+                else if (canCreateNew)
+                {
+                    //plik jest, ale zajety przez inny proces (zapisuje go), wiec czeka na koniec i wczytuje ponownie.
+                    Application.DoEvents();
+                    continue;
                 }
                 else if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
                 {
@@ -71,22 +80,23 @@ internal class Napisy
                     throw new Exception("File [" + fileName + "] not found or is damage");
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                //Jak rzuca ze Cannot read when another user is writing.
-                //jak rzuca ze nie moze utworzyc nowego obiektu wewnetrznego, to po prostu czeka na koniec.
-                //a jak rzuca z innego powodu to kasuje plik i tworzy nowy.
-                if (canCreateNew)
+                //jak plik jest uszkodzony (blad XML) to kasuje plik i tworzy nowy,
+                //a jak nie da sie go wczytac z innego powodu, to zglasza blad.
+                if (e is XmlException && canCreateNew)
                 {
-                    // When creation is allowed, the file is deleted so that the next pass hits the
-                    // IOException branch and builds a new document. Without creation rights, the
-                    // same file is retried until it loads.
+                    // When creation is allowed, a file that fails to parse is deleted so that the
+                    // next pass hits the IOException branch and builds a new document. Without
+                    // creation rights, such a file is reported as damaged.
                     File.Delete(fileName);
                 }
-                // Pumps the message queue between retries so the UI keeps responding while another
-                // writer holds the file.
+                else
+                {
+                    throw new Exception("File [" + fileName + "] not found or is damage");
+                }
                 Application.DoEvents();
-                continue;//czeka na inny watek i pobuje sam wczytac ponownie
+                continue;//wczytuje ponownie, juz bez uszkodzonego pliku
             }
 
             break;
