@@ -75,7 +75,8 @@ namespace FenleZa.FileSystem.SDS
                 {
                     // The first call names the parent directory; later calls with an empty path
                     // return the next entry of the same listing.
-                    DOS.DOSStatus Status = (DOS.DOSStatus)SDS.getEntry(GetFilePath(path), Name, out Type, out Permission, out Size);
+                    string DirPath = GetFilePath(path);
+                    DOS.DOSStatus Status = (DOS.DOSStatus)SDS.getEntry(DirPath.Length > 0 ? DirPath : DirectoryPathSeparator, Name, out Type, out Permission, out Size);
 
                     // Stops at the first exact, case-sensitive name match or at any non-OK status,
                     // which ends the listing.
@@ -174,8 +175,7 @@ namespace FenleZa.FileSystem.SDS
 
                 byte[] Data = ReadBytes(path, (uint)BytesRead, (uint)BytesToRead);
 
-                // A failed chunk leaves BytesRead unchanged, so the same chunk is tried again with
-                // no limit.
+                // A failed chunk ends the read and null is returned.
                 if (Data != null)
                 {
                     FileData.AddRange(Data);
@@ -185,6 +185,10 @@ namespace FenleZa.FileSystem.SDS
                     Progress.Update(BytesRead);
                     // progressUpdater must not be null.
                     progressUpdater(Progress.CurrentProgress);
+                }
+                else
+                {
+                    return null;
                 }
             }
 
@@ -292,7 +296,8 @@ namespace FenleZa.FileSystem.SDS
 
                 try
                 {
-                    DOS.DOSStatus Status = (DOS.DOSStatus)SDS.getEntry(GetFilePath(path), Name, out Type, out Permission, out Size);
+                    string DirPath = GetFilePath(path);
+                    DOS.DOSStatus Status = (DOS.DOSStatus)SDS.getEntry(DirPath.Length > 0 ? DirPath : DirectoryPathSeparator, Name, out Type, out Permission, out Size);
 
                     while (Status == DOS.DOSStatus.STATUS_OK && Name.ToString() != FileName)
                     {
