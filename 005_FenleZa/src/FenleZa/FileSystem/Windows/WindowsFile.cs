@@ -76,11 +76,15 @@ namespace FenleZa.FileSystem.Windows
         {
             try
             {
-                // Only sets read-only; granting write does not clear an existing read-only
-                // attribute.
+                // Sets read-only when write is not granted; granting write clears an existing
+                // read-only attribute.
                 if ((filePermission & Permission.PERM_WRITE) == 0)
                 {
                     File.SetAttributes(path, FileAttributes.ReadOnly);
+                }
+                else
+                {
+                    File.SetAttributes(path, File.GetAttributes(path) & ~FileAttributes.ReadOnly);
                 }
             }
             catch (Exception)
@@ -109,13 +113,13 @@ namespace FenleZa.FileSystem.Windows
         /// </summary>
         public byte[] ReadAllBytes(string path, Progress.ProgressCallback progressUpdater)
         {
-            // Sizes over int.MaxValue overflow; a missing file throws here, outside the try block.
-            int fileSize = (int)new FileInfo(path).Length;
-            int bytesRead = 0;
-            // An empty file makes ProgressElement throw, because start and end are both 0.
-            ProgressElement progressElement = new ProgressElement(0, fileSize);
             try
             {
+                // Sizes over int.MaxValue overflow.
+                int fileSize = (int)new FileInfo(path).Length;
+                int bytesRead = 0;
+                // An empty file makes ProgressElement throw, because start and end are both 0.
+                ProgressElement progressElement = new ProgressElement(0, fileSize);
                 List<byte> data = new List<byte>(fileSize);
                 while (bytesRead < fileSize)
                 {
