@@ -67,9 +67,9 @@ namespace FenleZa
         {
             get 
             {
-                // Uses the raw value plus one and ignores startValue, e.g. value 49 in range 0-100
+                // Uses the value relative to startValue plus one, e.g. value 49 in range 0-100
                 // gives 50; the result is clamped to 0-100.
-                int currentProgress = ((int)m_CurrentValue+1) * 100 / (m_EndValue - m_StartValue);
+                int currentProgress = ((int)m_CurrentValue - m_StartValue + 1) * 100 / (m_EndValue - m_StartValue);
                 if (currentProgress < 0)
                 {
                     currentProgress = 0;
