@@ -285,6 +285,7 @@ namespace SelroVo {
                 numericToLogger.Left = labelToLogger.Left + labelToLogger.Width;
                 numericToLogger.Width = 50;
                 numericToLogger.ValueChanged += new EventHandler(numericDo_ValueChanged);
+                numericFromLogger.ValueChanged += delegate { numericToLogger.Minimum = numericFromLogger.Value; };
                 this.PanelLogger.Controls.Add(numericToLogger);
 
                 KryptonLabel hintLogger = new KryptonLabel();
