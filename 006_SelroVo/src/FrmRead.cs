@@ -396,6 +396,7 @@ namespace SelroVo
                 FrmMessageBox.ShowMesage(Owner, Image.FromStream(SelroVo.zasoby.GetManifestResourceStream(SelroVo.ProductName + ".Icon.stop.png")),
                     SelroVo.SelectedMeterID.ToString(), SelroVo.napisy.ReadString(Name, "ParseError", "ParseError"));
                 Logger.WriteError("TELBETOR_READER: problem z parsowaniem");
+                _readLogger = false;
                 Owner.EtapSzukania();
             }
         }
