@@ -290,7 +290,7 @@ namespace SelroVo
                 _activeLang = lang;
                 WczytajJezyk();
 
-                return (frmSettingPAT80XProcess.GenerateDefaultSetting(frmSettingPAT80XProcess.meterModel.PAT800, owner, silentMode, customPath));
+                return (frmSettingPAT80XProcess.GenerateDefaultSetting(model, owner, silentMode, customPath));
             }
             return (null);
         }
