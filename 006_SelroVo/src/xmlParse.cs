@@ -680,8 +680,8 @@ namespace SelroVo
             /// <param name="xmlFile">plik do przetworzenia</param>
             public Dane(string xmlFile)
             {
-                // A load failure is only logged. xmlData then keeps the previously loaded
-                // document, or stays null.
+                // A load failure is only logged. xmlData is then left as an empty
+                // document with no root.
                 try
                 {
                     XmlReaderSettings reader = new XmlReaderSettings();
@@ -696,6 +696,7 @@ namespace SelroVo
                 catch (Exception ex)
                 {
                     Logger.WriteError("XMLDANE:Problem z otwarciem pliku xml z danymi z fieczera:" + ex.Message);
+                    xmlData = new XmlDocument();
                 }
             }
 
