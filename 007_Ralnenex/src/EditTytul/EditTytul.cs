@@ -44,6 +44,7 @@ namespace EditTytul
             // Date starts as the given date, or the current time when none was given. A null
             // schedule is replaced by a new one, so _harmonogram is never null in the handlers.
             SetHarmonogram(harmonogram);
+            harmonogram = _harmonogram;
             SetCheckBoxHarmonogram();
 
         }
@@ -94,7 +95,7 @@ namespace EditTytul
         {
             if (e.KeyCode == Keys.Return)
             {
-                DialogResult = DialogResult.OK;
+                button1_Click(GlassButton1, new EventArgs());
                 e.SuppressKeyPress = true;
             }
             if (e.KeyCode == Keys.Escape)
