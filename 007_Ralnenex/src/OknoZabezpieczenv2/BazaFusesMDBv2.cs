@@ -117,7 +117,7 @@ namespace OknoZabezpieczenv2
             try
             {
                 bool allow = false;
-                string Sql = " SELECT `" + returnColumn + "` FROM `" + tableName + "` WHERE   '" + columnName + "'=" + id;
+                string Sql = " SELECT `" + returnColumn + "` FROM `" + tableName + "` WHERE   `" + columnName + "`=" + id;
                 _Command = new OleDbCommand(Sql, _Connection);
                 AddTransactionToCommand();
 
@@ -138,7 +138,7 @@ namespace OknoZabezpieczenv2
 
         public bool AllowEditFuse(int fuseId)
         {
-            return AllowEdit("Fuse", fuseId, "Fusk_1_ID", "Fus_Name");
+            return AllowEdit("Fuse", fuseId, "Fusk_1_ID", "Fus_Lock");
         }
 
         public bool AllowEditName(int nameId)
@@ -908,8 +908,8 @@ namespace OknoZabezpieczenv2
                
                oleDa.InsertCommand = _Command;
 
-               Sql = "INSERT INTO Characteristic(Nam_ID,Cha_In,Cha_100,Cha_200,Cha_400,Cha_500,Cha_1000,Cha_5000 ) " +
-                          " VALUES(@pName,@pIn, @p100,@p200,@p400,@p500,@p1000,@p5000)";
+               Sql = "UPDATE Characteristic SET Nam_ID=@pName,Cha_In=@pIn,Cha_100=@p100,Cha_200=@p200,Cha_400=@p400,Cha_500=@p500,Cha_1000=@p1000,Cha_5000=@p5000 " +
+                          " WHERE Chak_1_ID=@pId";
                _Command = new OleDbCommand(Sql, _Connection);
                _Command.Parameters.Add("@pName",OleDbType.VarChar, 10,"Nam_ID");
                _Command.Parameters.Add("@pIn", OleDbType.VarChar, 10, "Cha_In");
@@ -1042,6 +1042,10 @@ namespace OknoZabezpieczenv2
                    }
                    com.Parameters.Add("@Nam_ID", OleDbType.Integer).Value = Nam_ID;
                    com.Parameters.Add("@Cha_In", OleDbType.Double).Value = Cha_In;
+                   if (_Transaction != null && _Transaction.Connection != null)
+                   {
+                       com.Transaction = _Transaction;
+                   }
                    if (com.ExecuteNonQuery() > 0)
                    {
                        return true;
