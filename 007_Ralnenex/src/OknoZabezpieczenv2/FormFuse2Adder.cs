@@ -95,6 +95,8 @@ namespace OknoZabezpieczenv2
 
         private void ribbonButton1_Click(object sender, EventArgs e)
         {
+            if (dataGridView2.SelectedRows.Count == 0)
+                return;
             this.AddFuse();
             this.AddName();
         }
