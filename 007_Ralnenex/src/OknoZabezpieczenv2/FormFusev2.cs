@@ -51,8 +51,9 @@ namespace OknoZabezpieczenv2
 			: this(bazaFusesMDBv2)
 		{
 			// The chained constructor has already bound the grids using the default fuse. From
-			// here on, every step works on the fuse passed in.
-			_fuseUsed = fuse;
+			// here on, every step works on a copy of the fuse passed in.
+			_fuseUsed = new Fusev2(fuse);
+			_fuseUsed.GlobalMode = fuse.GlobalMode;
 
 			MakeTa();
 
@@ -1271,7 +1272,7 @@ namespace OknoZabezpieczenv2
 			switch (e.KeyCode)
 			{
 				case Keys.Return:
-					rbOk_Click(sender, e);
+					if (DialogResult != DialogResult.Cancel) rbOk_Click(sender, e);
 					break;
 
 				case Keys.Escape:
