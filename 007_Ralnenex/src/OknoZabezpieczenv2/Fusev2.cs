@@ -123,7 +123,7 @@ namespace OknoZabezpieczenv2
             [System.Diagnostics.DebuggerStepThrough]
             get
             {
-                return this.Idn + " mA";
+                return this.Idn + " A";
             }
         }
 
