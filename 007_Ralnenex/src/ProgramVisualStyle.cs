@@ -520,6 +520,9 @@ class ProgramVisualStyle
                 for (int i = 1; i <= count; i++)
                 {
                     String[] wiersz = lista[j];
+                    czcionkaSize = _czcionka.Size;
+                    offset = 0;
+                    drawFont = new Font(_czcionka.FontFamily, czcionkaSize, _czcionka.Style);
                     if (wiersz.Length > 0 && wiersz[0].Length > 0)
                         pierwszy = wiersz[0][0] == '/';
                     else
@@ -577,7 +580,8 @@ class ProgramVisualStyle
                                 case "n":
                                     if (k + 1 < wiersz.Length)
                                     {
-                                        wiersz[k + 1] = "/" + wiersz[k + 1];
+                                        if (i == 1)
+                                            wiersz[k + 1] = "/" + wiersz[k + 1];
                                         x -= 3;
                                     }
                                     break;
@@ -718,7 +722,7 @@ class ProgramVisualStyle
                 nowaLinia = null;
                 // Segments alternate text and marker, as in DrawText. Here the value is split on
                 // '/' only, so '\n' is counted for height but stays inside segments.
-                bool pierwszy = e.Value.ToString()[0] == '/';
+                bool pierwszy = false;
                 nowaLinia = e.Value.ToString().Split('/');
                 int x = 0, y = 0, offset_y = 0;
                 string tekst = "";
@@ -738,7 +742,7 @@ class ProgramVisualStyle
                         czcionkaSize,
                         FontStyle.Regular);
 
-                    pierwszy = e.Value.ToString()[0] == '/';
+                    pierwszy = false;
 
                     for (int i = 0; i < nowaLinia.Length; i++)
                     {
