@@ -605,7 +605,7 @@ public class Protokol
 
             MemoryStream strumien = opcje.CreateMemoryStream();
             strumien.Position = 0;
-            byte[] bajty = strumien.GetBuffer();
+            byte[] bajty = strumien.ToArray();
 
             //zapisuje ustawienia ColumnsSetup.xml
             komenda.CommandText = "INSERT INTO`USTAWIENIA` (`UST_Name`,`UST_Value`) VALUES('ColumnsSetup.xml',@BAJTY)";
