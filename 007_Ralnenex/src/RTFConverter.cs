@@ -124,8 +124,9 @@ public class RTFConverter
         catch (SystemException Ex)
         {
             // On a rendering failure the error message is drawn into the page instead, and
-            // _lastChar is left unchanged.
+            // _lastChar moves to the end of the text.
             g.DrawString(string.Format("Unable to render text. {0}", Ex.Message), new Font("Arial", 10f, FontStyle.Regular, GraphicsUnit.Point), Brushes.Black, new Point(0, 0));
+            _lastChar = Text.Length;
         }
         if (_autoCrop)
         {
@@ -149,8 +150,9 @@ public class RTFConverter
             Images.Add(i);
             return Images;
         }
-        // _lastChar is not reset here, so a second call on the same instance starts from where the
-        // previous run ended.
+        // _lastChar is reset here, so every call on the same instance starts from the beginning
+        // of the text.
+        _lastChar = 0;
         i = this.GetImage();
         Images.Add(i);
         while (_lastChar < Text.Length)
@@ -288,7 +290,7 @@ public class RTFConverter
         Bitmap bmp = new Bitmap(Width, Height);
         Graphics g = Graphics.FromImage(bmp);
         // Drawing at negative offsets shifts the wanted region into the origin of the new bitmap.
-        g.DrawImageUnscaled(img, Top * -1, Left * -1, bmp.Width, bmp.Height);
+        g.DrawImageUnscaled(img, Left * -1, Top * -1, bmp.Width, bmp.Height);
         return bmp;
     }
     public static Image Crop(Image img, int Width, int Height)
@@ -313,9 +315,8 @@ public class RTFConverter
         {
             for (int h = 0; h < bmp.Width; h++)
             {
-                // GetPixel takes (x, y), while v runs over the height and h over the width, so the
-                // axes are swapped relative to the loop bounds.
-                ClipColor = bmp.GetPixel(v, h);
+                // GetPixel takes (x, y); v runs over the height and h over the width.
+                ClipColor = bmp.GetPixel(h, v);
                 if (ClipColor.ToArgb() != MColor.ToArgb())
                 {
                     Left = h;
@@ -343,6 +344,17 @@ public class RTFConverter
             {
                 Right = v + 1;
                 break;
+            }
+        }
+        for (int v = Top; v < bmp.Height; v++)
+        {
+            for (int h = 0; h < Right; h++)
+            {
+                if (bmp.GetPixel(h, v).ToArgb() != MColor.ToArgb())
+                {
+                    Left = Math.Min(Left, h);
+                    Bottom = Math.Max(Bottom, v + 1);
+                }
             }
         }
         return Crop(img, Top, Left, Right - Left, Bottom - Top);
