@@ -48,12 +48,13 @@ namespace RalneNex.Convertion
         public bool StartConvert()
         {
             // The order matters because each step reuses the single _oldFileConnection field.
-            // Every step opens its own .mdb file and closes it in its finally block. The schedule
+            // Every database step opens its own .mdb file and closes it in its finally block. The schedule
             // and fuse steps log their own failures and go on. An exception escaping from the
             // data.mdb step propagates out of this method, so ConvertFuses is not reached.
             ConvertHarmonogram();
             ConvertFromData();
             ConvertFuses();
+            ConvertExtraInformations();
 
             // The result is always true. Failures in the steps are logged or thrown, not reported
             // here.
