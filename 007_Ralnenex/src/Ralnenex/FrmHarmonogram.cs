@@ -66,7 +66,6 @@ namespace RalneNex
 
         private void btnAll_Click(object sender, EventArgs e)
         {
-            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmnogram(null,null,null,"","");
             tbPlace.Text = "";
             tbOwner.Text = "";
             chbDate.Checked = true;
@@ -74,11 +73,11 @@ namespace RalneNex
             dateTimePickFrom.Enabled = false;
             cmbProtocol.SelectedIndex = 0;
             cmbRange.SelectedIndex = 0;
+            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmnogram(null,null,null,"","");
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmonogramFutur();
             tbPlace.Text = "";
             tbOwner.Text = "";
 
@@ -89,6 +88,7 @@ namespace RalneNex
             dateTimePickFrom.Enabled = false;
             cmbProtocol.SelectedIndex = 0;
             cmbRange.SelectedIndex = 0;
+            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmonogramFutur();
 
 
 
@@ -688,16 +688,16 @@ namespace RalneNex
         }
 
         /// <summary>
-        /// Every icon box change lands here. dtFrom and dtTo are reset to now first, then widened
-        /// per box. Yellow alone gives now to now+5 days. Yellow with red gives MinValue to now+5.
-        /// Yellow with green gives now to MaxValue. Green alone gives now+5 to MaxValue. Red alone
-        /// gives MinValue to now. Green with red asks for everything outside now to now+5. With no
+        /// Every icon box change lands here. dtFrom and dtTo are reset to today first, then widened
+        /// per box. Yellow alone gives today to today+5 days. Yellow with red gives MinValue to today+5.
+        /// Yellow with green gives today to MaxValue. Green alone gives today+5 to MaxValue. Red alone
+        /// gives MinValue to just before today. Green with red asks for everything before today or from today+5 on. With no
         /// box checked, nothing is reloaded and the grid keeps its last data.
         /// </summary>
         private void ReloadDataGridViewByIcon()
         {
-            DateTime dtNow = DateTime.Now;
-            dtTo = dtNow;
+            DateTime dtNow = DateTime.Today;
+            dtTo = dtNow.AddSeconds(-1);
 			dtFrom = dtNow;
             if (chbYello.Checked || chbRed.Checked || chbGreen.Checked)
             {
@@ -728,7 +728,7 @@ namespace RalneNex
                         dtFrom = dtNow.AddDays(dniDoBadania);
                         if (chbRed.Checked)
                         {
-                            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmnogramWithout(dtNow, dtNow.AddDays(dniDoBadania), null, "", "");
+                            dgvHarmonogram.DataSource = _ObjectDostepuMdb.GetHarmnogramWithout(dtNow.AddSeconds(-1), dtNow.AddDays(dniDoBadania), null, "", "");
                             ok = true;
                         }
                     }
@@ -752,15 +752,18 @@ namespace RalneNex
         {
             if ((sender as CheckBox).Checked)
             {
+                chbGreen.Checked = false;
+                chbRed.Checked = false;
+                chbYello.Checked = false;
+                // Clearing one icon box while another is still checked unchecks this box, so it
+                // is checked again without running this handler.
+                chbChangeState(chbPeriod, true);
                 cmbRange.Enabled = true;
                 cmbRange.SelectedIndex = 0;
                 // Setting SelectedIndex to the value it already has raises no event, so the range
                 // handler is called directly to apply the first range.
                 cmbRange_SelectedIndexChanged(cmbRange, new EventArgs());
                 chbChangeState(chbDate,false);
-                chbGreen.Checked = false;
-                chbRed.Checked = false;
-                chbYello.Checked = false;
             }
             else
             {
@@ -781,7 +784,7 @@ namespace RalneNex
                 chbYello.Checked = false;
                 // Read the pickers only after the icon boxes are cleared. Each uncheck that
                 // changes state runs ReloadDataGridViewByIcon, which resets dtFrom and dtTo to
-                // now.
+                // today.
                 dtFrom = dateTimePickFrom.Value;
                 dtTo = dateTimePickTo.Value;
             }
