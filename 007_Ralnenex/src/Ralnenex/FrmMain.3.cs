@@ -32,6 +32,7 @@ namespace RalneNex
 					PokazRaport(NazwaWybranegoRaportu);
 				Cursor = Cursors.Default;
 			}
+			treeViewMenu.AfterSelect -= new TreeViewEventHandler(treeViewMenu_AfterSelect);
 			treeViewMenu.AfterSelect += new TreeViewEventHandler(treeViewMenu_AfterSelect);
 		}
 		
