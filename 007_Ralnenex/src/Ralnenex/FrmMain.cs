@@ -234,10 +234,11 @@ namespace RalneNex
         {
             // The start page is closed only when it is the active child; the ribbon is expanded
             // either way.
-            if (ActiveMdiChild is RalneNex.Okna_Dzieci.startForm)
+            Form aktywneOkno = ActiveMdiChild;
+            if (aktywneOkno is RalneNex.Okna_Dzieci.startForm)
             {
-                ActiveMdiChild.Close();
-                ActiveMdiChild.Dispose();
+                aktywneOkno.Close();
+                aktywneOkno.Dispose();
 
             }
             ribbonControl.Rozwin();
@@ -472,6 +473,7 @@ namespace RalneNex
 				// closed.
 				Application.DoEvents();
 				ZamknijProtokul();
+				if (protokol != null) { this.Cursor = Cursors.Default; return; }
 				Thread.Sleep(100);
 				 
 				// nowy is true, so no backup copy is looked for.
@@ -555,6 +557,7 @@ namespace RalneNex
             if (oFDOtworzPlik.ShowDialog() == DialogResult.OK)
             {
                 ZamknijProtokul();
+                if (protokol != null) return;
                 OtworzProtokul(oFDOtworzPlik.FileName.ToString(), false);
                 Program.defaultSetting.OstatnioOtwartyPlik = oFDOtworzPlik.FileName.ToString();
                 Program.defaultSetting.Save();
