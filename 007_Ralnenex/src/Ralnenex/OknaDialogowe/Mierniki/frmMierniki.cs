@@ -101,7 +101,7 @@ namespace RalneNex.OknaDialogowe.Mierniki
             nazwa = "";
             sn = "";
             bool wynik = false;
-            if (oe.ShowDialog(Program.MainForm) == DialogResult.OK)
+            if (oe.ShowDialog(Program.MainForm) == DialogResult.OK && oe.dataGridView1.CurrentRow != null)
             {
                 // In pick mode, OK comes from the select button or a double-click and reads the
                 // current row.
