@@ -63,9 +63,12 @@ namespace RalneNex.OknaDialogowe.OknoPunktyPomiarowe
                 = this.ConvertFromButtonState(buttonState, false, (e.State & DrawItemState.HotLight)
                 == DrawItemState.HotLight);
 
-                // Without visual styles idealCheckSize keeps its last value, which is zero until
-                // one styled paint has happened.
                 this.idealCheckSize = System.Windows.Forms.CheckBoxRenderer.GetGlyphSize(e.Graphics, state).Width;
+            }
+            else
+            {
+                // Without visual styles the renderer reports the classic glyph size instead.
+                this.idealCheckSize = System.Windows.Forms.CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal).Width;
             }
 
             // The box is centred in a row one font height plus 2 px tall. For a 13 px font and a
