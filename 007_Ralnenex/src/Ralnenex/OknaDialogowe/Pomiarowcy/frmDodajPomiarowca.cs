@@ -146,6 +146,7 @@ namespace RalneNex.OknaDialogowe.Pomiarowcy
             textBoxNrUprawnien.Text = "";
             textBoxPodpis.Text = "";
             pictureBox1.Image = null;
+            oryginalnyPodpis = null;
             comboBoxStanowisko.Text = "";
         }
 
@@ -185,10 +186,19 @@ namespace RalneNex.OknaDialogowe.Pomiarowcy
             textBoxNazwa_TextChanged(sender, e);
             if (System.IO.File.Exists(textBoxPodpis.Text))
             {
-                pictureBox1.Load(textBoxPodpis.Text);
-                // Caching the PNG bytes here makes the getter return this file's content from now
-                // on.
-                oryginalnyPodpis = zapiszDoStrimu(textBoxPodpis.Text);
+                try
+                {
+                    pictureBox1.Load(textBoxPodpis.Text);
+                    // Caching the PNG bytes here makes the getter return this file's content from now
+                    // on.
+                    oryginalnyPodpis = zapiszDoStrimu(textBoxPodpis.Text);
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteError("Problem z załadowaniem obrazu z podpisem do strumienia:" + ex.Message);
+                    pictureBox1.Image = null;
+                    return;
+                }
                 textBoxPodpis.Enabled = true;
                 textBoxPodpis.BackColor = Color.White;
             }
