@@ -294,7 +294,7 @@ namespace RalneNex.OknaDialogowe.Pomiarowcy
         }
         private void dataGridView1_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (_trybWyboru)
+            if (_trybWyboru && dataGridView1.CurrentRow != null)
                 ribbonButtonSelect_Click(ribbonButtonSelect, new EventArgs());
         }
         private void dataGridView1_CurrentCellChanged(object sender, EventArgs e)
