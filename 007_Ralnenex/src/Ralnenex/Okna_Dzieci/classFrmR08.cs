@@ -388,7 +388,8 @@ namespace RalneNex.Okna_Dzieci
         /// <summary>
         /// While the value does not parse, its text is red and the deviation and unit controls are
         /// disabled. The deviation text turns red only when deviation is on and its text does not
-        /// parse. The four phase buttons depend only on whether the grid has a current cell.
+        /// parse. The four phase buttons are enabled only when the grid has a current cell and a
+        /// numeric value has no unparsable checked deviation.
         /// </summary>
         private void UstawEnableWstawianieAutoFazy()
         {
@@ -413,6 +414,7 @@ namespace RalneNex.Okna_Dzieci
             if (this.checkBoxOdchylenie.Checked && !float.TryParse(this.textBoxOdchylenieValue.Text, out num))
             {
                 this.textBoxOdchylenieValue.ForeColor = Color.Red;
+                flag = !float.TryParse(this.textBoxFazaValue.Text, out num);
             }
             else
             {
@@ -516,9 +518,14 @@ namespace RalneNex.Okna_Dzieci
                         string valueString = this.textBoxFazaValue.Text;
                         double result = 0.0;
                         // An unparsable deviation becomes NaN. DajWartosc reads it only when
-                        // deviation is checked.
+                        // deviation is checked and the value is a number; then nothing is
+                        // inserted.
                         if (!double.TryParse(this.textBoxOdchylenieValue.Text, out result))
                         {
+                            if (this.checkBoxOdchylenie.Checked && double.TryParse(valueString, out result))
+                            {
+                                return;
+                            }
                             result = double.NaN;
                         }
                         int index = base.dataGridView1.CurrentRow.Index;
