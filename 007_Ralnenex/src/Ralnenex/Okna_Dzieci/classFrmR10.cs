@@ -108,7 +108,7 @@ namespace RalneNex.Okna_Dzieci
             Program.slowniki.DodajDoSlownika("R10_Ra", comboBoxRa.Text);
             // "-1" is the placeholder row added in WczytajKg. It means no correction, so factor 1
             // is stored.
-            if (comboBoxKg.SelectedValue.ToString() != "-1")
+            if (comboBoxKg.SelectedValue != null && comboBoxKg.SelectedValue.ToString() != "-1")
             {
                 if (!float.TryParse(Program.BazaData.KGDajValue(comboBoxKg.SelectedValue.ToString()).ToString(), out raDouble))
                 {
