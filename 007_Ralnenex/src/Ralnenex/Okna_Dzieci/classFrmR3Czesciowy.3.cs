@@ -237,7 +237,7 @@ namespace RalneNex.Okna_Dzieci
 
 			if (t.DodajPomiarAutomatycznie(typMiernika, grupa, DajStale(), listaDanych))
 			{
-				dataGridView1.Rows.Insert(dataGridView1.CurrentCell.RowIndex, listaDanych.Count);
+				dataGridView1.Rows.Insert(n, listaDanych.Count);
 
 				Program.MainForm.PrzydzielIkoneAktualnemuRaportowi(true);
 			}
@@ -282,7 +282,7 @@ namespace RalneNex.Okna_Dzieci
 
 			if (t.DodajPomiarAutomatycznieBezMiernika(grupa, DajStale(), listaDanych, typDanych))
 			{
-				dataGridView1.Rows.Insert(dataGridView1.CurrentCell.RowIndex, listaDanych.Count);
+				dataGridView1.Rows.Insert(n, listaDanych.Count);
 
 				Program.MainForm.PrzydzielIkoneAktualnemuRaportowi(true);
 			}
@@ -377,7 +377,7 @@ namespace RalneNex.Okna_Dzieci
 
 			if (t.WstawPomiarAutomatycznie(typMiernika, lp, grupa, DajStale(), listaDanych))
 			{
-				dataGridView1.Rows.Insert(dataGridView1.CurrentRow.Index, listaDanych.Count);
+				dataGridView1.Rows.Insert(n, listaDanych.Count);
 				Program.MainForm.PrzydzielIkoneAktualnemuRaportowi(true);
 			}
 
@@ -426,7 +426,7 @@ namespace RalneNex.Okna_Dzieci
 
 			if (t.WstawPomiarAutomatycznieBezMiernika(lp, grupa, DajStale(), listaDanych, typDanych))
 			{
-				dataGridView1.Rows.Insert(dataGridView1.CurrentRow.Index, listaDanych.Count);
+				dataGridView1.Rows.Insert(n, listaDanych.Count);
 				Program.MainForm.PrzydzielIkoneAktualnemuRaportowi(true);
 			}
 
