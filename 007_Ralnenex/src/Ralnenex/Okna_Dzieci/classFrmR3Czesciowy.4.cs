@@ -13,6 +13,7 @@ namespace RalneNex.Okna_Dzieci
         /// <param name="end">moźe dodawać od końca - służy do dodawania wiersza z nagłówkiem</param>
         public void InsertFromClippboardIntelligent( bool end )
         {
+            bool zablokowane = false;
             try   //dodawanie nowego obiektu
             {
                 string oldGroup = "";
@@ -26,6 +27,7 @@ namespace RalneNex.Okna_Dzieci
                     dataGridView1.SuspendLayout();
                     Program.MainForm.protokol.SavePoint.DodajSavePoint( Program.lang.ReadString( "UndoString", "PastFromClipboard", "PastFromClipboard" ) );
                     Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
+                    zablokowane = true;
 
                     int aktualnaKolumna = dataGridView1.CurrentCell.ColumnIndex;
                     oldGroup = dataGridView1.CurrentRow.Cells["R00_Grupa"].Value.ToString();
@@ -119,6 +121,7 @@ namespace RalneNex.Okna_Dzieci
                     dataGridView1.ResumeLayout();
                     dataGridView1.Refresh();
                     Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
+                    zablokowane = false;
                     // The loop leaves rowIndex one past the last written row, so this selects the
                     // last pasted row.
                     dataGridView1.CurrentCell = dataGridView1.Rows[ rowIndex - 1 ].Cells[ aktualnaKolumna ];
@@ -129,6 +132,11 @@ namespace RalneNex.Okna_Dzieci
             catch ( Exception ex )
             {
                 Logger.WriteError( "Problem przy wklejeniu wierszy w sposób inteligenty:" + ex.Message );
+                if ( zablokowane )
+                {
+                    dataGridView1.ResumeLayout();
+                    Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
+                }
             }
             // This runs after an exception too, so the wait cursor is always cleared.
             Cursor = Cursors.Default;
