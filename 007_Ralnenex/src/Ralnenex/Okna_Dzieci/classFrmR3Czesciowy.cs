@@ -49,7 +49,7 @@ namespace RalneNex.Okna_Dzieci
             }
             else if (dataGridView1.Columns.Contains(nazwaKolumnySonlya + roznicaNazewKolumn + "In") & fuseRCD)
             {
-                Raport.DajWartoscWJednosceSpecjalnej(FuseIn, t.JednostkiKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "In"), t.ZaokragleniaKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "In"), out FuseIn);
+                Raport.DajWartoscWJednosceSpecjalnej(Fuse_Idn, t.JednostkiKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "In"), t.ZaokragleniaKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "In"), out FuseIn);
                 t.WstawPoleTekstoweSQL(ID, rowindex, nazwaKolumnySonlya + roznicaNazewKolumn + "In", FuseIn, false); 
             }
             if (dataGridView1.Columns.Contains(nazwaKolumnySonlya + roznicaNazewKolumn + "Tidn_min"))
@@ -177,7 +177,7 @@ namespace RalneNex.Okna_Dzieci
                 }
                 else
                 {
-                    Raport.DajWartoscWJednosceSpecjalnej(FuseIa, t.JednostkiKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "Ia"), t.ZaokragleniaKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "Ia"), out FuseIn); 
+                    Raport.DajWartoscWJednosceSpecjalnej(FuseIa, t.JednostkiKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "Ia"), t.ZaokragleniaKolumn.Cell(nazwaKolumnySonlya + roznicaNazewKolumn + "Ia"), out FuseIa); 
                     dane.AddOrEditCell(nazwaKolumnySonlya + roznicaNazewKolumn + "Ia", FuseIa);
                 }
                 // Ia
@@ -307,7 +307,7 @@ namespace RalneNex.Okna_Dzieci
             if (OknoZabezpieczenv2.FormFusev2.OpenFormFusev2(ref fuse, Program.BazaFuses2))
             {
                 if (daneWstawione != null)
-                    UniwersalInsertFuseToDataStorage(ref daneWstawione, pole, fuse.Name, fuse.Typ, fuse.InUnit, fuse.Ido, fuse.Idn1000Unit, fuse.Tidn_min, fuse.T2idn_min, fuse.RCD, fuse.PreventMultimod, !fuse.RCD, fuse.Ta1000, fuse.Ia, fuse.RangeIn);
+                    UniwersalInsertFuseToDataStorage(ref daneWstawione, pole, fuse.Name, fuse.Typ, fuse.InUnit, fuse.Ido, fuse.Idn1000Unit, fuse.Tidn_min, fuse.T2idn_min, fuse.RCD, fuse.PreventMultimod, !fuse.RCD, fuse.Ta1000, fuse.IaUnit, fuse.RangeIn);
                 else
                 {
                     // The database row is identified by the R00k_1_ID cell of the current row, not
