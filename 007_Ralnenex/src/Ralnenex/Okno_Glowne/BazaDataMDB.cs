@@ -73,7 +73,7 @@ namespace RalneNex.Okno_Glowne
                     if (_command.ExecuteNonQuery() == 0)
                     {
                         //Dodaj kolumnę MIE_PIN do tabeli Mierniki
-                        _command.CommandText = "ALTER TABLE `MIERNIKI` ADD `MIE_PIN` VARCHAR 255";
+                        _command.CommandText = "ALTER TABLE `MIERNIKI` ADD `MIE_PIN` VARCHAR(255)";
                         if (_command.ExecuteNonQuery() == 0)
                         {
                             _command.CommandText = "INSERT INTO `Version` (`VER_Key`,`VER_Value`) VALUES ('Version','1')";
@@ -880,13 +880,13 @@ namespace RalneNex.Okno_Glowne
 
                         if (typ.Length == 0)
                         {
-                            condition += "(not(`ITE_Grupa` <> NULL ))";
+                            condition += "(`ITE_Grupa` IS NULL)";
                         }
                         else
                         {
                             // Group names are compared with LIKE but no wildcards are added, so
                             // the match is exact unless the caller includes % itself.
-                            condition += "(`GRU_Nazwa ` like @p" + parametry.Count + ")";
+                            condition += "(`GRU_Nazwa` like @p" + parametry.Count + ")";
                             parametry.Add(typ);
                         }
                     }
@@ -1430,7 +1430,7 @@ namespace RalneNex.Okno_Glowne
             string query;
             if (forComboBox)
             { /// Pobieranie do ComboBoxa
-                query = "SELECT  cstr(IPA_T) + ' - ' + cstr(IPA_Xt) as parametry  FROM Izolacja inner join IzolacjaParametr ON Izolacja.IZOk_1_ID = IzolacjaParametr.IPA_Izlacja WHERE Izolacja.IZOk_1_ID =@IZOk_1_ID";
+                query = "SELECT  cstr(IPA_T) + ' - ' + cstr(IPA_Xt) as parametry  FROM Izolacja inner join IzolacjaParametr ON Izolacja.IZOk_1_ID = IzolacjaParametr.IPA_Izolacja WHERE Izolacja.IZOk_1_ID =@IZOk_1_ID";
             }
             else
             {
