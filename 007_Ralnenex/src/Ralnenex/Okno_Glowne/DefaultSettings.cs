@@ -140,10 +140,11 @@ namespace RalneNex.Okno_Glowne
 
                 _cmd = new OleDbCommand(CommandText, _conn);
                 _cmd.Parameters.AddWithValue("@DAN_Name", nazwa ?? "");
-                OleDbDataReader allData = _cmd.ExecuteReader();
-
-                while (allData.Read())
-                    value = allData[0].ToString();
+                using (OleDbDataReader allData = _cmd.ExecuteReader())
+                {
+                    while (allData.Read())
+                        value = allData[0].ToString();
+                }
 
                 return value;
             }
