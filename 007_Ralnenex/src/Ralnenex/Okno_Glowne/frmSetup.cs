@@ -134,6 +134,7 @@ namespace RalneNex.Okno_Glowne
         /// WczytajStyl clears it at the end, so loading a style does not count as an edit.
         /// </summary>
         private bool stylIsChange;
+        private bool wczytywanieStylu;
 
         public frmSetup()
         {
@@ -582,6 +583,7 @@ namespace RalneNex.Okno_Glowne
                     }
                 }
             }
+            Program.defaultSetting.Save();
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -655,6 +657,7 @@ namespace RalneNex.Okno_Glowne
         /// </summary>
         private void WczytajStyl()
         {
+            this.wczytywanieStylu = true;
             Dictionary<string, string> dictionary = null;
             // Edits made earlier in this dialog take precedence over the saved style.
             if ((this.listaStyli != null) && this.listaStyli.ContainsKey(this.aktualnyEdytowanyStyl))
@@ -823,6 +826,7 @@ namespace RalneNex.Okno_Glowne
             this.colorBackgroundStyle.Refresh();
             // The control changes above raised the change handlers. The flag is cleared so that
             // only user edits count.
+            this.wczytywanieStylu = false;
             this.stylIsChange = false;
         }
 
@@ -854,7 +858,18 @@ namespace RalneNex.Okno_Glowne
                     switch (key)
                     {
                         case "FontFamily":
-                            dictionary.Add("FontFamily", (this.comboBoxFont.SelectedItem as Font).Name);
+                            if (this.comboBoxFont.SelectedItem != null)
+                            {
+                                dictionary.Add("FontFamily", (this.comboBoxFont.SelectedItem as Font).Name);
+                            }
+                            else
+                            {
+                                string savedFontFamily;
+                                if (Program.defaultSetting.ReportStyle_Get(this.aktualnyEdytowanyStyl).TryGetValue("FontFamily", out savedFontFamily))
+                                {
+                                    dictionary.Add("FontFamily", savedFontFamily);
+                                }
+                            }
                             break;
 
                         case "FontSize":
@@ -1049,12 +1064,12 @@ namespace RalneNex.Okno_Glowne
         }
 
         /// <summary>
-        /// Font and background may not hold equal colours. When they do, the picker just changed is
-        /// reset to Black.
+        /// Font and background may not hold equal colours. When an edit makes them equal, the picker
+        /// just changed is reset to Black.
         /// </summary>
         private void colorFontStyle_ColorChanged(object sender, ColorChangeArgs e)
         {
-            if (this.colorFontStyle.SelectedColor == this.colorBackgroundStyle.SelectedColor)
+            if (!this.wczytywanieStylu && (this.colorFontStyle.SelectedColor == this.colorBackgroundStyle.SelectedColor))
             {
                 this.colorFontStyle.SelectedColor = Color.Black;
                 this.colorFontStyle.Refresh();
@@ -1064,7 +1079,7 @@ namespace RalneNex.Okno_Glowne
 
         private void colorBackgroundStyle_ColorChanged(object sender, ColorChangeArgs e)
         {
-            if (this.colorFontStyle.SelectedColor == this.colorBackgroundStyle.SelectedColor)
+            if (!this.wczytywanieStylu && (this.colorFontStyle.SelectedColor == this.colorBackgroundStyle.SelectedColor))
             {
                 this.colorBackgroundStyle.SelectedColor = Color.Black;
                 this.colorBackgroundStyle.Refresh();
