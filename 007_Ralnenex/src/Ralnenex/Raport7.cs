@@ -56,9 +56,9 @@ namespace RalneNex
                 // Counts named connections that lack at least one phase-to-phase value but have at
                 // least one phase-to-PEN value.
                 odbc = new OleDbCommand("SELECT COUNT(*) FROM `" + Enum.GetName(typeof(EnumRaportow), raport) +
-                    "`WHERE  `R00_RowType` LIKE 'P%'  AND (`R00_Name`<>'' AND `R00_Name`<>NULL)AND  " +
-                    "NOT((`R07_L1L2`<>'' AND `R07_L1L2`<>NULL) AND (`R07_L2L3`<>'' AND `R07_L2L3`<>NULL) AND (`R07_L3L1`<>'' AND `R07_L3L1`<>NULL)) AND " +
-                    "((`R07_L1PEN`<>'' AND `R07_L1PEN`<>NULL) OR (`R07_L2PEN`<>'' AND `R07_L2PEN`<>NULL) OR (`R07_L3PEN`<>'' AND `R07_L3PEN`<>NULL) )"
+                    "`WHERE  `R00_RowType` LIKE 'P%'  AND (`R00_Name`<>'' AND `R00_Name` IS NOT NULL)AND  " +
+                    "NOT((`R07_L1L2`<>'' AND `R07_L1L2` IS NOT NULL) AND (`R07_L2L3`<>'' AND `R07_L2L3` IS NOT NULL) AND (`R07_L3L1`<>'' AND `R07_L3L1` IS NOT NULL)) AND " +
+                    "((`R07_L1PEN`<>'' AND `R07_L1PEN` IS NOT NULL) OR (`R07_L2PEN`<>'' AND `R07_L2PEN` IS NOT NULL) OR (`R07_L3PEN`<>'' AND `R07_L3PEN` IS NOT NULL) )"
                     , connection, obiektCofniec.DajAktualnySavePoint());
                 wynik = odbc.ExecuteScalar();
                 if (wynik != null)
@@ -66,7 +66,7 @@ namespace RalneNex
 
                 // Counts connections with at least one phase-to-phase value, whether or not they
                 // are named.
-                odbc = new OleDbCommand("SELECT COUNT(*) FROM `" + Enum.GetName(typeof(EnumRaportow), raport) + "` WHERE `R00_RowType` LIKE 'P%' AND ((`R07_L1L2` <> '' AND `R07_L1L2` <> NULL) OR (`R07_L2L3` <> '' AND `R07_L2L3` <> NULL) OR (`R07_L3L1` <> NULL AND `R07_L3L1` <> ''))", connection, obiektCofniec.DajAktualnySavePoint());
+                odbc = new OleDbCommand("SELECT COUNT(*) FROM `" + Enum.GetName(typeof(EnumRaportow), raport) + "` WHERE `R00_RowType` LIKE 'P%' AND ((`R07_L1L2` <> '' AND `R07_L1L2` IS NOT NULL) OR (`R07_L2L3` <> '' AND `R07_L2L3` IS NOT NULL) OR (`R07_L3L1` IS NOT NULL AND `R07_L3L1` <> ''))", connection, obiektCofniec.DajAktualnySavePoint());
                 wynik = odbc.ExecuteScalar();
                 if (wynik != null)
                     int.TryParse(wynik.ToString(), out liczba4);
@@ -114,7 +114,7 @@ namespace RalneNex
                     {
                         // A value shown as ">..." or containing OFL means over range and counts as
                         // infinitely large, which always passes.
-                        if (dana.Replace(" ", null)[0] == '>' || dana.IndexOf("OFL") > -1)
+                        if (dana.Replace(" ", null).StartsWith(">") || dana.IndexOf("OFL") > -1)
                         {
                             wynik = double.PositiveInfinity;
                         }
@@ -175,7 +175,7 @@ namespace RalneNex
                             string dana = ValueNeed(lista[i], ID);
                             if (dana != null && dana.Length > 0)
                             {
-                                if (dana.Replace(" ", null)[0] == '>' || dana.IndexOf("OFL") > -1)
+                                if (dana.Replace(" ", null).StartsWith(">") || dana.IndexOf("OFL") > -1)
                                 {
                                     wynik = double.PositiveInfinity;
                                 }
