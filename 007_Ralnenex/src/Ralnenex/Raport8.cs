@@ -45,7 +45,7 @@ namespace RalneNex
                     if (dana != null && dana.Length > 0)
                     {
                         // Over-range readings (">" or OFL) count as infinite and pass.
-                        if (dana.Replace(" ", null)[0] == '>' || dana.IndexOf("OFL") > -1)
+                        if (dana.Replace(" ", null).StartsWith(">") || dana.IndexOf("OFL") > -1)
                         {
                             wynik = double.PositiveInfinity;
                         }
@@ -101,7 +101,7 @@ namespace RalneNex
                             string dana = ValueNeed(lista[i], ID);
                             if (dana != null && dana.Length > 0)
                             {
-                                if (dana.Replace(" ", null)[0] == '>' || dana.IndexOf("OFL") > -1)
+                                if (dana.Replace(" ", null).StartsWith(">") || dana.IndexOf("OFL") > -1)
                                 {
                                     wynik = double.PositiveInfinity;
                                 }
@@ -175,10 +175,10 @@ namespace RalneNex
                 // Named connections lacking a full set of phase-to-phase values but with at least
                 // one PE or N value.
                 odbc = new OleDbCommand("SELECT COUNT(*) FROM `" + Enum.GetName(typeof(EnumRaportow), raport) + "` WHERE `R00_RowType` LIKE 'P%' AND " +
-                    " (`R00_Name`<>'' AND `R00_Name`<>NULL) AND " +
-                    "  NOT((`R08_L1L2`<>'' AND `R08_L1L2`<>NULL) AND (`R08_L2L3`<>'' AND `R08_L2L3`<>NULL) AND (`R08_L3L1`<>'' AND `R08_L3L1`<>NULL))AND " +
-                    "((`R08_L1PE`<>'' AND `R08_L1PE`<>NULL)OR(`R08_L2PE`<>'' AND `R08_L2PE`<>NULL)OR(`R08_L3PE`<>'' AND `R08_L3PE`<>NULL)OR" +
-                    "(`R08_L1N`<>'' AND `R08_L1N`<>NULL)OR(`R08_L2N`<>'' AND `R08_L2N`<>NULL)OR(`R08_L3N`<>'' AND `R08_L3N`<>NULL))"
+                    " (`R00_Name`<>'' AND `R00_Name` IS NOT NULL) AND " +
+                    "  NOT((`R08_L1L2`<>'' AND `R08_L1L2` IS NOT NULL) AND (`R08_L2L3`<>'' AND `R08_L2L3` IS NOT NULL) AND (`R08_L3L1`<>'' AND `R08_L3L1` IS NOT NULL))AND " +
+                    "((`R08_L1PE`<>'' AND `R08_L1PE` IS NOT NULL)OR(`R08_L2PE`<>'' AND `R08_L2PE` IS NOT NULL)OR(`R08_L3PE`<>'' AND `R08_L3PE` IS NOT NULL)OR" +
+                    "(`R08_L1N`<>'' AND `R08_L1N` IS NOT NULL)OR(`R08_L2N`<>'' AND `R08_L2N` IS NOT NULL)OR(`R08_L3N`<>'' AND `R08_L3N` IS NOT NULL))"
                     , connection, obiektCofniec.DajAktualnySavePoint());
                 wynik = odbc.ExecuteScalar();
                 if (wynik != null)
@@ -186,8 +186,8 @@ namespace RalneNex
 
                 // Unlike R07, this count requires the connection to have a name.
                 odbc = new OleDbCommand("SELECT COUNT(*) FROM `" + Enum.GetName(typeof(EnumRaportow), raport) + "` WHERE `R00_RowType` LIKE 'P%' AND " +
-                    "(`R00_Name`<>'' AND `R00_Name`<>NULL) AND " +
-                    "(((`R08_L1L2` <> '') AND (`R08_L1L2` <> NULL)) OR ((`R08_L2L3` <> '') AND (`R08_L2L3` <> NULL)) OR ((`R08_L3L1` <> '') AND (`R08_L3L1` <> NULL)) )", connection, obiektCofniec.DajAktualnySavePoint());
+                    "(`R00_Name`<>'' AND `R00_Name` IS NOT NULL) AND " +
+                    "(((`R08_L1L2` <> '') AND (`R08_L1L2` IS NOT NULL)) OR ((`R08_L2L3` <> '') AND (`R08_L2L3` IS NOT NULL)) OR ((`R08_L3L1` <> '') AND (`R08_L3L1` IS NOT NULL)) )", connection, obiektCofniec.DajAktualnySavePoint());
                 wynik = odbc.ExecuteScalar();
                 if (wynik != null)
                     int.TryParse(wynik.ToString(), out liczba4);
