@@ -21,6 +21,7 @@ namespace RalneNex.Wydruk
         {
             List<object> lista_obiektow = new List<object>();
             ListaKolumn = StworzListeKolumn(StaleRaportu.SekcjaMierniki + "_wydruk_raport");
+            var top_prostokata = Top;
             // The textbox must be created before CreateTable, because building the header is what
             // raises TopClass, and the table reads it as its own top.
             Object[] lista_boksow = new object[]{
@@ -28,7 +29,7 @@ namespace RalneNex.Wydruk
                 CreateTable()
             };
 
-            lista_obiektow.Add(CreateRectangle(CreateRectangleItems(lista_boksow), 0, Top, szerokosc_max_elementu, 15, ZrobStyl(EnumStyliTekstu.Normal).ToStyl(), false, true));
+            lista_obiektow.Add(CreateRectangle(CreateRectangleItems(lista_boksow), 0, top_prostokata, szerokosc_max_elementu, 15, ZrobStyl(EnumStyliTekstu.Normal).ToStyl(), false, true));
 
             return lista_obiektow.ToArray();
         }
