@@ -77,11 +77,11 @@ namespace RalneNex.Wydruk {
                         // Rows whose R00_Warnings field is non-empty are drawn in the warning
                         // colour. The check runs in the report engine for each row, not here.
                         styl.Color = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.KolorWarning + "\",\"" + StaleRaportu.TextColor + "\")";
-                        // The order here is the reverse of the colour line above: a non-empty
-                        // warning picks StaleRaportu.FontStyle, an empty one picks
-                        // FontStyleWarning. Swapping either pair changes which rows stand out.
-                        styl.FontStyle = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontStyle + "\",\"" + StaleRaportu.FontStyleWarning + "\")";
-                        styl.FontWeight = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontWeight + "\",\"" + StaleRaportu.FontWeightWarning + "\")";
+                        // The order here matches the colour line above: a non-empty
+                        // warning picks StaleRaportu.FontStyleWarning, an empty one picks
+                        // FontStyle. Swapping either pair changes which rows stand out.
+                        styl.FontStyle = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontStyleWarning + "\",\"" + StaleRaportu.FontStyle + "\")";
+                        styl.FontWeight = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontWeightWarning + "\",\"" + StaleRaportu.FontWeight + "\")";
                     }
                     break;
                 case EnumStyliTekstu.Tabela_Osoby:
