@@ -52,10 +52,10 @@ namespace RalneNex
             treeViewMenu.AfterSelect -= new TreeViewEventHandler(this.treeViewMenu_AfterSelect);
             // The old nodes are destroyed when the tree is rebuilt, so the selection is restored
             // by node name, not by reference.
-            string _nazwaZaznaczonejStrony= treeViewMenu.SelectedNode.Name;
+            string _nazwaZaznaczonejStrony= treeViewMenu.SelectedNode != null ? treeViewMenu.SelectedNode.Name : null;
             BudujBoczneMenu();
 
-            TreeNode[] szukane = treeViewMenu.Nodes.Find(_nazwaZaznaczonejStrony, true);
+            TreeNode[] szukane = string.IsNullOrEmpty(_nazwaZaznaczonejStrony) ? new TreeNode[0] : treeViewMenu.Nodes.Find(_nazwaZaznaczonejStrony, true);
             if (szukane.Length>0)
             {
                 treeViewMenu.SelectedNode = szukane[0];
@@ -389,6 +389,7 @@ namespace RalneNex
             ZamknijOkno();
             Application.DoEvents();
             ZamknijProtokul();
+            if (protokol != null) return;
             Thread.Sleep(100);
             OtworzProtokul(plik, nowy);
             // The side tree and top menu are rebuilt only when opening produced a document. The
