@@ -771,6 +771,8 @@ internal class Raport : IDisposable
             sql[2] = styl.ToString()[0];
             string rowtype = sql.ToString();
 
+            if (dane == null)
+                dane = new DataStorage();
             dane.AddCell("R00_Cell", typSieci.ToString());
             sql = new StringBuilder("UPDATE `" + this.NazwaStringRaportu + "` SET `R00_RowType`='" + rowtype + "',`R00_Warnings`='" + ZabezpieczTekst(tytul) + "'");
             for (int i = 0; i < dane.Count; i++)
@@ -1256,13 +1258,13 @@ internal class Raport : IDisposable
                 }
                 WyliczPola(ref daneRecords);
                 sql = new StringBuilder("INSERT INTO `" + this.NazwaStringRaportu + "` (`R00_idLP`,`R00_Grupa`,`R00_RowType`");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",`" + daneRecords.CellName(i) + "`");
                 }
                 sql.Append(") VALUES ('" + (lp + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
@@ -1353,13 +1355,13 @@ internal class Raport : IDisposable
                 }
                 WyliczPola(ref daneRecords);
                 sql = new StringBuilder("INSERT INTO `" + this.NazwaStringRaportu + "` (`R00_idLP`,`R00_Grupa`,`R00_RowType`");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",`" + daneRecords.CellName(i) + "`");
                 }
                 sql.Append(") VALUES ('" + (lp + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
@@ -1728,13 +1730,13 @@ internal class Raport : IDisposable
                 }
                 WyliczPola(ref daneRecords);
                 sql = new StringBuilder("INSERT INTO `" + this.NazwaStringRaportu + "` (`R00_idLP`,`R00_Grupa`,`R00_RowType`");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",`" + daneRecords.CellName(i) + "`");
                 }
                 sql.Append(") VALUES ('" + (_idLP + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
@@ -1824,13 +1826,13 @@ internal class Raport : IDisposable
                 }
                 WyliczPola(ref daneRecords);
                 sql = new StringBuilder("INSERT INTO `" + this.NazwaStringRaportu + "` (`R00_idLP`,`R00_Grupa`,`R00_RowType`");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",`" + daneRecords.CellName(i) + "`");
                 }
                 sql.Append(") VALUES ('" + (_idLP + indexImportu) + "','" + _Gupa + "','" + rowType + "'");
-                if (daneConst != null)
+                if (daneRecords.Count > 0)
                 {
                     for (int i = 0; i < daneRecords.Count; i++)
                         sql.Append(",'" + ZabezpieczTekst(daneRecords.Cell(i)) + "'");
@@ -2989,7 +2991,7 @@ internal class Raport : IDisposable
                 }
                 bool skrypt = daneZrodlowe.Cell("R00_Bank","0")=="1";
                 int stylTytuly;
-                int.TryParse(daneZrodlowe.Cell("R00_RowType")[3].ToString(), out stylTytuly);
+                int.TryParse(daneZrodlowe.Cell("R00_RowType")[2].ToString(), out stylTytuly);
                 int typSieci;
                 if(!int.TryParse(daneZrodlowe.Cell("R00_Cell"),out typSieci))
                     typSieci=0;
@@ -3342,7 +3344,7 @@ internal class Raport : IDisposable
             komenda.ExecuteNonQuery();
             komenda = new OleDbCommand("UPDATE `SCHEMATY` SET `R00_idLP`=" + idLP1 + " WHERE ((`R00k_1_ID`=" + idLP2 + ") AND (`R00_Grupa`='" + this.NazwaStringRaportu + "'))", this._Connection, this.ObiektCofniec.DajAktualnySavePoint());
             komenda.ExecuteNonQuery();
-            komenda = new OleDbCommand("UPDATE `SCHEMATY` SET `R00_idLP`=" + idLP2 + " WHERE ((`R00k_1_ID`=-1) AND (`R00_Grupa`='" + this.NazwaStringRaportu + "'))", this._Connection, this.ObiektCofniec.DajAktualnySavePoint());
+            komenda = new OleDbCommand("UPDATE `SCHEMATY` SET `R00_idLP`=" + idLP2 + " WHERE ((`R00_idLP`=-1) AND (`R00_Grupa`='" + this.NazwaStringRaportu + "'))", this._Connection, this.ObiektCofniec.DajAktualnySavePoint());
             komenda.ExecuteNonQuery();
             Program.MainForm.protokol.Modified = true;
         }
