@@ -24,6 +24,7 @@ class Raport1 : Raport
         double UuNaN = Double.NaN, zsUo = Double.NaN, zsUl = Double.NaN, zaFuseIa = Double.NaN, zaKo = Double.NaN;
         string unit = null;
         bool rcd = false;
+        bool uoBazowe = false;
 
         //krok 1 sprawdzenie parametrów
         if (Raport.DajWartoscWJednostcePodstawowej(dane.Cell("R01_Uo"), out zsUo, out unit) == false) bo = false;
@@ -46,12 +47,16 @@ class Raport1 : Raport
             // operands are in base units before the division.
             unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zsUo, out unit);
+            uoBazowe = true;
 
             unit = zaFuseIa.ToString() + " " + JednostkiKolumn.Cell("R01_FuseIa");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zaFuseIa, out unit);
 
             unit = zaKo.ToString() + " " + JednostkiKolumn.Cell("R01_Ko");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zaKo, out unit);
+
+            unit = zsUl.ToString() + " " + JednostkiKolumn.Cell("R01_Ul");
+            Raport.DajWartoscWJednostcePodstawowej(unit, out zsUl, out unit);
 
             if (rcd)
             {
@@ -97,8 +102,11 @@ class Raport1 : Raport
             unit = zsRs.ToString() + " " + JednostkiKolumn.Cell("R01_Zs");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zsRs, out unit);
 
-            unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
-            Raport.DajWartoscWJednostcePodstawowej(unit, out zsUo, out unit);
+            if (!uoBazowe)
+            {
+                unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
+                Raport.DajWartoscWJednostcePodstawowej(unit, out zsUo, out unit);
+            }
 
             // Uo 230 V and Zs 0.5 Ω give Ik = 460 A.
             Ik = zsUo / zsRs;
@@ -128,6 +136,7 @@ class Raport1 : Raport
         int rcd = 0;
         double zaTa = Double.NaN, zaFuseIn = Double.NaN, zsUo = Double.NaN, zsUl = Double.NaN, zaFuseIa = Double.NaN, zaKo = Double.NaN;
         double zsRs = Double.NaN;
+        bool uoBazowe = false, zsRsBazowe = false;
 
         // Ia is looked up in the fuse base only when Ta changed or on a full recompute. A lookup
         // result of "-" is stored as it is.
@@ -198,6 +207,7 @@ class Raport1 : Raport
             {
                 string _unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
                 Raport.DajWartoscWJednostcePodstawowej(_unit, out zsUo, out _unit);
+                uoBazowe = true;
 
                 _unit = zaFuseIa.ToString() + " " + JednostkiKolumn.Cell("R01_FuseIa");
                 Raport.DajWartoscWJednostcePodstawowej(_unit, out zaFuseIa, out _unit);
@@ -207,7 +217,9 @@ class Raport1 : Raport
 
                 if (rcd == 1)
                 {
-                    UuNaN = zsUl / zaFuseIa * zaKo;
+                    double ulBazowe;
+                    Raport.DajWartoscWJednostcePodstawowej(zsUl.ToString() + " " + JednostkiKolumn.Cell("R01_Ul"), out ulBazowe, out _unit);
+                    UuNaN = ulBazowe / zaFuseIa * zaKo;
                 }
                 else
                 {
@@ -238,9 +250,13 @@ class Raport1 : Raport
             {
                 unit = zsRs.ToString() + " " + JednostkiKolumn.Cell("R01_Zs");
                 Raport.DajWartoscWJednostcePodstawowej(unit, out zsRs, out unit);
+                zsRsBazowe = true;
 
-                unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
-                Raport.DajWartoscWJednostcePodstawowej(unit, out zsUo, out unit);
+                if (!uoBazowe)
+                {
+                    unit = zsUo.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
+                    Raport.DajWartoscWJednostcePodstawowej(unit, out zsUo, out unit);
+                }
 
                 // Here a zero Zs gives Ik = 0 instead of dividing by zero.
                 if (zsRs != 0)
@@ -270,6 +286,7 @@ class Raport1 : Raport
                 double zsZs = Double.NaN;
                 string unitConvert = "";
 
+                bool zaBazowe = !Double.IsNaN(UuNaN);
                 // A Za computed in this call is used directly. Otherwise the new or stored text is
                 // parsed.
                 if (Double.IsNaN(UuNaN))
@@ -305,8 +322,8 @@ class Raport1 : Raport
 
                 if (!Double.IsNaN(zsRs) && !Double.IsNaN(UuNaN))
                 {
-                    Raport.DajWartoscWJednostcePodstawowej(zsRs.ToString() + " " + JednostkiKolumn.Cell("R01_Zs"), out zsRs, out unitConvert);
-                    Raport.DajWartoscWJednostcePodstawowej(UuNaN.ToString() + " " + JednostkiKolumn.Cell("R01_Za"), out UuNaN, out unitConvert);
+                    if (!zsRsBazowe) Raport.DajWartoscWJednostcePodstawowej(zsRs.ToString() + " " + JednostkiKolumn.Cell("R01_Zs"), out zsRs, out unitConvert);
+                    if (!zaBazowe) Raport.DajWartoscWJednostcePodstawowej(UuNaN.ToString() + " " + JednostkiKolumn.Cell("R01_Za"), out UuNaN, out unitConvert);
                     // The rating is 1 when measured Zs is at most the allowed Za, for example 0.5
                     // Ω against 1.4375 Ω. It stays 0 when data is missing.
                     if (zsRs <= UuNaN) oceniono = 1;
