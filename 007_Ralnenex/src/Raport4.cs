@@ -26,7 +26,7 @@ internal class Raport4 : Raport
 
         sukces = true;
         string unit;
-        // The base-unit value of R04_Un is rescaled again below using the R04_Uo column unit.
+        // The base-unit value of R04_Un is rescaled again below using the R04_Un column unit.
         if (!Raport.DajWartoscWJednostcePodstawowej(dane.Cell("R04_Un"), out uo, out unit))
             sukces = false;
         if (!Raport.DajWartoscWJednostcePodstawowej(dane.Cell("R04_FuseIa"), out fuseia, out unit))
@@ -34,7 +34,7 @@ internal class Raport4 : Raport
 
         if (sukces && fuseia!=0)
         {
-            unit = uo.ToString() + " " + JednostkiKolumn.Cell("R04_Uo");
+            unit = uo.ToString() + " " + JednostkiKolumn.Cell("R04_Un");
             Raport.DajWartoscWJednostcePodstawowej(unit, out uo, out unit);
             unit = fuseia.ToString() + " " + JednostkiKolumn.Cell("R04_FuseIa");
             Raport.DajWartoscWJednostcePodstawowej(unit, out fuseia, out unit);
@@ -157,7 +157,10 @@ internal class Raport4 : Raport
                 string type = "";
 
                 if (Za != null)
-                    double.TryParse(Za, out za);
+                {
+                    if (!double.TryParse(Za, out za))
+                        za = double.NaN;
+                }
                 else
                     if (!double.TryParse(ValueNeed("R04_Za", ID), out za))
                         za = double.NaN;
@@ -168,8 +171,8 @@ internal class Raport4 : Raport
                 // not failed, and a later pass can overwrite a pass but never a failure.
                 if (!double.IsNaN(zs) && !double.IsNaN(za))
                 {
-                    Raport.DajWartoscWJednostcePodstawowej(zs.ToString() + " " + JednostkiKolumn.Cell("R04_Za"), out zs, out unit);
-                    Raport.DajWartoscWJednostcePodstawowej(za.ToString() + " " + JednostkiKolumn.Cell("R04_Zs"), out za, out unit);
+                    Raport.DajWartoscWJednostcePodstawowej(zs.ToString() + " " + JednostkiKolumn.Cell("R04_Zs"), out zs, out unit);
+                    Raport.DajWartoscWJednostcePodstawowej(za.ToString() + " " + JednostkiKolumn.Cell("R04_Za"), out za, out unit);
 
                     if (zs <= za)
                         evaluation = 1;
