@@ -38,7 +38,7 @@ internal class Raport5 : Raport
         int evaluation = int.MinValue;
         if (ValueNeed("R00_Evaluate", ID) != "2")
         {
-            if (pole == "R05_Ud" || pole == "R05_Ul" || pole == "R05_Test" || pole == "R05_RCDIdn" || pole == "R05_Ia" || pole == "R05_TRCD" || pole == "R05_RCDTa" || pole == "ALL" || pole == "FUSE")
+            if (pole == "R05_S" || pole == "R05_Ud" || pole == "R05_Ul" || pole == "R05_Test" || pole == "R05_RCDIdn" || pole == "R05_Ia" || pole == "R05_TRCD" || pole == "R05_RCDTa" || pole == "ALL" || pole == "FUSE")
             {
                 evaluation = 0;
 
