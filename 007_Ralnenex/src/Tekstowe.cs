@@ -91,6 +91,8 @@ public static string DajWyraz(string s, int nrw, char sep)
     // example, "a;b;c" with nrw 2 becomes ";a;b;c;", giving start 2, end 4 and result "b".
     s = sep.ToString() + s + sep.ToString();
     int start = SearchForSeparator(s, sep, 0, nrw);
+    if (start == 0 && nrw > 1)
+        return string.Empty;
     int end = SearchForSeparator(s, sep, start + 1, 1);
     // SearchForSeparator returns 0 when there is no such separator.
     if (end == 0)
