@@ -126,6 +126,20 @@ namespace Ralnenex.Tests
             Assert.Equal("", baza.GetFuseId("S301"));
         }
 
+        [Fact]
+        public void DodajBezZaznaczonejCharakterystykiNicNieZapisuje()
+        {
+            BazaFusesMDBv2 baza = Baza();
+            using (FormFuse2Adder okno = new FormFuse2Adder("", baza, false))
+            {
+                okno.CreateControl();
+                ((CSTControls.cstTextBox)okno.GetType().GetField("cstTextBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno)).Text = "S302";
+                Siatka(okno, "dataGridView2").ClearSelection();
+                Wywolaj(okno, "ribbonButton1_Click");
+                Assert.Equal("", baza.GetFuseId("S302"));
+            }
+        }
+
         private static FormFusev2 OknoWiersza(bool rcd)
         {
             // Podwójne kliknięcie komórki zabezpieczenia w wierszu raportu.
@@ -134,6 +148,26 @@ namespace Ralnenex.Tests
             FormFusev2 okno = new FormFusev2(fuse, Baza());
             okno.Show();
             return okno;
+        }
+
+        [Fact]
+        public void EnterNaAnulujZamykaBezZmianyZabezpieczenia()
+        {
+            BazaFusesMDBv2 baza = Baza();
+            Assert.True(baza.AddMerge(baza.SaveFuse("S301"), baza.GetNameId("C", false)));
+            Fusev2 fuse = new Fusev2();
+            using (FormFusev2 okno = new FormFusev2(fuse, baza))
+            {
+                okno.Show();
+                // Enter na przycisku Anuluj: PreviewKeyDown przycisku, potem KeyDown okna (KeyPreview).
+                Control anuluj = okno.Controls.Find("rbCancle", true)[0];
+                typeof(FormFusev2).GetMethod("rbCancle_PreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { anuluj, new PreviewKeyDownEventArgs(Keys.Return) });
+                typeof(FormFusev2).GetMethod("FormFusev2_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { okno, new KeyEventArgs(Keys.Return) });
+                Assert.Equal(DialogResult.Cancel, okno.DialogResult);
+                Assert.Equal("S301", okno.FuseUsed.Name);
+            }
+            // Zabezpieczenie wołającego zostaje takie, jak było.
+            Assert.Null(fuse.Name);
         }
 
         [Fact]
