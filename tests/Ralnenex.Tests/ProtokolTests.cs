@@ -264,8 +264,9 @@ public class ProtokolTests
                 string jednofazowe = Program.lang.ReadString("frmStatystyki", "Phase1", "Phase1");
                 Assert.StartsWith("2. ", lista[4]);
                 Assert.Equal(new[] { "\t• " + obiekty + " : 0", "\t• " + pomiary + " : 1" }, lista.GetRange(5, 2));
-                Assert.StartsWith("\t• " + jednofazowe + " : ", lista[7]);
-                Assert.Equal("\t• " + pomiary + " : 5", lista[lista.Count - 1]);
+                // Nazwany obwód z samym L1-PEN to obwód jednofazowy; suma też go podaje.
+                Assert.Equal("\t• " + jednofazowe + " : 1", lista[7]);
+                Assert.Equal(new[] { "\t• " + pomiary + " : 5", "\t• " + jednofazowe + " : 1" }, lista.GetRange(lista.Count - 2, 2));
                 protokol.Close(false, null);
                 okno.protokol = null;
             }
