@@ -423,4 +423,112 @@ public class RaportyTests : IDisposable
         }
         okno.Zamknij();
     }
+
+    // J40: a reading sent while the group's constant box is empty (no constants) still fills its
+    // column.
+    [Fact]
+    public void WynikZMiernikaZapisanyBezStalychGrupy()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        okno.DodajTytulSQL("Uziom", null, 0, false, true);
+        Pole(okno, "comboBoxRa").Text = "";
+        okno.DodajPomiarAutomatycznie(MeterDataWindow.TypyMiernikow.MRU200, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>
+        {
+            new System.Collections.Generic.Dictionary<string, string> { { "Funkcja", "R 2P" }, { "Re", "1.25 Ω" } }
+        });
+        Assert.StartsWith("1.25", okno.t.ValueNeed("R06_Rs", 1));
+        okno.Zamknij();
+    }
+
+    // J17: an insulation reading of spaces only is skipped; the other readings rate the row.
+    [Theory]
+    [InlineData(EnumRaportow.R07)]
+    [InlineData(EnumRaportow.R08)]
+    public void OdczytIzolacjiZeSpacjiPominietyWOcenie(EnumRaportow raport)
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
+        DataStorage dane = new DataStorage();
+        dane.AddCell(raport + "_Ra", "1");
+        dane.AddCell(raport + "_L1L2", " ");
+        dane.AddCell(raport + "_L2L3", "550");
+        okno.t.WyliczPola(ref dane);
+        Assert.Equal("1", dane.Cell("R00_Evaluate"));
+        okno.Zamknij();
+    }
+
+    // J17: R01 with Uo in kV: Za and Ik use Uo once in volts (0.23 kV / 0.5 Ω = 460 A); with an
+    // RCD, UL in kV gives Za = 50 V / 0.03 A.
+    [Fact]
+    public void R01LiczyZaIIkWJednostkachKolumn()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R01, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R01);
+        okno.t.JednostkiKolumn.AddCell("R01_Uo", "kV");
+        okno.t.JednostkiKolumn.AddCell("R01_Ul", "kV");
+        foreach (string rcd in new[] { "0", "1" })
+        {
+            DataStorage dane = new DataStorage();
+            dane.AddCell("R01_Uo", "0.23");
+            dane.AddCell("R01_Ul", "0.05");
+            dane.AddCell("R01_FuseIa", rcd == "1" ? "0.03" : "160");
+            dane.AddCell("R01_Ko", "1");
+            dane.AddCell("R01_FuseSetup", rcd);
+            dane.AddCell("R01_Zs", "0.5");
+            okno.t.WyliczPola(ref dane);
+            Assert.Equal(460, double.Parse(dane.Cell("R01_Ik")), 1);
+            Assert.Equal(rcd == "1" ? 1666.67 : 1.44, double.Parse(dane.Cell("R01_Za")), 2);
+        }
+        okno.Zamknij();
+    }
+
+    // J17: R04 row with only Zs entered (no Un, no fuse): Za stays empty and the row is not
+    // rated failed.
+    [Fact]
+    public void R04SamoZsBezOcenyNegatywnej()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R04, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R04);
+        okno.DodajTytulSQL("Rozdzielnia", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(1);
+        okno.t.WstawPoleTekstoweSQL(okno.t.ValueNeed("R00k_1_ID", 1), 1, "R04_Zs", "0.5");
+        Assert.Equal("", okno.t.ValueNeed("R04_Za", 1));
+        Assert.NotEqual("-1", okno.t.ValueNeed("R00_Evaluate", 1));
+        okno.Zamknij();
+    }
+
+    // J18: a duplicated group title keeps its style.
+    [Fact]
+    public void DublowanyTytulZachowujeStyl()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        okno.DodajTytulSQL("Uziom", null, 2, false, true);
+        Assert.True(okno.t.DublujWiersz(int.Parse(okno.t.ValueNeed("R00k_1_ID", 0)), 1));
+        Assert.Equal("TM2", okno.t.ValueNeed("R00_RowType", 0).Substring(0, 3));
+        Assert.Equal("TM2", okno.t.ValueNeed("R00_RowType", 1).Substring(0, 3));
+        okno.Zamknij();
+    }
+
+    // J15: R08 statistics: a named circuit with only L1-PE is 1-phase, one with L1-L2 is 3-phase.
+    [Fact]
+    public void StatystykaR08LiczyObwodyJednoITrojfazowe()
+    {
+        Protokol protokol = Program.MainForm.protokol;
+        Assert.True(protokol.UtworzNowyRaport(EnumRaportow.R08, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R08);
+        okno.DodajTytulSQL("Rozdzielnia", null, 0, false, true);
+        okno.DodajPomiarManualnieSQL(2);
+        string[][] wiersze = { new[] { "Gniazdo", "R08_L1PE" }, new[] { "Silnik", "R08_L1L2" } };
+        for (int i = 1; i <= 2; i++)
+        {
+            okno.t.WstawPoleTekstoweSQL(okno.t.ValueNeed("R00k_1_ID", i), i, "R00_Name", wiersze[i - 1][0]);
+            okno.t.WstawPoleTekstoweSQL(okno.t.ValueNeed("R00k_1_ID", i), i, wiersze[i - 1][1], "550");
+        }
+        int obiekty, pomiary, jednofazowe, trojfazowe;
+        RalneNex.Raport8.StatystykaRaportu(EnumRaportow.R08, ref protokol.Connection, ref protokol.SavePoint, out obiekty, out pomiary, out jednofazowe, out trojfazowe);
+        Assert.Equal(new[] { 1, 2, 1, 1 }, new[] { obiekty, pomiary, jednofazowe, trojfazowe });
+        okno.Zamknij();
+    }
 }
