@@ -402,13 +402,15 @@ namespace RalneNex.Okna_Dzieci
             if (this.checkBoxOdchylenie.Checked && !float.TryParse(this.textBoxOdchylenieValue.Text, out tmpFloat))
             {
                 this.textBoxOdchylenieValue.ForeColor = Color.Red;
+                wstaw = !float.TryParse(this.textBoxFazaValue.Text, out tmpFloat);
             }
             else
             {
                 this.textBoxOdchylenieValue.ForeColor = SystemColors.WindowText;
             }
 
-            // The insert buttons depend only on having a current cell, not on valid input.
+            // The insert buttons need a current cell and, for a numeric value, a valid checked
+            // deviation.
             if (dataGridView1.CurrentCell == null)
                 wstaw = false;
 
@@ -512,7 +514,12 @@ namespace RalneNex.Okna_Dzieci
                     string odchylenieString = this.textBoxFazaValue.Text;
                     double odchylenieDouble;
                     if (!double.TryParse(this.textBoxOdchylenieValue.Text, out odchylenieDouble))
+                    {
+                        // DajWartosc would add it to a numeric value as NaN.
+                        if (checkBoxOdchylenie.Checked && double.TryParse(odchylenieString, out odchylenieDouble))
+                            return;
                         odchylenieDouble = double.NaN;
+                    }
 
                     int rowIndex = dataGridView1.CurrentRow.Index;
 
