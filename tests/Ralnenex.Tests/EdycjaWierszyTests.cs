@@ -566,4 +566,52 @@ public class EdycjaWierszyTests : IDisposable
         Assert.Equal("Pomiary przy obciążeniu", okno.t.Dane.Cell("InformacjeDodatkowe"));
         okno.Zamknij();
     }
+
+    // Cofnięcie (toolStripButtonCofnij_Click), gdy w drzewie sekcji nic nie jest zaznaczone.
+    [Fact]
+    public void CofniecieBezZaznaczonejSekcji()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R03);
+        Grupa(okno, "RG", "A");
+        Wpisz(okno, 1, "R00_Symbol", "X");
+        Assert.Null(((TreeView)Pole(Program.MainForm, "treeViewMenu")).SelectedNode);
+        Wywolaj(typeof(RalneNex.FrmMain), Program.MainForm, "toolStripButtonCofnij_Click", null, EventArgs.Empty);
+        okno.ReloadOkno();
+        Assert.Equal("T:RG,A", Wiersze(okno));
+        okno.Zamknij();
+    }
+
+    // R04 nie ma kolumny Idn: wyłącznik RCD (25 A, 30 mA) zapisuje w R04_RCDIn prąd różnicowy,
+    // jak po OK w oknie zabezpieczeń (EdytujFuse).
+    [Fact]
+    public void RcdR04ZapisujePradRoznicowyWKolumnieIn()
+    {
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R04);
+        Grupa(okno, "RG", "A");
+        Wskaz(okno, 1, "R04_RCDType");
+        Wywolaj(typeof(classFrmR3Czesciowy), okno, "UniwersalInsertFuse", okno.t.ValueNeed("R00k_1_ID", 1), "R04_RCDType",
+            "P302", "AC", "25 A ", "-", "30 mA", "-", "-", true, false, false, "0", "-", "-");
+        Assert.StartsWith("30", okno.t.ValueNeed("R04_RCDIn", 1));
+        okno.Zamknij();
+    }
+
+    // R08, Ctrl+1 przy zaznaczonym odchyleniu, które nie jest liczbą: liczba nie dostaje NaN;
+    // wartość nieliczbowa odchylenia nie używa i jest wpisana.
+    [Fact]
+    public void FazaR08ZOdchylenieNieLiczbaBezNaN()
+    {
+        classFrmR08 okno = (classFrmR08)OtworzRaport(EnumRaportow.R08);
+        Grupa(okno, "RG", "A");
+        Wskaz(okno, 1, "R08_L1PE");
+        ((CheckBox)Pole(okno, "checkBoxAddAsNewRow")).Checked = false;
+        okno.textBoxFazaValue.Text = "200";
+        okno.checkBoxOdchylenie.Checked = true;
+        okno.textBoxOdchylenieValue.Text = "x";
+        Wywolaj(typeof(classFrmR08), okno, "ribbonButtonFaza1_Click", null, EventArgs.Empty);
+        Assert.DoesNotContain("NaN", okno.t.ValueNeed("R08_L1PE", 1));
+        okno.textBoxFazaValue.Text = ">999";
+        Wywolaj(typeof(classFrmR08), okno, "ribbonButtonFaza1_Click", null, EventArgs.Empty);
+        Assert.StartsWith(">999", okno.t.ValueNeed("R08_L1PE", 1));
+        okno.Zamknij();
+    }
 }
