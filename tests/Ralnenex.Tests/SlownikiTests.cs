@@ -3,6 +3,8 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using RalneNex.OknaDialogowe.Mierniki;
+using RalneNex.OknaDialogowe.Pomiarowcy;
 using RalneNex.Okno_Glowne;
 using Xunit;
 
@@ -124,6 +126,69 @@ namespace Ralnenex.Tests
             ClassSlowniki slowniki = new ClassSlowniki(katalog + "slownik.xml");
             Assert.Contains("Brak osłony gniazda\r\nprzy drzwiach", slowniki.DajSlownik("OknoEditUwagi"));
             Assert.Contains("Pomiary przy odłączonych odbiornikach", slowniki.DajSlownik("SchematyInformacjeDodatkowe"));
+        }
+
+        // J29, J30: w trybie wyboru lista zawężona filtrem do zera wierszy; "Wybierz" (mierniki)
+        // i dwuklik w nagłówek (pomiarowcy) nie wybierają nic, a okno nie pada.
+        [Fact]
+        public void WyborZPustejListyNicNieWybiera()
+        {
+            string dane = ProtokolTests.Przygotuj() + "Data" + Path.DirectorySeparatorChar;
+            Program.OpcjeKolumnGlobalne = new Napisy(dane + "ColumnsSetupGlobal.xml", false);
+            Program.BazaData = new BazaDataMDB(dane);
+            RalneNex.FrmMain zapamietane = Program.MainForm;
+            using (var test = new ProtokolTests.OknoTestowe())
+            using (var zegar = new Timer { Interval = 200 })
+            {
+                Program.MainForm = test.Okno;
+                zegar.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        Control filtr = f is frmMierniki || f is frmPomiarowcy ? f.Controls.Find("textBox1", true)[0] : null;
+                        if (filtr == null) continue;
+                        if (filtr.Text != "brak takiego")
+                        {
+                            filtr.Text = "brak takiego";
+                            if (f is frmMierniki)
+                                ((Button)f.Controls.Find("ribbonButtonSelect", true)[0]).PerformClick();
+                            else
+                                f.GetType().GetMethod("dataGridView1_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f,
+                                    new object[] { null, new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                        }
+                        else
+                            f.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                };
+                zegar.Start();
+                try
+                {
+                    string producent = null, nazwa = null, sn = null, imie = null, nazwisko = null, uprawnienia = null, funkcja = null;
+                    byte[] podpis = null;
+                    Assert.False(frmMierniki.WybierzMiernik(ref producent, ref nazwa, ref sn));
+                    Assert.False(frmPomiarowcy.WybierzPomiarowca(ref imie, ref nazwisko, ref uprawnienia, ref funkcja, ref podpis));
+                }
+                finally
+                {
+                    Program.MainForm = zapamietane;
+                    Program.BazaData.Dispose();
+                }
+            }
+        }
+
+        // J30: ścieżka podpisu wskazuje istniejący plik, który nie jest obrazem: brak podglądu, okno
+        // zostaje.
+        [Fact]
+        public void PodpisZPlikuNieBedacegoObrazemNieWywracaOkna()
+        {
+            string katalog = Katalog();
+            Program.slowniki = new ClassSlowniki(katalog + "slownik.xml");
+            using (var okno = new frmDodajPomiarowca())
+            {
+                okno.Controls.Find("textBoxPodpis", true)[0].Text = katalog + "lang.xml";
+                Assert.Null(((PictureBox)okno.Controls.Find("pictureBox1", true)[0]).Image);
+            }
         }
     }
 }
