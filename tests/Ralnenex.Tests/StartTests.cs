@@ -2,9 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using mRibbon;
 using RalneNex;
 using RalneNex.Okno_Glowne;
+using RalneNex.Wydruk;
 using Xunit;
 
 namespace Ralnenex.Tests
@@ -87,6 +89,26 @@ namespace Ralnenex.Tests
             }
             using (var nastepnyStart = new RalneNexdefaultSetting(global::defaultSetting.Directory.AllUser))
                 Assert.Equal(margines, nastepnyStart.Report_Margin_Top);
+        }
+
+        /// <summary>
+        /// J3: a report style edited in the settings and confirmed with OK is in the settings file
+        /// at once, as the other pages are.
+        /// </summary>
+        [Fact]
+        public void AStyleConfirmedInTheSettingsIsInItsFile()
+        {
+            ProtokolTests.Przygotuj();
+            Program.defaultSetting = new RalneNexdefaultSetting(global::defaultSetting.Directory.CurrentUser);
+            string rozmiar = Program.defaultSetting.ReportStyle_Get(ReportStyleType.ReportStyleHeader1)["FontSize"] == "11" ? "12" : "11";
+            using (var okno = new frmSetup())
+            {
+                // The first element of the style list, ReportStyleHeader1, is open in the editor.
+                ((Control)typeof(frmSetup).GetField("comboBoxFontSize", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno)).Text = rozmiar;
+                typeof(frmSetup).GetMethod("ribbonButtonOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, new object[] { null, EventArgs.Empty });
+            }
+            using (var nastepnyStart = new RalneNexdefaultSetting(global::defaultSetting.Directory.CurrentUser))
+                Assert.Equal(rozmiar, nastepnyStart.ReportStyle_Get(ReportStyleType.ReportStyleHeader1)["FontSize"]);
         }
     }
 }
