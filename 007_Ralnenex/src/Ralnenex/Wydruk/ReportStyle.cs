@@ -81,8 +81,8 @@ namespace RalneNex.Wydruk
                 case ReportStyleType.ReportStyleTableDetailsCheckbox:
                     // Wiersze z ostrzezeniem (R00_Warnings) w kolorze ostrzezenia, zapis jak w frmSetup.
                     slownik["Color"] = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.KolorWarning + "\",\"" + StaleRaportu.TextColor + "\")";
-                    slownik["FontStyle"] = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontStyle + "\",\"" + StaleRaportu.FontStyleWarning + "\")";
-                    slownik["FontWeight"] = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontWeight + "\",\"" + StaleRaportu.FontWeightWarning + "\")";
+                    slownik["FontStyle"] = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontStyleWarning + "\",\"" + StaleRaportu.FontStyle + "\")";
+                    slownik["FontWeight"] = "=IIf(Len(Fields!R00_Warnings.Value)>0,\"" + StaleRaportu.FontWeightWarning + "\",\"" + StaleRaportu.FontWeight + "\")";
                     if (typ == ReportStyleType.ReportStyleTableDetailsCheckbox)
                     {
                         slownik["FontFamily"] = "Wingdings 2";
