@@ -302,4 +302,20 @@ public class WydrukTests : IDisposable
 
         Assert.True(StronyPodgladu(o) >= 1);
     }
+
+    /// <summary>
+    /// Tekst RTF na stronie poziomej: przycięcie zostawia obie linie (druga krótsza od pierwszej), a
+    /// drugi wydruk tym samym konwerterem znowu zaczyna od początku tekstu.
+    /// </summary>
+    [Fact]
+    public void KonwerterRtfPrzycinaStronePoziomaIDrukujeDrugiRazOdPoczatku()
+    {
+        RTFConverter jednaLinia = new RTFConverter(640, 480);
+        jednaLinia.Text = "Rozdzielnia RG-1";
+        RTFConverter konwerter = new RTFConverter(640, 480);
+        konwerter.Text = "Rozdzielnia RG-1\nHala";
+        Image pierwszy = konwerter.PrintToImage();
+        Assert.True(pierwszy.Height > jednaLinia.PrintToImage().Height * 3 / 2);
+        Assert.Equal(pierwszy.Size, konwerter.PrintToImage().Size);
+    }
 }
