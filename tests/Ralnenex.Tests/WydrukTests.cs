@@ -4,8 +4,10 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using Microsoft.Reporting.WinForms;
 using RalneNex.Okno_Glowne;
@@ -317,5 +319,21 @@ public class WydrukTests : IDisposable
         Image pierwszy = konwerter.PrintToImage();
         Assert.True(pierwszy.Height > jednaLinia.PrintToImage().Height * 3 / 2);
         Assert.Equal(pierwszy.Size, konwerter.PrintToImage().Size);
+    }
+
+    /// <summary>Podsumowanie z tabelą mierników: jej ramka zaczyna się tuż pod tytułem strony.</summary>
+    [Fact]
+    public void PodsumowanieRamkaMiernikowZaczynaSiePodTytulem()
+    {
+        ReportPrintOptions o = Opcje(false);
+        WzorStronyRalneNex.ReportOptions = o;
+        o.TabelaMierniki.Rows.Add(o.TabelaMierniki.NewRow());
+        MemoryStream rdl = StronaPodsumowanie.Tworz(new XmlSerializer(typeof(Rdl.Report)), EnumOrientacja.Pionowa, false, false, false, false, false, true, false, false, new ClassPrzekazRaport(EnumRaportow.PODSUMOWANIE, StaleRaportu.SekcjaPodsumowanie, null), o.TabelaMierniki, o.Dane_Title, 0, 1);
+        XElement cialo = XDocument.Load(new MemoryStream(rdl.ToArray())).Descendants().First(e => e.Name.LocalName == "Body");
+        XElement[] elementy = cialo.Elements().First(e => e.Name.LocalName == "ReportItems").Elements().ToArray();
+        Func<XElement, string, string> pole = (e, nazwa) => e.Elements().First(x => x.Name.LocalName == nazwa).Value;
+        Assert.Equal("0mm", pole(elementy[0], "Top"));
+        Assert.Equal("Rectangle", elementy[1].Name.LocalName);
+        Assert.Equal(pole(elementy[0], "Height"), pole(elementy[1], "Top"));
     }
 }
