@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RalneNex;
@@ -69,6 +70,29 @@ namespace Ralnenex.Tests
                         .Invoke(okno, new object[] { null, EventArgs.Empty });
                     Assert.Equal(1, baza.GetHarmnogram(null, null, null, "", "").Rows.Count);
                 }
+            }
+        }
+
+        [Fact]
+        public void PolaIkonFiltrujaJakRysowaneIkony()
+        {
+            string katalog = JetTests.KatalogTestu() + "Data" + Path.DirectorySeparatorChar;
+            Program.lang = new Lang(katalog + "lang.xml");
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
+            using (FrmHarmonogram okno = new FrmHarmonogram(baza))
+            {
+                // Wczoraj: ikona błędu, dziś: wykrzyknik, za 10 dni: znaczek.
+                foreach (int dni in new[] { -1, 0, 10 })
+                    Assert.True(baza.AddHarmonogram(DateTime.Today.AddDays(dni), "Firma ABC", "Hala 1", "R03", "Pomiar", "/tmp/a.dsl4"));
+                okno.Show();
+                DataGridView siatka = Pole<DataGridView>(okno, "dgvHarmonogram");
+                Func<string> lista = () => string.Join(" ", ((DataTable)siatka.DataSource).Rows.Cast<DataRow>().Select(w => (Convert.ToDateTime(w["HAR_Date"]) - DateTime.Today).Days));
+                // Klik pola zmienia CheckState (Checked ustawione z kodu nie woła CheckStateChanged w Mono).
+                Pole<CheckBox>(okno, "chbRed").CheckState = CheckState.Checked;
+                Assert.Equal("-1", lista());
+                Pole<CheckBox>(okno, "chbGreen").CheckState = CheckState.Checked;
+                Assert.Equal("-1 10", lista());
+                okno.Close();
             }
         }
 
