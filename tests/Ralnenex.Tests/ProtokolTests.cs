@@ -70,6 +70,18 @@ public class ProtokolTests
     }
 
     [Fact]
+    public void OpcjeKolumnZapisaneWPlikuBezDopelnieniaBufora()
+    {
+        string plik = Przygotuj() + "opcje.dsl4";
+        new Protokol(plik, true, false).Close(true, null);
+
+        // Plik trzyma sam XML opcji kolumn, które OtworzProtokul z niego czyta.
+        Protokol protokol = new Protokol(plik, false, false);
+        Assert.Equal(Program.OpcjeKolumn.CreateMemoryStream().ToArray(), protokol.DajColumnsSetupZRaportu().ToArray());
+        protokol.Close(false, null);
+    }
+
+    [Fact]
     public void NowyProtokolZSzablonuPracujeNaKopiiRoboczej()
     {
         string plik = Przygotuj() + "nowy.dsl4";
