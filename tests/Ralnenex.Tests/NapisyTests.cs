@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace Ralnenex.Tests
@@ -31,6 +33,34 @@ namespace Ralnenex.Tests
             n.WriteString("S", "Col_1", "b");
             Assert.Equal("a", n.ReadString("S", "1st", ""));
             Assert.Equal("b", n.ReadString("S", "Col,1", ""));
+            File.Delete(plik);
+        }
+
+        [Fact]
+        public void DamagedFileIsReportedAndBusyFileIsReadOnceFree()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(plik, "<Settings><S>");
+            Exception blad = null;
+            Thread watek = new Thread(() => { try { new Napisy(plik, false); } catch (Exception e) { blad = e; } }) { IsBackground = true };
+            watek.Start();
+            // Without creation rights a damaged file ends in an error, not in a load retried forever.
+            Assert.True(watek.Join(5000));
+            Assert.NotNull(blad);
+
+            Napisy n = new Napisy(plik, true);
+            n.WriteString("S", "Opis", "zapisane");
+            n.Save();
+            Napisy odczyt = null;
+            using (new FileStream(plik, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                watek = new Thread(() => { try { odczyt = new Napisy(plik, true); } catch (Exception) { } }) { IsBackground = true };
+                watek.Start();
+                Thread.Sleep(300);
+            }
+            // A file held by another writer is read once it is free, neither emptied nor refused.
+            Assert.True(watek.Join(5000));
+            Assert.Equal("zapisane", odczyt.ReadString("S", "Opis", "brak"));
             File.Delete(plik);
         }
     }
