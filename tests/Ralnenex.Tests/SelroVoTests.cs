@@ -48,6 +48,28 @@ namespace Ralnenex.Tests
             File.Delete(xml);
             File.Delete(mdb);
         }
+
+        /// <summary>
+        /// A data file that cannot be read (here held by another writer) gives no results, not
+        /// those of the file read before it.
+        /// </summary>
+        [Fact]
+        public void XmlParse_UnreadableFileIsNotParsedAsThePreviousOne()
+        {
+            string xml = Path.GetTempFileName(), xml2 = Path.GetTempFileName();
+            string mdb = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".val4");
+            File.WriteAllText(xml, "<data model=\"MRU-200\" SN=\"1\"><bank number=\"1\"><cell number=\"1\"><measurement><name>R 2P</name></measurement></cell></bank></data>");
+            global::SelroVo.SelroVo.zasoby = typeof(global::SelroVo.SelroVo).Assembly;
+            MeterTyp typ;
+            Assert.True(xmlParse.Parse(xml, mdb, out typ));
+
+            using (new FileStream(xml2, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.False(xmlParse.Parse(xml2, mdb + "2", out typ));
+            File.Delete(xml);
+            File.Delete(xml2);
+            File.Delete(mdb);
+            File.Delete(mdb + "2");
+        }
     
         // J44: the PAT-80x settings, through the public calls a host makes: the dialog finds the
         // one PAT meter, reads its settings into a file, and writes a changed file back to it.
