@@ -38,6 +38,19 @@ namespace Ralnenex.Tests
             Assert.True(a != b);
         }
 
+        [Fact]
+        public void WindowsFile_WriteIsGivenBack_MissingFileReadsAsNull()
+        {
+            string plik = Path.GetTempFileName();
+            FenleZa.FileSystem.Windows.WindowsFile pliki = new FenleZa.FileSystem.Windows.WindowsFile();
+            pliki.SetPermission(plik, Permission.PERM_READ);
+            pliki.SetPermission(plik, Permission.PERM_READ | Permission.PERM_WRITE);
+            Assert.Equal(Permission.PERM_READ | Permission.PERM_WRITE, pliki.GetPermission(plik));
+            File.Delete(plik);
+
+            Assert.Null(pliki.ReadAllBytes(plik, p => true));
+        }
+
         /// <summary>
         /// J45: a meter on the SDS device is detected and its disc is listed and read through
         /// FenleZa's own classes.
