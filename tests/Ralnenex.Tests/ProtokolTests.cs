@@ -70,6 +70,18 @@ public class ProtokolTests
     }
 
     [Fact]
+    public void OpcjeKolumnZapisaneWPlikuBezDopelnieniaBufora()
+    {
+        string plik = Przygotuj() + "opcje.dsl4";
+        new Protokol(plik, true, false).Close(true, null);
+
+        // Plik trzyma sam XML opcji kolumn, które OtworzProtokul z niego czyta.
+        Protokol protokol = new Protokol(plik, false, false);
+        Assert.Equal(Program.OpcjeKolumn.CreateMemoryStream().ToArray(), protokol.DajColumnsSetupZRaportu().ToArray());
+        protokol.Close(false, null);
+    }
+
+    [Fact]
     public void NowyProtokolZSzablonuPracujeNaKopiiRoboczej()
     {
         string plik = Przygotuj() + "nowy.dsl4";
@@ -264,8 +276,9 @@ public class ProtokolTests
                 string jednofazowe = Program.lang.ReadString("frmStatystyki", "Phase1", "Phase1");
                 Assert.StartsWith("2. ", lista[4]);
                 Assert.Equal(new[] { "\t• " + obiekty + " : 0", "\t• " + pomiary + " : 1" }, lista.GetRange(5, 2));
-                Assert.StartsWith("\t• " + jednofazowe + " : ", lista[7]);
-                Assert.Equal("\t• " + pomiary + " : 5", lista[lista.Count - 1]);
+                // Nazwany obwód z samym L1-PEN to obwód jednofazowy; suma też go podaje.
+                Assert.Equal("\t• " + jednofazowe + " : 1", lista[7]);
+                Assert.Equal(new[] { "\t• " + pomiary + " : 5", "\t• " + jednofazowe + " : 1" }, lista.GetRange(lista.Count - 2, 2));
                 protokol.Close(false, null);
                 okno.protokol = null;
             }
