@@ -1,669 +1,1820 @@
-using System;
-using System.Data;
-using System.Collections.Generic;
-using System.Drawing.Imaging;
-using System.ComponentModel;
-using System.Windows.Forms;
-using RalneNex.OknaDialogowe.Mierniki;
-using RalneNex.OknaDialogowe.Pomiarowcy;
-using RalneNex.Harmonogram;
-using OknoZabezpieczenv2;
-using System.Resources;
-using RalneNex.OknaDialogowe.WlascicieleIMiejscaPomiarowe;
-
 namespace RalneNex
 {
- 	///<summary>
-	/// Main Form Class. This is where it starts...
-	///</summary>
-	public partial class FrmMain : Form
-	{
-		void frmDanych_NadpiszPomiarClick(MeterDataWindow.EventArgDaneZmiernika e)
+    partial class FrmMain
+    {
+
+        private void InitializeComponent()
         {
-            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                bool czyInsertMade = false;
-
-                if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                {
-                    Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "UpDateDataFromMeter", "UpDateDataFromMeter"));
-                    Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
-                    czyInsertMade = true;
-                    Program.MainForm.GlassButtonDodajTytul_Click(Program.MainForm.GlassButtonWstawTytul, new EventArgs());
-                }
-
-                if (czyInsertMade == false && (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                {
-                    Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "AddDataFromMeter", "AddDataFromMeter"));
-                    Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
-                    czyInsertMade = true;
-                    (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznie(e.miernik, e.dane);
-                }
-
-                if (czyInsertMade == true)
-                {
-                    Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
-                }
-            }
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
+            this.oFDOtworzPlik = new System.Windows.Forms.OpenFileDialog();
+            this.sFDZapisz = new System.Windows.Forms.SaveFileDialog();
+            this.imageList64 = new System.Windows.Forms.ImageList(this.components);
+            this.imageList128 = new System.Windows.Forms.ImageList(this.components);
+            this.splitter = new Ascend.Windows.Forms.GradientSplitBar();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.treeViewMenu = new System.Windows.Forms.TreeView();
+            this.toolTip2 = new System.Windows.Forms.ToolTip(this.components);
+            this.ribbonGroup1 = new mRibbon.RibbonGroup();
+            this.rBListaGotowych = new mRibbon.RibbonButton();
+            this.ribbonPanel2 = new mRibbon.RibbonPanel(this.components);
+            this.ribbonButtonZakotwicz = new mRibbon.RibbonButton();
+            this.ribbonPanel3 = new mRibbon.RibbonPanel(this.components);
+            this.ribbonPanelBoczny = new System.Windows.Forms.Panel();
+            this.ribbonGroup2 = new mRibbon.RibbonGroup();
+            this.ribbonButton5 = new mRibbon.RibbonButton();
+            this.ribbonButton6 = new mRibbon.RibbonButton();
+            this.ribbonButton7 = new mRibbon.RibbonButton();
+            this.ribbonButton8 = new mRibbon.RibbonButton();
+            this.ribbonTab1 = new mRibbon.RibbonTab();
+            this.ribbonTab2 = new mRibbon.RibbonTab();
+            this.ribbonButton9 = new mRibbon.RibbonButton();
+            this.ribbonGroup3 = new mRibbon.RibbonGroup();
+            this.ribbonButton10 = new mRibbon.RibbonButton();
+            this.ribbonButton11 = new mRibbon.RibbonButton();
+            this.ribbonGroup4 = new mRibbon.RibbonGroup();
+            this.ribbonButton12 = new mRibbon.RibbonButton();
+            this.ribbonButton13 = new mRibbon.RibbonButton();
+            this.ribbonButton14 = new mRibbon.RibbonButton();
+            this.ribbonTab3 = new mRibbon.RibbonTab();
+            this.ribbonGroup5 = new mRibbon.RibbonGroup();
+            this.ribbonButton15 = new mRibbon.RibbonButton();
+            this.ribbonButton16 = new mRibbon.RibbonButton();
+            this.ribbonGroup6 = new mRibbon.RibbonGroup();
+            this.ribbonButton17 = new mRibbon.RibbonButton();
+            this.ribbonButton18 = new mRibbon.RibbonButton();
+            this.ribbonGroup7 = new mRibbon.RibbonGroup();
+            this.ribbonButton19 = new mRibbon.RibbonButton();
+            this.ribbonButton20 = new mRibbon.RibbonButton();
+            this.ribbonButton21 = new mRibbon.RibbonButton();
+            this.ribbonButton22 = new mRibbon.RibbonButton();
+            this.ribbonTab4 = new mRibbon.RibbonTab();
+            this.ribbonGroup8 = new mRibbon.RibbonGroup();
+            this.ribbonButton23 = new mRibbon.RibbonButton();
+            this.ribbonButton24 = new mRibbon.RibbonButton();
+            this.ribbonTab5 = new mRibbon.RibbonTab();
+            this.ribbonGroup9 = new mRibbon.RibbonGroup();
+            this.ribbonButton25 = new mRibbon.RibbonButton();
+            this.ribbonButton26 = new mRibbon.RibbonButton();
+            this.ribbonButton27 = new mRibbon.RibbonButton();
+            this.ribbonButton28 = new mRibbon.RibbonButton();
+            this.ribbonButton29 = new mRibbon.RibbonButton();
+            this.ribbonButton30 = new mRibbon.RibbonButton();
+            this.ribbonButton31 = new mRibbon.RibbonButton();
+            this.ribbonButton32 = new mRibbon.RibbonButton();
+            this.ribbonButton33 = new mRibbon.RibbonButton();
+            this.ribbonButton34 = new mRibbon.RibbonButton();
+            this.ribbonButton35 = new mRibbon.RibbonButton();
+            this.ribbonButton36 = new mRibbon.RibbonButton();
+            this.imageList16 = new System.Windows.Forms.ImageList(this.components);
+            this.imageList42 = new System.Windows.Forms.ImageList(this.components);
+            this.imageList32 = new System.Windows.Forms.ImageList(this.components);
+            this.ribbonControl = new mRibbon.RibbonControl();
+            this.tabPage1 = new mRibbon.RibbonTab();
+            this.tabPageGlowne = new mRibbon.RibbonTab();
+            this.ribbonGroupTools = new mRibbon.RibbonGroup();
+            this.ribbonButtonStatystyki = new mRibbon.RibbonButton();
+            this.ribbonButtonHarmonogram = new mRibbon.RibbonButton();
+            this.ribbonButton1 = new mRibbon.RibbonButton();
+            this.ribbonGroupProtokol = new mRibbon.RibbonGroup();
+            this.GlassButtonDrukujSkrocony = new mRibbon.RibbonButton();
+            this.GlassButtonCofnij = new mRibbon.RibbonButton();
+            this.GlassButtonDrukuj = new mRibbon.RibbonButton();
+            this.tabPageFrmR3Czesciowy = new mRibbon.RibbonTab();
+            this.ribbonGroupClipBoard = new mRibbon.RibbonGroup();
+            this.ribbonButtonInsertOnEnd = new mRibbon.RibbonButton();
+            this.checkBoxIntelligentPast = new System.Windows.Forms.CheckBox();
+            this.ribbonButtonInsert = new mRibbon.RibbonButton();
+            this.ribbonButtonCopy = new mRibbon.RibbonButton();
+            this.ribbonButtonPast = new mRibbon.RibbonButton();
+            this.ribbonGroupWiersz = new mRibbon.RibbonGroup();
+            this.ribbonComboButtonAutomatyzacje = new mRibbon.RibbonComboButton();
+            this.GlassButtonWarning = new mRibbon.RibbonButton();
+            this.GlassButtonUsun = new mRibbon.RibbonButton();
+            this.GlassButtonUP = new mRibbon.RibbonButton();
+            this.GlassButtonDown = new mRibbon.RibbonButton();
+            this.ribbonGroupPomiar = new mRibbon.RibbonGroup();
+            this.ribbonButtonWstawPomiar = new mRibbon.RibbonComboButton();
+            this.ribbonButtonDodajPomiar = new mRibbon.RibbonComboButton();
+            this.ribbonGroupTytul = new mRibbon.RibbonGroup();
+            this.labelJumptoGroup = new System.Windows.Forms.Label();
+            this.comboBoxJumpToGroup = new System.Windows.Forms.ComboBox();
+            this.GlassButtonWstawTytul = new mRibbon.RibbonComboButton();
+            this.tabPageFrmChild = new mRibbon.RibbonTab();
+            this.ribbonGroupOgledziny = new mRibbon.RibbonGroup();
+            this.ribbonButtonOgledzinaAdd = new mRibbon.RibbonButton();
+            this.ribbonButtonOgledzinaDelete = new mRibbon.RibbonButton();
+            this.ribbonGroupDomyslne = new mRibbon.RibbonGroup();
+            this.GlassButtonDefault = new mRibbon.RibbonButton();
+            this.GlassButtonWczytajDefault = new mRibbon.RibbonButton();
+            this.GlassButtonZapiszDefault = new mRibbon.RibbonButton();
+            this.tabPageData = new mRibbon.RibbonTab();
+            this.ribbonGroupConver = new mRibbon.RibbonGroup();
+            this.ribbonButtonConvertBackup = new mRibbon.RibbonButton();
+            this.ribbonButtonConvertDb = new mRibbon.RibbonButton();
+            this.ribbonGroupBaza = new mRibbon.RibbonGroup();
+            this.ribbonButtonFuses = new mRibbon.RibbonButton();
+            this.ribbonButtonPunktyPomiarowe = new mRibbon.RibbonButton();
+            this.ribbonButtonMierniki = new mRibbon.RibbonButton();
+            this.ribbonButtonPomiarowcy = new mRibbon.RibbonButton();
+            this.ribbonButtonObiekty = new mRibbon.RibbonButton();
+            this.ribbonGroupImport = new mRibbon.RibbonGroup();
+            this.ribbonButtonImportFromSchematic = new mRibbon.RibbonButton();
+            this.GlassButtonPrzegladDanych = new mRibbon.RibbonButton();
+            this.tabPageFrmR3Czesciowy2 = new mRibbon.RibbonTab();
+            this.ribbonGroupUstawienia = new mRibbon.RibbonGroup();
+            this.ribbonButtonAutoFindFreeCell = new mRibbon.RibbonButton();
+            this.ribbonButtonAutoSymbol = new mRibbon.RibbonButton();
+            this.ribbonButtonOpcjeKolumn = new mRibbon.RibbonButton();
+            this.ribbonGroupInne = new mRibbon.RibbonGroup();
+            this.ribbonButtonImageList = new mRibbon.RibbonButton();
+            this.ribbonButton2 = new mRibbon.RibbonButton();
+            this.ribbonButton4 = new mRibbon.RibbonButton();
+            this.ribbonPanel2.SuspendLayout();
+            this.ribbonPanelBoczny.SuspendLayout();
+            this.ribbonGroup2.SuspendLayout();
+            this.ribbonTab2.SuspendLayout();
+            this.ribbonGroup3.SuspendLayout();
+            this.ribbonGroup4.SuspendLayout();
+            this.ribbonTab3.SuspendLayout();
+            this.ribbonGroup5.SuspendLayout();
+            this.ribbonGroup6.SuspendLayout();
+            this.ribbonGroup7.SuspendLayout();
+            this.ribbonTab4.SuspendLayout();
+            this.ribbonGroup8.SuspendLayout();
+            this.ribbonTab5.SuspendLayout();
+            this.ribbonGroup9.SuspendLayout();
+            this.ribbonControl.SuspendLayout();
+            this.tabPageGlowne.SuspendLayout();
+            this.ribbonGroupTools.SuspendLayout();
+            this.ribbonGroupProtokol.SuspendLayout();
+            this.tabPageFrmR3Czesciowy.SuspendLayout();
+            this.ribbonGroupClipBoard.SuspendLayout();
+            this.ribbonGroupWiersz.SuspendLayout();
+            this.ribbonGroupPomiar.SuspendLayout();
+            this.ribbonGroupTytul.SuspendLayout();
+            this.tabPageFrmChild.SuspendLayout();
+            this.ribbonGroupOgledziny.SuspendLayout();
+            this.ribbonGroupDomyslne.SuspendLayout();
+            this.tabPageData.SuspendLayout();
+            this.ribbonGroupConver.SuspendLayout();
+            this.ribbonGroupBaza.SuspendLayout();
+            this.ribbonGroupImport.SuspendLayout();
+            this.tabPageFrmR3Czesciowy2.SuspendLayout();
+            this.ribbonGroupUstawienia.SuspendLayout();
+            this.ribbonGroupInne.SuspendLayout();
+            this.SuspendLayout();
+            // imageList64
+            this.imageList64.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList64.ImageStream")));
+            this.imageList64.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList64.Images.SetKeyName(0, "GropaRaporty");
+            this.imageList64.Images.SetKeyName(1, "fullRaport");
+            this.imageList64.Images.SetKeyName(2, "dodajNowyRaport");
+            this.imageList64.Images.SetKeyName(3, "emptyRaport");
+            // imageList128
+            this.imageList128.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList128.ImageStream")));
+            this.imageList128.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList128.Images.SetKeyName(0, "");
+            this.imageList128.Images.SetKeyName(1, "dyskietka");
+            // splitter
+            this.splitter.AntiAlias = true;
+            this.splitter.BumpCount = 10;
+            this.splitter.Cursor = System.Windows.Forms.Cursors.VSplit;
+            this.splitter.Direction = Ascend.Windows.Forms.GradientSplitBarDirection.Vertical;
+            this.splitter.Dock = System.Windows.Forms.DockStyle.Left;
+            this.splitter.GradientHighColor = System.Drawing.SystemColors.GradientActiveCaption;
+            this.splitter.GradientLowColor = System.Drawing.SystemColors.ActiveCaption;
+            this.splitter.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+            this.splitter.Location = new System.Drawing.Point(286, 134);
+            this.splitter.Name = "splitter";
+            this.splitter.Size = new System.Drawing.Size(6, 439);
+            this.splitter.TabIndex = 16;
+            this.splitter.MouseUp += new System.Windows.Forms.MouseEventHandler(this.splitter_MouseUp);
+            this.splitter.DoubleClick += new System.EventHandler(this.splitter_DoubleClick);
+            this.splitter.MouseMove += new System.Windows.Forms.MouseEventHandler(this.splitter_MouseMove);
+            this.splitter.MouseDown += new System.Windows.Forms.MouseEventHandler(this.splitter_MouseDown);
+            // toolTip1
+            this.toolTip1.ShowAlways = true;
+            this.toolTip1.StripAmpersands = true;
+            // menuStrip1
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(863, 24);
+            this.menuStrip1.TabIndex = 18;
+            this.menuStrip1.Text = "menuStrip1";
+            this.menuStrip1.Visible = false;
+            // treeViewMenu
+            this.treeViewMenu.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.treeViewMenu.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeViewMenu.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawAll;
+            this.treeViewMenu.FullRowSelect = true;
+            this.treeViewMenu.HotTracking = true;
+            this.treeViewMenu.ImageIndex = 0;
+            this.treeViewMenu.ImageList = this.imageList64;
+            this.treeViewMenu.Indent = 20;
+            this.treeViewMenu.Location = new System.Drawing.Point(0, 27);
+            this.treeViewMenu.Name = "treeViewMenu";
+            this.treeViewMenu.SelectedImageIndex = 0;
+            this.treeViewMenu.ShowLines = false;
+            this.treeViewMenu.ShowPlusMinus = false;
+            this.treeViewMenu.ShowRootLines = false;
+            this.treeViewMenu.Size = new System.Drawing.Size(284, 380);
+            this.treeViewMenu.TabIndex = 0;
+            this.treeViewMenu.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.treeViewMenu_MouseDoubleClick);
+            this.treeViewMenu.DrawNode += new System.Windows.Forms.DrawTreeNodeEventHandler(this.treeViewMenu_MyDrawNode);
+            this.treeViewMenu.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewMenu_AfterSelect);
+            this.treeViewMenu.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeViewMenu_MouseDown);
+            this.treeViewMenu.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeViewMenu_NodeMouseClick);
+            // toolTip2
+            this.toolTip2.AutoPopDelay = 5000;
+            this.toolTip2.InitialDelay = 10000;
+            this.toolTip2.IsBalloon = true;
+            this.toolTip2.ReshowDelay = 100;
+            this.toolTip2.ShowAlways = true;
+            this.toolTip2.StripAmpersands = true;
+            this.toolTip2.ToolTipIcon = System.Windows.Forms.ToolTipIcon.Info;
+            // ribbonGroup1
+            this.ribbonGroup1.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup1.Location = new System.Drawing.Point(1, 1);
+            this.ribbonGroup1.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup1.Name = "ribbonGroup1";
+            this.ribbonGroup1.Size = new System.Drawing.Size(239, 103);
+            this.ribbonGroup1.TabIndex = 3;
+            this.ribbonGroup1.TabStop = false;
+            this.ribbonGroup1.Text = "ribbonGroup5";
+            // rBListaGotowych
+            this.rBListaGotowych.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.rBListaGotowych.IsFlat = true;
+            this.rBListaGotowych.IsHover = false;
+            this.rBListaGotowych.IsPressed = false;
+            this.rBListaGotowych.Location = new System.Drawing.Point(123, 3);
+            this.rBListaGotowych.Margin = new System.Windows.Forms.Padding(1);
+            this.rBListaGotowych.Name = "rBListaGotowych";
+            this.rBListaGotowych.Padding = new System.Windows.Forms.Padding(2);
+            this.rBListaGotowych.Size = new System.Drawing.Size(117, 84);
+            this.rBListaGotowych.TabIndex = 4;
+            this.rBListaGotowych.Text = "dodaj z gotowych";
+            this.rBListaGotowych.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonPanel2
+            this.ribbonPanel2.Controls.Add(this.ribbonButtonZakotwicz);
+            this.ribbonPanel2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ribbonPanel2.Flat = false;
+            this.ribbonPanel2.FlatBorder = false;
+            this.ribbonPanel2.Location = new System.Drawing.Point(0, 0);
+            this.ribbonPanel2.Name = "ribbonPanel2";
+            this.ribbonPanel2.Size = new System.Drawing.Size(284, 27);
+            this.ribbonPanel2.TabIndex = 2;
+            // ribbonButtonZakotwicz
+            this.ribbonButtonZakotwicz.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonButtonZakotwicz.Dock = System.Windows.Forms.DockStyle.Right;
+            this.ribbonButtonZakotwicz.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonZakotwicz.Image")));
+            this.ribbonButtonZakotwicz.IsFlat = false;
+            this.ribbonButtonZakotwicz.IsHover = false;
+            this.ribbonButtonZakotwicz.IsPressed = true;
+            this.ribbonButtonZakotwicz.Location = new System.Drawing.Point(258, 0);
+            this.ribbonButtonZakotwicz.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonZakotwicz.Name = "ribbonButtonZakotwicz";
+            this.ribbonButtonZakotwicz.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonZakotwicz.Size = new System.Drawing.Size(26, 27);
+            this.ribbonButtonZakotwicz.TabIndex = 1;
+            this.ribbonButtonZakotwicz.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ribbonButtonZakotwicz.Click += new System.EventHandler(this.ribbonButtonZakotwicz_Click);
+            // ribbonPanel3
+            this.ribbonPanel3.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.ribbonPanel3.Flat = false;
+            this.ribbonPanel3.FlatBorder = false;
+            this.ribbonPanel3.Location = new System.Drawing.Point(0, 407);
+            this.ribbonPanel3.Name = "ribbonPanel3";
+            this.ribbonPanel3.Size = new System.Drawing.Size(284, 30);
+            this.ribbonPanel3.TabIndex = 3;
+            // ribbonPanelBoczny
+            this.ribbonPanelBoczny.BackColor = System.Drawing.SystemColors.AppWorkspace;
+            this.ribbonPanelBoczny.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ribbonPanelBoczny.Controls.Add(this.treeViewMenu);
+            this.ribbonPanelBoczny.Controls.Add(this.ribbonPanel3);
+            this.ribbonPanelBoczny.Controls.Add(this.ribbonPanel2);
+            this.ribbonPanelBoczny.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonPanelBoczny.Location = new System.Drawing.Point(0, 134);
+            this.ribbonPanelBoczny.MinimumSize = new System.Drawing.Size(250, 2);
+            this.ribbonPanelBoczny.Name = "ribbonPanelBoczny";
+            this.ribbonPanelBoczny.Size = new System.Drawing.Size(286, 439);
+            this.ribbonPanelBoczny.TabIndex = 28;
+            this.ribbonPanelBoczny.Tag = "286";
+            // ribbonGroup2
+            this.ribbonGroup2.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup2.Controls.Add(this.ribbonButton5);
+            this.ribbonGroup2.Controls.Add(this.ribbonButton6);
+            this.ribbonGroup2.Controls.Add(this.ribbonButton7);
+            this.ribbonGroup2.Controls.Add(this.ribbonButton8);
+            this.ribbonGroup2.Location = new System.Drawing.Point(4, 4);
+            this.ribbonGroup2.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup2.Name = "ribbonGroup2";
+            this.ribbonGroup2.Size = new System.Drawing.Size(324, 97);
+            this.ribbonGroup2.TabIndex = 4;
+            this.ribbonGroup2.TabStop = false;
+            this.ribbonGroup2.Text = "ribbonGroup5";
+            // ribbonButton5
+            this.ribbonButton5.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton5.IsFlat = true;
+            this.ribbonButton5.IsHover = false;
+            this.ribbonButton5.IsPressed = false;
+            this.ribbonButton5.Location = new System.Drawing.Point(241, 3);
+            this.ribbonButton5.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton5.Name = "ribbonButton5";
+            this.ribbonButton5.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton5.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton5.TabIndex = 5;
+            this.ribbonButton5.Text = "ribbonButton1";
+            this.ribbonButton5.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton6
+            this.ribbonButton6.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton6.IsFlat = true;
+            this.ribbonButton6.IsHover = false;
+            this.ribbonButton6.IsPressed = false;
+            this.ribbonButton6.Location = new System.Drawing.Point(162, 3);
+            this.ribbonButton6.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton6.Name = "ribbonButton6";
+            this.ribbonButton6.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton6.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton6.TabIndex = 4;
+            this.ribbonButton6.Text = "ribbonButton1";
+            this.ribbonButton6.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton7
+            this.ribbonButton7.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton7.IsFlat = true;
+            this.ribbonButton7.IsHover = false;
+            this.ribbonButton7.IsPressed = false;
+            this.ribbonButton7.Location = new System.Drawing.Point(83, 3);
+            this.ribbonButton7.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton7.Name = "ribbonButton7";
+            this.ribbonButton7.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton7.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton7.TabIndex = 3;
+            this.ribbonButton7.Text = "ribbonButton1";
+            this.ribbonButton7.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton8
+            this.ribbonButton8.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton8.IsFlat = true;
+            this.ribbonButton8.IsHover = false;
+            this.ribbonButton8.IsPressed = false;
+            this.ribbonButton8.Location = new System.Drawing.Point(4, 3);
+            this.ribbonButton8.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton8.Name = "ribbonButton8";
+            this.ribbonButton8.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton8.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton8.TabIndex = 2;
+            this.ribbonButton8.Text = "ribbonButton1";
+            this.ribbonButton8.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonTab1
+            this.ribbonTab1.Location = new System.Drawing.Point(4, 25);
+            this.ribbonTab1.Name = "ribbonTab1";
+            this.ribbonTab1.Padding = new System.Windows.Forms.Padding(3);
+            this.ribbonTab1.Size = new System.Drawing.Size(500, 105);
+            this.ribbonTab1.TabIndex = 0;
+            this.ribbonTab1.Text = "           ";
+            this.ribbonTab1.UseVisualStyleBackColor = true;
+            // ribbonTab2
+            this.ribbonTab2.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonTab2.Controls.Add(this.ribbonButton9);
+            this.ribbonTab2.Controls.Add(this.ribbonGroup3);
+            this.ribbonTab2.Controls.Add(this.ribbonButton11);
+            this.ribbonTab2.Controls.Add(this.ribbonGroup4);
+            this.ribbonTab2.Location = new System.Drawing.Point(4, 25);
+            this.ribbonTab2.Name = "ribbonTab2";
+            this.ribbonTab2.Padding = new System.Windows.Forms.Padding(3);
+            this.ribbonTab2.Size = new System.Drawing.Size(500, 105);
+            this.ribbonTab2.TabIndex = 1;
+            this.ribbonTab2.Text = "tabPage2";
+            // ribbonButton9
+            this.ribbonButton9.IsFlat = false;
+            this.ribbonButton9.IsHover = false;
+            this.ribbonButton9.IsPressed = false;
+            this.ribbonButton9.Location = new System.Drawing.Point(623, 4);
+            this.ribbonButton9.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton9.Name = "ribbonButton9";
+            this.ribbonButton9.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton9.Size = new System.Drawing.Size(108, 97);
+            this.ribbonButton9.TabIndex = 4;
+            this.ribbonButton9.Text = "Zabezpieczenia";
+            this.ribbonButton9.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // ribbonGroup3
+            this.ribbonGroup3.Controls.Add(this.ribbonButton10);
+            this.ribbonGroup3.Location = new System.Drawing.Point(350, 4);
+            this.ribbonGroup3.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup3.Name = "ribbonGroup3";
+            this.ribbonGroup3.Size = new System.Drawing.Size(210, 97);
+            this.ribbonGroup3.TabIndex = 3;
+            this.ribbonGroup3.TabStop = false;
+            this.ribbonGroup3.Text = "ribbonGroup3";
+            // ribbonButton10
+            this.ribbonButton10.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton10.IsFlat = true;
+            this.ribbonButton10.IsHover = false;
+            this.ribbonButton10.IsPressed = false;
+            this.ribbonButton10.Location = new System.Drawing.Point(4, 2);
+            this.ribbonButton10.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton10.Name = "ribbonButton10";
+            this.ribbonButton10.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton10.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton10.TabIndex = 0;
+            this.ribbonButton10.Text = "ribbonButton10";
+            this.ribbonButton10.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton11
+            this.ribbonButton11.IsFlat = true;
+            this.ribbonButton11.IsHover = false;
+            this.ribbonButton11.IsPressed = false;
+            this.ribbonButton11.Location = new System.Drawing.Point(6, 6);
+            this.ribbonButton11.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton11.Name = "ribbonButton11";
+            this.ribbonButton11.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton11.Size = new System.Drawing.Size(95, 95);
+            this.ribbonButton11.TabIndex = 2;
+            this.ribbonButton11.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // ribbonGroup4
+            this.ribbonGroup4.Controls.Add(this.ribbonButton12);
+            this.ribbonGroup4.Controls.Add(this.ribbonButton13);
+            this.ribbonGroup4.Controls.Add(this.ribbonButton14);
+            this.ribbonGroup4.Location = new System.Drawing.Point(103, 4);
+            this.ribbonGroup4.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup4.Name = "ribbonGroup4";
+            this.ribbonGroup4.Size = new System.Drawing.Size(244, 97);
+            this.ribbonGroup4.TabIndex = 1;
+            this.ribbonGroup4.TabStop = false;
+            this.ribbonGroup4.Text = "ribbonGroup4";
+            // ribbonButton12
+            this.ribbonButton12.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton12.IsFlat = true;
+            this.ribbonButton12.IsHover = false;
+            this.ribbonButton12.IsPressed = false;
+            this.ribbonButton12.Location = new System.Drawing.Point(162, 2);
+            this.ribbonButton12.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton12.Name = "ribbonButton12";
+            this.ribbonButton12.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton12.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton12.TabIndex = 2;
+            this.ribbonButton12.Text = "ribbonButton3";
+            this.ribbonButton12.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton13
+            this.ribbonButton13.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton13.IsFlat = true;
+            this.ribbonButton13.IsHover = false;
+            this.ribbonButton13.IsPressed = false;
+            this.ribbonButton13.Location = new System.Drawing.Point(83, 2);
+            this.ribbonButton13.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton13.Name = "ribbonButton13";
+            this.ribbonButton13.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton13.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton13.TabIndex = 1;
+            this.ribbonButton13.Text = "ribbonButton1";
+            this.ribbonButton13.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton14
+            this.ribbonButton14.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton14.IsFlat = true;
+            this.ribbonButton14.IsHover = false;
+            this.ribbonButton14.IsPressed = false;
+            this.ribbonButton14.Location = new System.Drawing.Point(4, 2);
+            this.ribbonButton14.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton14.Name = "ribbonButton14";
+            this.ribbonButton14.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton14.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton14.TabIndex = 0;
+            this.ribbonButton14.Text = "ribbonButton1";
+            this.ribbonButton14.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonTab3
+            this.ribbonTab3.Controls.Add(this.ribbonGroup5);
+            this.ribbonTab3.Controls.Add(this.ribbonGroup6);
+            this.ribbonTab3.Controls.Add(this.ribbonGroup7);
+            this.ribbonTab3.Location = new System.Drawing.Point(4, 25);
+            this.ribbonTab3.Name = "ribbonTab3";
+            this.ribbonTab3.Size = new System.Drawing.Size(500, 105);
+            this.ribbonTab3.TabIndex = 2;
+            this.ribbonTab3.Text = "tabPageFrmR3Czesciowy";
+            // ribbonGroup5
+            this.ribbonGroup5.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup5.Controls.Add(this.ribbonButton15);
+            this.ribbonGroup5.Controls.Add(this.ribbonButton16);
+            this.ribbonGroup5.Location = new System.Drawing.Point(172, 4);
+            this.ribbonGroup5.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup5.Name = "ribbonGroup5";
+            this.ribbonGroup5.Size = new System.Drawing.Size(173, 99);
+            this.ribbonGroup5.TabIndex = 2;
+            this.ribbonGroup5.TabStop = false;
+            this.ribbonGroup5.Text = "ribbonGroup5";
+            // ribbonButton15
+            this.ribbonButton15.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton15.IsFlat = true;
+            this.ribbonButton15.IsHover = false;
+            this.ribbonButton15.IsPressed = false;
+            this.ribbonButton15.Location = new System.Drawing.Point(84, 2);
+            this.ribbonButton15.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton15.Name = "ribbonButton15";
+            this.ribbonButton15.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton15.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton15.TabIndex = 1;
+            this.ribbonButton15.Text = "ribbonButton15";
+            this.ribbonButton15.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton16
+            this.ribbonButton16.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton16.IsFlat = true;
+            this.ribbonButton16.IsHover = false;
+            this.ribbonButton16.IsPressed = false;
+            this.ribbonButton16.Location = new System.Drawing.Point(5, 2);
+            this.ribbonButton16.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton16.Name = "ribbonButton16";
+            this.ribbonButton16.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton16.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton16.TabIndex = 0;
+            this.ribbonButton16.Text = "ribbonButton16";
+            this.ribbonButton16.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonGroup6
+            this.ribbonGroup6.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup6.Controls.Add(this.ribbonButton17);
+            this.ribbonGroup6.Controls.Add(this.ribbonButton18);
+            this.ribbonGroup6.Location = new System.Drawing.Point(2, 4);
+            this.ribbonGroup6.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup6.Name = "ribbonGroup6";
+            this.ribbonGroup6.Size = new System.Drawing.Size(168, 99);
+            this.ribbonGroup6.TabIndex = 0;
+            this.ribbonGroup6.TabStop = false;
+            this.ribbonGroup6.Text = "ribbonGroup1";
+            // ribbonButton17
+            this.ribbonButton17.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton17.IsFlat = true;
+            this.ribbonButton17.IsHover = false;
+            this.ribbonButton17.IsPressed = false;
+            this.ribbonButton17.Location = new System.Drawing.Point(83, 2);
+            this.ribbonButton17.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton17.Name = "ribbonButton17";
+            this.ribbonButton17.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton17.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton17.TabIndex = 1;
+            this.ribbonButton17.Text = "ribbonButton17";
+            this.ribbonButton17.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton18
+            this.ribbonButton18.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton18.IsFlat = true;
+            this.ribbonButton18.IsHover = false;
+            this.ribbonButton18.IsPressed = false;
+            this.ribbonButton18.Location = new System.Drawing.Point(4, 2);
+            this.ribbonButton18.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton18.Name = "ribbonButton18";
+            this.ribbonButton18.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton18.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton18.TabIndex = 0;
+            this.ribbonButton18.Text = "ribbonButton18";
+            this.ribbonButton18.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonGroup7
+            this.ribbonGroup7.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup7.Controls.Add(this.ribbonButton19);
+            this.ribbonGroup7.Controls.Add(this.ribbonButton20);
+            this.ribbonGroup7.Controls.Add(this.ribbonButton21);
+            this.ribbonGroup7.Controls.Add(this.ribbonButton22);
+            this.ribbonGroup7.Location = new System.Drawing.Point(347, 4);
+            this.ribbonGroup7.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup7.Name = "ribbonGroup7";
+            this.ribbonGroup7.Size = new System.Drawing.Size(373, 99);
+            this.ribbonGroup7.TabIndex = 1;
+            this.ribbonGroup7.TabStop = false;
+            this.ribbonGroup7.Text = "ribbonGroup2";
+            // ribbonButton19
+            this.ribbonButton19.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton19.IsFlat = true;
+            this.ribbonButton19.IsHover = false;
+            this.ribbonButton19.IsPressed = false;
+            this.ribbonButton19.Location = new System.Drawing.Point(242, 2);
+            this.ribbonButton19.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton19.Name = "ribbonButton19";
+            this.ribbonButton19.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton19.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton19.TabIndex = 5;
+            this.ribbonButton19.Text = "ribbonButton2";
+            this.ribbonButton19.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton20
+            this.ribbonButton20.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton20.IsFlat = true;
+            this.ribbonButton20.IsHover = false;
+            this.ribbonButton20.IsPressed = false;
+            this.ribbonButton20.Location = new System.Drawing.Point(163, 2);
+            this.ribbonButton20.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton20.Name = "ribbonButton20";
+            this.ribbonButton20.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton20.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton20.TabIndex = 4;
+            this.ribbonButton20.Text = "ribbonButton2";
+            this.ribbonButton20.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton21
+            this.ribbonButton21.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton21.IsFlat = true;
+            this.ribbonButton21.IsHover = false;
+            this.ribbonButton21.IsPressed = false;
+            this.ribbonButton21.Location = new System.Drawing.Point(5, 2);
+            this.ribbonButton21.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton21.Name = "ribbonButton21";
+            this.ribbonButton21.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton21.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton21.TabIndex = 2;
+            this.ribbonButton21.Text = "ribbonButton1";
+            this.ribbonButton21.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton22
+            this.ribbonButton22.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton22.IsFlat = true;
+            this.ribbonButton22.IsHover = false;
+            this.ribbonButton22.IsPressed = false;
+            this.ribbonButton22.Location = new System.Drawing.Point(84, 2);
+            this.ribbonButton22.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton22.Name = "ribbonButton22";
+            this.ribbonButton22.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton22.Size = new System.Drawing.Size(77, 78);
+            this.ribbonButton22.TabIndex = 3;
+            this.ribbonButton22.Text = "ribbonButton2";
+            this.ribbonButton22.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonTab4
+            this.ribbonTab4.Controls.Add(this.ribbonGroup8);
+            this.ribbonTab4.Location = new System.Drawing.Point(4, 25);
+            this.ribbonTab4.Name = "ribbonTab4";
+            this.ribbonTab4.Padding = new System.Windows.Forms.Padding(3);
+            this.ribbonTab4.Size = new System.Drawing.Size(500, 105);
+            this.ribbonTab4.TabIndex = 4;
+            this.ribbonTab4.Text = "tabPageFrmChild";
+            // ribbonGroup8
+            this.ribbonGroup8.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup8.Controls.Add(this.ribbonButton23);
+            this.ribbonGroup8.Controls.Add(this.ribbonButton24);
+            this.ribbonGroup8.Location = new System.Drawing.Point(4, 4);
+            this.ribbonGroup8.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup8.Name = "ribbonGroup8";
+            this.ribbonGroup8.Size = new System.Drawing.Size(164, 97);
+            this.ribbonGroup8.TabIndex = 3;
+            this.ribbonGroup8.TabStop = false;
+            this.ribbonGroup8.Text = "ribbonGroup5";
+            // ribbonButton23
+            this.ribbonButton23.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton23.IsFlat = true;
+            this.ribbonButton23.IsHover = false;
+            this.ribbonButton23.IsPressed = false;
+            this.ribbonButton23.Location = new System.Drawing.Point(4, 0);
+            this.ribbonButton23.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton23.Name = "ribbonButton23";
+            this.ribbonButton23.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton23.Size = new System.Drawing.Size(74, 75);
+            this.ribbonButton23.TabIndex = 2;
+            this.ribbonButton23.Text = "ribbonButton1";
+            this.ribbonButton23.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton24
+            this.ribbonButton24.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton24.IsFlat = true;
+            this.ribbonButton24.IsHover = false;
+            this.ribbonButton24.IsPressed = false;
+            this.ribbonButton24.Location = new System.Drawing.Point(80, 0);
+            this.ribbonButton24.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton24.Name = "ribbonButton24";
+            this.ribbonButton24.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton24.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton24.TabIndex = 4;
+            this.ribbonButton24.Text = "ribbonButton2";
+            this.ribbonButton24.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonTab5
+            this.ribbonTab5.Controls.Add(this.ribbonGroup9);
+            this.ribbonTab5.Location = new System.Drawing.Point(4, 25);
+            this.ribbonTab5.Name = "ribbonTab5";
+            this.ribbonTab5.Padding = new System.Windows.Forms.Padding(3);
+            this.ribbonTab5.Size = new System.Drawing.Size(500, 105);
+            this.ribbonTab5.TabIndex = 6;
+            this.ribbonTab5.Text = "ribbonTab1";
+            // ribbonGroup9
+            this.ribbonGroup9.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroup9.Controls.Add(this.ribbonButton25);
+            this.ribbonGroup9.Controls.Add(this.ribbonButton26);
+            this.ribbonGroup9.Controls.Add(this.ribbonButton27);
+            this.ribbonGroup9.Controls.Add(this.ribbonButton28);
+            this.ribbonGroup9.Location = new System.Drawing.Point(4, 4);
+            this.ribbonGroup9.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroup9.Name = "ribbonGroup9";
+            this.ribbonGroup9.Size = new System.Drawing.Size(324, 97);
+            this.ribbonGroup9.TabIndex = 4;
+            this.ribbonGroup9.TabStop = false;
+            this.ribbonGroup9.Text = "ribbonGroup5";
+            // ribbonButton25
+            this.ribbonButton25.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton25.IsFlat = true;
+            this.ribbonButton25.IsHover = false;
+            this.ribbonButton25.IsPressed = false;
+            this.ribbonButton25.Location = new System.Drawing.Point(241, 3);
+            this.ribbonButton25.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton25.Name = "ribbonButton25";
+            this.ribbonButton25.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton25.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton25.TabIndex = 5;
+            this.ribbonButton25.Text = "ribbonButton1";
+            this.ribbonButton25.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton26
+            this.ribbonButton26.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton26.IsFlat = true;
+            this.ribbonButton26.IsHover = false;
+            this.ribbonButton26.IsPressed = false;
+            this.ribbonButton26.Location = new System.Drawing.Point(162, 3);
+            this.ribbonButton26.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton26.Name = "ribbonButton26";
+            this.ribbonButton26.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton26.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton26.TabIndex = 4;
+            this.ribbonButton26.Text = "ribbonButton1";
+            this.ribbonButton26.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton27
+            this.ribbonButton27.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton27.IsFlat = true;
+            this.ribbonButton27.IsHover = false;
+            this.ribbonButton27.IsPressed = false;
+            this.ribbonButton27.Location = new System.Drawing.Point(83, 3);
+            this.ribbonButton27.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton27.Name = "ribbonButton27";
+            this.ribbonButton27.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton27.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton27.TabIndex = 3;
+            this.ribbonButton27.Text = "ribbonButton1";
+            this.ribbonButton27.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton28
+            this.ribbonButton28.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton28.IsFlat = true;
+            this.ribbonButton28.IsHover = false;
+            this.ribbonButton28.IsPressed = false;
+            this.ribbonButton28.Location = new System.Drawing.Point(4, 3);
+            this.ribbonButton28.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton28.Name = "ribbonButton28";
+            this.ribbonButton28.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton28.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton28.TabIndex = 2;
+            this.ribbonButton28.Text = "ribbonButton1";
+            this.ribbonButton28.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton29
+            this.ribbonButton29.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton29.IsFlat = true;
+            this.ribbonButton29.IsHover = false;
+            this.ribbonButton29.IsPressed = false;
+            this.ribbonButton29.Location = new System.Drawing.Point(241, 3);
+            this.ribbonButton29.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton29.Name = "ribbonButton29";
+            this.ribbonButton29.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton29.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton29.TabIndex = 5;
+            this.ribbonButton29.Text = "ribbonButton1";
+            this.ribbonButton29.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton30
+            this.ribbonButton30.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton30.IsFlat = true;
+            this.ribbonButton30.IsHover = false;
+            this.ribbonButton30.IsPressed = false;
+            this.ribbonButton30.Location = new System.Drawing.Point(162, 3);
+            this.ribbonButton30.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton30.Name = "ribbonButton30";
+            this.ribbonButton30.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton30.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton30.TabIndex = 4;
+            this.ribbonButton30.Text = "ribbonButton1";
+            this.ribbonButton30.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton31
+            this.ribbonButton31.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton31.IsFlat = true;
+            this.ribbonButton31.IsHover = false;
+            this.ribbonButton31.IsPressed = false;
+            this.ribbonButton31.Location = new System.Drawing.Point(83, 3);
+            this.ribbonButton31.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton31.Name = "ribbonButton31";
+            this.ribbonButton31.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton31.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton31.TabIndex = 3;
+            this.ribbonButton31.Text = "ribbonButton1";
+            this.ribbonButton31.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton32
+            this.ribbonButton32.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton32.IsFlat = true;
+            this.ribbonButton32.IsHover = false;
+            this.ribbonButton32.IsPressed = false;
+            this.ribbonButton32.Location = new System.Drawing.Point(4, 3);
+            this.ribbonButton32.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton32.Name = "ribbonButton32";
+            this.ribbonButton32.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton32.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton32.TabIndex = 2;
+            this.ribbonButton32.Text = "ribbonButton1";
+            this.ribbonButton32.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton33
+            this.ribbonButton33.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton33.IsFlat = true;
+            this.ribbonButton33.IsHover = false;
+            this.ribbonButton33.IsPressed = false;
+            this.ribbonButton33.Location = new System.Drawing.Point(241, 3);
+            this.ribbonButton33.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton33.Name = "ribbonButton33";
+            this.ribbonButton33.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton33.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton33.TabIndex = 5;
+            this.ribbonButton33.Text = "ribbonButton1";
+            this.ribbonButton33.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton34
+            this.ribbonButton34.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton34.IsFlat = true;
+            this.ribbonButton34.IsHover = false;
+            this.ribbonButton34.IsPressed = false;
+            this.ribbonButton34.Location = new System.Drawing.Point(162, 3);
+            this.ribbonButton34.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton34.Name = "ribbonButton34";
+            this.ribbonButton34.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton34.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton34.TabIndex = 4;
+            this.ribbonButton34.Text = "ribbonButton1";
+            this.ribbonButton34.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton35
+            this.ribbonButton35.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton35.IsFlat = true;
+            this.ribbonButton35.IsHover = false;
+            this.ribbonButton35.IsPressed = false;
+            this.ribbonButton35.Location = new System.Drawing.Point(83, 3);
+            this.ribbonButton35.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton35.Name = "ribbonButton35";
+            this.ribbonButton35.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton35.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton35.TabIndex = 3;
+            this.ribbonButton35.Text = "ribbonButton1";
+            this.ribbonButton35.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton36
+            this.ribbonButton36.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton36.IsFlat = true;
+            this.ribbonButton36.IsHover = false;
+            this.ribbonButton36.IsPressed = false;
+            this.ribbonButton36.Location = new System.Drawing.Point(4, 3);
+            this.ribbonButton36.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton36.Name = "ribbonButton36";
+            this.ribbonButton36.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton36.Size = new System.Drawing.Size(77, 75);
+            this.ribbonButton36.TabIndex = 2;
+            this.ribbonButton36.Text = "ribbonButton1";
+            this.ribbonButton36.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // imageList16
+            this.imageList16.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList16.ImageStream")));
+            this.imageList16.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList16.Images.SetKeyName(0, "uwaga");
+            this.imageList16.Images.SetKeyName(1, "lock");
+            this.imageList16.Images.SetKeyName(2, "ss");
+            // imageList42
+            this.imageList42.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList42.ImageStream")));
+            this.imageList42.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList42.Images.SetKeyName(0, "AddTitle");
+            this.imageList42.Images.SetKeyName(1, "InsertTitle");
+            this.imageList42.Images.SetKeyName(2, "DodajPomiar");
+            this.imageList42.Images.SetKeyName(3, "WstawPomiar");
+            // imageList32
+            this.imageList32.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList32.ImageStream")));
+            this.imageList32.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList32.Images.SetKeyName(0, "Dubluj");
+            this.imageList32.Images.SetKeyName(1, "DublujEx");
+            this.imageList32.Images.SetKeyName(2, "Wypelnij");
+            this.imageList32.Images.SetKeyName(3, "AddTitle");
+            this.imageList32.Images.SetKeyName(4, "InsertTitle");
+            // ribbonControl
+            this.ribbonControl.Controls.Add(this.tabPage1);
+            this.ribbonControl.Controls.Add(this.tabPageGlowne);
+            this.ribbonControl.Controls.Add(this.tabPageFrmR3Czesciowy);
+            this.ribbonControl.Controls.Add(this.tabPageFrmChild);
+            this.ribbonControl.Controls.Add(this.tabPageData);
+            this.ribbonControl.Controls.Add(this.tabPageFrmR3Czesciowy2);
+            this.ribbonControl.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ribbonControl.FirstTabImage = ((System.Drawing.Image)(resources.GetObject("ribbonControl.FirstTabImage")));
+            this.ribbonControl.HotTrack = true;
+            this.ribbonControl.IsZwiniete = false;
+            this.ribbonControl.Location = new System.Drawing.Point(0, 0);
+            this.ribbonControl.Name = "ribbonControl";
+            this.ribbonControl.SelectedIndex = 0;
+            this.ribbonControl.Size = new System.Drawing.Size(863, 134);
+            this.ribbonControl.TabIndex = 1;
+            this.ribbonControl.OnPopup += new mRibbon.RibbonPopupEventHandler(this.ribbonControl_OnPopup);
+            // tabPage1
+            this.tabPage1.Location = new System.Drawing.Point(4, 25);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(855, 105);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "                     ";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // tabPageGlowne
+            this.tabPageGlowne.BackColor = System.Drawing.Color.Transparent;
+            this.tabPageGlowne.Controls.Add(this.ribbonGroupTools);
+            this.tabPageGlowne.Controls.Add(this.ribbonButton1);
+            this.tabPageGlowne.Controls.Add(this.ribbonGroupProtokol);
+            this.tabPageGlowne.Location = new System.Drawing.Point(4, 25);
+            this.tabPageGlowne.Name = "tabPageGlowne";
+            this.tabPageGlowne.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageGlowne.Size = new System.Drawing.Size(855, 105);
+            this.tabPageGlowne.TabIndex = 1;
+            this.tabPageGlowne.Text = "tabPageGlowne";
+            // ribbonGroupTools
+            this.ribbonGroupTools.Controls.Add(this.ribbonButtonStatystyki);
+            this.ribbonGroupTools.Controls.Add(this.ribbonButtonHarmonogram);
+            this.ribbonGroupTools.Location = new System.Drawing.Point(312, 3);
+            this.ribbonGroupTools.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupTools.Name = "ribbonGroupTools";
+            this.ribbonGroupTools.Size = new System.Drawing.Size(147, 101);
+            this.ribbonGroupTools.TabIndex = 3;
+            this.ribbonGroupTools.TabStop = false;
+            this.ribbonGroupTools.Text = "ribbonGroupTools";
+            // ribbonButtonStatystyki
+            this.ribbonButtonStatystyki.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonStatystyki.Image")));
+            this.ribbonButtonStatystyki.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonStatystyki.IsFlat = true;
+            this.ribbonButtonStatystyki.IsHover = false;
+            this.ribbonButtonStatystyki.IsPressed = false;
+            this.ribbonButtonStatystyki.Location = new System.Drawing.Point(85, 2);
+            this.ribbonButtonStatystyki.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonStatystyki.Name = "ribbonButtonStatystyki";
+            this.ribbonButtonStatystyki.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonStatystyki.Size = new System.Drawing.Size(59, 81);
+            this.ribbonButtonStatystyki.TabIndex = 2;
+            this.ribbonButtonStatystyki.Text = "ribbonButtonStatystyki";
+            this.ribbonButtonStatystyki.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonStatystyki.Click += new System.EventHandler(this.ribbonButtonStatystyki_Click);
+            // ribbonButtonHarmonogram
+            this.ribbonButtonHarmonogram.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonHarmonogram.Image")));
+            this.ribbonButtonHarmonogram.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonHarmonogram.IsFlat = true;
+            this.ribbonButtonHarmonogram.IsHover = false;
+            this.ribbonButtonHarmonogram.IsPressed = false;
+            this.ribbonButtonHarmonogram.Location = new System.Drawing.Point(4, 2);
+            this.ribbonButtonHarmonogram.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonHarmonogram.Name = "ribbonButtonHarmonogram";
+            this.ribbonButtonHarmonogram.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonHarmonogram.Size = new System.Drawing.Size(79, 81);
+            this.ribbonButtonHarmonogram.TabIndex = 1;
+            this.ribbonButtonHarmonogram.Text = "ribbonButton37";
+            this.ribbonButtonHarmonogram.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonHarmonogram.Click += new System.EventHandler(this.ribbonButtonHarmonogram_Click);
+            // ribbonButton1
+            this.ribbonButton1.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButton1.Image")));
+            this.ribbonButton1.IsFlat = false;
+            this.ribbonButton1.IsHover = false;
+            this.ribbonButton1.IsPressed = false;
+            this.ribbonButton1.Location = new System.Drawing.Point(6, 6);
+            this.ribbonButton1.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton1.Name = "ribbonButton1";
+            this.ribbonButton1.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton1.Size = new System.Drawing.Size(95, 95);
+            this.ribbonButton1.TabIndex = 2;
+            this.ribbonButton1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ribbonButton1.Click += new System.EventHandler(this.SchowajPasekBoczny_Click);
+            // ribbonGroupProtokol
+            this.ribbonGroupProtokol.Controls.Add(this.GlassButtonDrukujSkrocony);
+            this.ribbonGroupProtokol.Controls.Add(this.GlassButtonCofnij);
+            this.ribbonGroupProtokol.Controls.Add(this.GlassButtonDrukuj);
+            this.ribbonGroupProtokol.Location = new System.Drawing.Point(103, 3);
+            this.ribbonGroupProtokol.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupProtokol.Name = "ribbonGroupProtokol";
+            this.ribbonGroupProtokol.Size = new System.Drawing.Size(208, 101);
+            this.ribbonGroupProtokol.TabIndex = 1;
+            this.ribbonGroupProtokol.TabStop = false;
+            this.ribbonGroupProtokol.Text = "ribbonGroupProtokol";
+            // GlassButtonDrukujSkrocony
+            this.GlassButtonDrukujSkrocony.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonDrukujSkrocony.Image")));
+            this.GlassButtonDrukujSkrocony.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonDrukujSkrocony.IsFlat = true;
+            this.GlassButtonDrukujSkrocony.IsHover = false;
+            this.GlassButtonDrukujSkrocony.IsPressed = false;
+            this.GlassButtonDrukujSkrocony.Location = new System.Drawing.Point(71, 2);
+            this.GlassButtonDrukujSkrocony.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonDrukujSkrocony.Name = "GlassButtonDrukujSkrocony";
+            this.GlassButtonDrukujSkrocony.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonDrukujSkrocony.Size = new System.Drawing.Size(71, 81);
+            this.GlassButtonDrukujSkrocony.TabIndex = 3;
+            this.GlassButtonDrukujSkrocony.Text = "ribbonButton1";
+            this.GlassButtonDrukujSkrocony.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonDrukujSkrocony.Click += new System.EventHandler(this.GlassButtonDrukujSkrocony_Click);
+            // GlassButtonCofnij
+            this.GlassButtonCofnij.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonCofnij.Image")));
+            this.GlassButtonCofnij.IsFlat = true;
+            this.GlassButtonCofnij.IsHover = false;
+            this.GlassButtonCofnij.IsPressed = false;
+            this.GlassButtonCofnij.Location = new System.Drawing.Point(142, 2);
+            this.GlassButtonCofnij.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonCofnij.Name = "GlassButtonCofnij";
+            this.GlassButtonCofnij.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonCofnij.Size = new System.Drawing.Size(62, 81);
+            this.GlassButtonCofnij.TabIndex = 2;
+            this.GlassButtonCofnij.Text = "ribbonButton3";
+            this.GlassButtonCofnij.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonCofnij.Click += new System.EventHandler(this.toolStripButtonCofnij_Click);
+            // GlassButtonDrukuj
+            this.GlassButtonDrukuj.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonDrukuj.Image")));
+            this.GlassButtonDrukuj.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonDrukuj.IsFlat = true;
+            this.GlassButtonDrukuj.IsHover = false;
+            this.GlassButtonDrukuj.IsPressed = false;
+            this.GlassButtonDrukuj.Location = new System.Drawing.Point(3, 2);
+            this.GlassButtonDrukuj.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonDrukuj.Name = "GlassButtonDrukuj";
+            this.GlassButtonDrukuj.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonDrukuj.Size = new System.Drawing.Size(68, 81);
+            this.GlassButtonDrukuj.TabIndex = 0;
+            this.GlassButtonDrukuj.Text = "ribbonButton1";
+            this.GlassButtonDrukuj.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonDrukuj.Click += new System.EventHandler(this.GlassButtonDrukuj_Click);
+            // tabPageFrmR3Czesciowy
+            this.tabPageFrmR3Czesciowy.AutoScroll = true;
+            this.tabPageFrmR3Czesciowy.Controls.Add(this.ribbonGroupClipBoard);
+            this.tabPageFrmR3Czesciowy.Controls.Add(this.ribbonGroupWiersz);
+            this.tabPageFrmR3Czesciowy.Controls.Add(this.ribbonGroupPomiar);
+            this.tabPageFrmR3Czesciowy.Controls.Add(this.ribbonGroupTytul);
+            this.tabPageFrmR3Czesciowy.Location = new System.Drawing.Point(4, 25);
+            this.tabPageFrmR3Czesciowy.Name = "tabPageFrmR3Czesciowy";
+            this.tabPageFrmR3Czesciowy.Padding = new System.Windows.Forms.Padding(2);
+            this.tabPageFrmR3Czesciowy.Size = new System.Drawing.Size(855, 105);
+            this.tabPageFrmR3Czesciowy.TabIndex = 2;
+            this.tabPageFrmR3Czesciowy.Text = "tabPageFrmR3Czesciowy";
+            // ribbonGroupClipBoard
+            this.ribbonGroupClipBoard.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupClipBoard.Controls.Add(this.ribbonButtonInsertOnEnd);
+            this.ribbonGroupClipBoard.Controls.Add(this.checkBoxIntelligentPast);
+            this.ribbonGroupClipBoard.Controls.Add(this.ribbonButtonInsert);
+            this.ribbonGroupClipBoard.Controls.Add(this.ribbonButtonCopy);
+            this.ribbonGroupClipBoard.Controls.Add(this.ribbonButtonPast);
+            this.ribbonGroupClipBoard.Location = new System.Drawing.Point(649, 2);
+            this.ribbonGroupClipBoard.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupClipBoard.Name = "ribbonGroupClipBoard";
+            this.ribbonGroupClipBoard.Size = new System.Drawing.Size(197, 101);
+            this.ribbonGroupClipBoard.TabIndex = 3;
+            this.ribbonGroupClipBoard.TabStop = false;
+            this.ribbonGroupClipBoard.Text = "ribbonGroupClipBoard";
+            // ribbonButtonInsertOnEnd
+            this.ribbonButtonInsertOnEnd.IsFlat = true;
+            this.ribbonButtonInsertOnEnd.IsHover = false;
+            this.ribbonButtonInsertOnEnd.IsPressed = false;
+            this.ribbonButtonInsertOnEnd.Location = new System.Drawing.Point(88, 50);
+            this.ribbonButtonInsertOnEnd.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonInsertOnEnd.Name = "ribbonButtonInsertOnEnd";
+            this.ribbonButtonInsertOnEnd.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonInsertOnEnd.Size = new System.Drawing.Size(59, 17);
+            this.ribbonButtonInsertOnEnd.TabIndex = 4;
+            this.ribbonButtonInsertOnEnd.Text = "ribbonButtonInsertOnEnd";
+            this.ribbonButtonInsertOnEnd.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ribbonButtonInsertOnEnd.MouseLeave += new System.EventHandler(this.ribbonButtonInsertOnEnd_MouseLeave);
+            this.ribbonButtonInsertOnEnd.MouseEnter += new System.EventHandler(this.ribbonButtonInsertOnEnd_MouseEnter);
+            this.ribbonButtonInsertOnEnd.Click += new System.EventHandler(this.ribbonButtonInsertOnEnd_Click);
+            // checkBoxIntelligentPast
+            this.checkBoxIntelligentPast.AutoSize = true;
+            this.checkBoxIntelligentPast.Location = new System.Drawing.Point(7, 67);
+            this.checkBoxIntelligentPast.Name = "checkBoxIntelligentPast";
+            this.checkBoxIntelligentPast.Size = new System.Drawing.Size(140, 17);
+            this.checkBoxIntelligentPast.TabIndex = 3;
+            this.checkBoxIntelligentPast.Text = "checkBoxIntelligentPast";
+            this.checkBoxIntelligentPast.UseVisualStyleBackColor = true;
+            this.checkBoxIntelligentPast.CheckedChanged += new System.EventHandler(this.checkBoxIntelligentPast_CheckedChanged);
+            // ribbonButtonInsert
+            this.ribbonButtonInsert.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonInsert.Image")));
+            this.ribbonButtonInsert.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonInsert.IsFlat = true;
+            this.ribbonButtonInsert.IsHover = false;
+            this.ribbonButtonInsert.IsPressed = false;
+            this.ribbonButtonInsert.Location = new System.Drawing.Point(88, 2);
+            this.ribbonButtonInsert.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonInsert.Name = "ribbonButtonInsert";
+            this.ribbonButtonInsert.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonInsert.Size = new System.Drawing.Size(59, 48);
+            this.ribbonButtonInsert.TabIndex = 2;
+            this.ribbonButtonInsert.Text = "ribbonButtonInsert";
+            this.ribbonButtonInsert.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonInsert.MouseLeave += new System.EventHandler(this.ribbonButtonInsert_MouseLeave);
+            this.ribbonButtonInsert.MouseEnter += new System.EventHandler(this.ribbonButtonInsert_MouseEnter);
+            this.ribbonButtonInsert.Click += new System.EventHandler(this.ribbonButtonInsert_Click);
+            // ribbonButtonCopy
+            this.ribbonButtonCopy.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonCopy.Image")));
+            this.ribbonButtonCopy.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonCopy.IsFlat = true;
+            this.ribbonButtonCopy.IsHover = false;
+            this.ribbonButtonCopy.IsPressed = false;
+            this.ribbonButtonCopy.Location = new System.Drawing.Point(150, 1);
+            this.ribbonButtonCopy.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonCopy.Name = "ribbonButtonCopy";
+            this.ribbonButtonCopy.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonCopy.Size = new System.Drawing.Size(43, 64);
+            this.ribbonButtonCopy.TabIndex = 1;
+            this.ribbonButtonCopy.Text = "ribbonButtonCopy";
+            this.ribbonButtonCopy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonCopy.Click += new System.EventHandler(this.ribbonButtonCopy_Click);
+            // ribbonButtonPast
+            this.ribbonButtonPast.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonPast.Image")));
+            this.ribbonButtonPast.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonPast.IsFlat = true;
+            this.ribbonButtonPast.IsHover = false;
+            this.ribbonButtonPast.IsPressed = false;
+            this.ribbonButtonPast.Location = new System.Drawing.Point(4, 2);
+            this.ribbonButtonPast.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonPast.Name = "ribbonButtonPast";
+            this.ribbonButtonPast.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonPast.Size = new System.Drawing.Size(82, 63);
+            this.ribbonButtonPast.TabIndex = 0;
+            this.ribbonButtonPast.Text = "ribbonButtonPast";
+            this.ribbonButtonPast.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonPast.Click += new System.EventHandler(this.ribbonButtonPast_Click);
+            // ribbonGroupWiersz
+            this.ribbonGroupWiersz.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupWiersz.Controls.Add(this.ribbonComboButtonAutomatyzacje);
+            this.ribbonGroupWiersz.Controls.Add(this.GlassButtonWarning);
+            this.ribbonGroupWiersz.Controls.Add(this.GlassButtonUsun);
+            this.ribbonGroupWiersz.Controls.Add(this.GlassButtonUP);
+            this.ribbonGroupWiersz.Controls.Add(this.GlassButtonDown);
+            this.ribbonGroupWiersz.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupWiersz.Location = new System.Drawing.Point(328, 2);
+            this.ribbonGroupWiersz.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupWiersz.Name = "ribbonGroupWiersz";
+            this.ribbonGroupWiersz.Size = new System.Drawing.Size(321, 101);
+            this.ribbonGroupWiersz.TabIndex = 1;
+            this.ribbonGroupWiersz.TabStop = false;
+            this.ribbonGroupWiersz.Text = "ribbonGroup2";
+            // ribbonComboButtonAutomatyzacje
+            this.ribbonComboButtonAutomatyzacje.ChangeMainButton = true;
+            this.ribbonComboButtonAutomatyzacje.ContexMenu.BackColor = System.Drawing.Color.FromArgb(191, 219, 255);
+            this.ribbonComboButtonAutomatyzacje.ContexMenu.ImageScalingSize = new System.Drawing.Size(32, 32);
+            this.ribbonComboButtonAutomatyzacje.ContexMenu.Name = "ContexMenu";
+            this.ribbonComboButtonAutomatyzacje.ContexMenu.Size = new System.Drawing.Size(61, 4);
+            this.ribbonComboButtonAutomatyzacje.ExpandMenuPosition = mRibbon.RibbonComboButton.PozycjaMenu.Prawo;
+            this.ribbonComboButtonAutomatyzacje.IdentycznaWielkoscItems = true;
+            this.ribbonComboButtonAutomatyzacje.Location = new System.Drawing.Point(169, 45);
+            this.ribbonComboButtonAutomatyzacje.MainButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonComboButtonAutomatyzacje.MainButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.ribbonComboButtonAutomatyzacje.MainButton.IsFlat = true;
+            this.ribbonComboButtonAutomatyzacje.MainButton.IsHover = false;
+            this.ribbonComboButtonAutomatyzacje.MainButton.IsPressed = false;
+            this.ribbonComboButtonAutomatyzacje.MainButton.Location = new System.Drawing.Point(0, 0);
+            this.ribbonComboButtonAutomatyzacje.MainButton.Margin = new System.Windows.Forms.Padding(0);
+            this.ribbonComboButtonAutomatyzacje.MainButton.Name = "_MainButton";
+            this.ribbonComboButtonAutomatyzacje.MainButton.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonComboButtonAutomatyzacje.MainButton.Size = new System.Drawing.Size(127, 38);
+            this.ribbonComboButtonAutomatyzacje.MainButton.TabIndex = 0;
+            this.ribbonComboButtonAutomatyzacje.MainButton.Text = "MainButton";
+            this.ribbonComboButtonAutomatyzacje.MainButton.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.ribbonComboButtonAutomatyzacje.Name = "ribbonComboButtonAutomatyzacje";
+            this.ribbonComboButtonAutomatyzacje.Size = new System.Drawing.Size(147, 38);
+            this.ribbonComboButtonAutomatyzacje.TabIndex = 7;
+            // GlassButtonWarning
+            this.GlassButtonWarning.Enabled = false;
+            this.GlassButtonWarning.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonWarning.Image")));
+            this.GlassButtonWarning.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonWarning.IsFlat = true;
+            this.GlassButtonWarning.IsHover = false;
+            this.GlassButtonWarning.IsPressed = false;
+            this.GlassButtonWarning.Location = new System.Drawing.Point(84, 3);
+            this.GlassButtonWarning.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonWarning.Name = "GlassButtonWarning";
+            this.GlassButtonWarning.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonWarning.Size = new System.Drawing.Size(81, 79);
+            this.GlassButtonWarning.TabIndex = 5;
+            this.GlassButtonWarning.Text = "ribbonButton2";
+            this.GlassButtonWarning.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonWarning.Click += new System.EventHandler(this.GlassButtonWarning_Click);
+            // GlassButtonUsun
+            this.GlassButtonUsun.Enabled = false;
+            this.GlassButtonUsun.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonUsun.Image")));
+            this.GlassButtonUsun.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.GlassButtonUsun.IsFlat = true;
+            this.GlassButtonUsun.IsHover = false;
+            this.GlassButtonUsun.IsPressed = false;
+            this.GlassButtonUsun.Location = new System.Drawing.Point(167, 3);
+            this.GlassButtonUsun.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonUsun.Name = "GlassButtonUsun";
+            this.GlassButtonUsun.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonUsun.Size = new System.Drawing.Size(150, 40);
+            this.GlassButtonUsun.TabIndex = 4;
+            this.GlassButtonUsun.Text = "ribbonButton2";
+            this.GlassButtonUsun.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.GlassButtonUsun.Click += new System.EventHandler(this.GlassButtonUsun_Click);
+            // GlassButtonUP
+            this.GlassButtonUP.Enabled = false;
+            this.GlassButtonUP.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonUP.Image")));
+            this.GlassButtonUP.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.GlassButtonUP.IsFlat = true;
+            this.GlassButtonUP.IsHover = false;
+            this.GlassButtonUP.IsPressed = false;
+            this.GlassButtonUP.Location = new System.Drawing.Point(5, 4);
+            this.GlassButtonUP.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonUP.Name = "GlassButtonUP";
+            this.GlassButtonUP.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonUP.Size = new System.Drawing.Size(77, 38);
+            this.GlassButtonUP.TabIndex = 2;
+            this.GlassButtonUP.Text = "GlassButtonUP";
+            this.GlassButtonUP.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.GlassButtonUP.Click += new System.EventHandler(this.GlassButtonUP_Click);
+            // GlassButtonDown
+            this.GlassButtonDown.Enabled = false;
+            this.GlassButtonDown.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonDown.Image")));
+            this.GlassButtonDown.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.GlassButtonDown.IsFlat = true;
+            this.GlassButtonDown.IsHover = false;
+            this.GlassButtonDown.IsPressed = false;
+            this.GlassButtonDown.Location = new System.Drawing.Point(5, 44);
+            this.GlassButtonDown.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonDown.Name = "GlassButtonDown";
+            this.GlassButtonDown.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonDown.Size = new System.Drawing.Size(77, 38);
+            this.GlassButtonDown.TabIndex = 3;
+            this.GlassButtonDown.Text = "ribbonButton2";
+            this.GlassButtonDown.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.GlassButtonDown.Click += new System.EventHandler(this.GlassButtonDown_Click);
+            // ribbonGroupPomiar
+            this.ribbonGroupPomiar.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupPomiar.Controls.Add(this.ribbonButtonWstawPomiar);
+            this.ribbonGroupPomiar.Controls.Add(this.ribbonButtonDodajPomiar);
+            this.ribbonGroupPomiar.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupPomiar.Location = new System.Drawing.Point(170, 2);
+            this.ribbonGroupPomiar.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupPomiar.Name = "ribbonGroupPomiar";
+            this.ribbonGroupPomiar.Size = new System.Drawing.Size(158, 101);
+            this.ribbonGroupPomiar.TabIndex = 2;
+            this.ribbonGroupPomiar.TabStop = false;
+            this.ribbonGroupPomiar.Text = "ribbonGroupPomiar";
+            // ribbonButtonWstawPomiar
+            this.ribbonButtonWstawPomiar.ChangeMainButton = false;
+            this.ribbonButtonWstawPomiar.ContexMenu.BackColor = System.Drawing.Color.FromArgb(191, 219, 255);
+            this.ribbonButtonWstawPomiar.ContexMenu.ImageScalingSize = new System.Drawing.Size(42, 42);
+            this.ribbonButtonWstawPomiar.ContexMenu.Name = "ContexMenu";
+            this.ribbonButtonWstawPomiar.ContexMenu.Size = new System.Drawing.Size(61, 4);
+            this.ribbonButtonWstawPomiar.ExpandMenuPosition = mRibbon.RibbonComboButton.PozycjaMenu.Dol;
+            this.ribbonButtonWstawPomiar.IdentycznaWielkoscItems = true;
+            this.ribbonButtonWstawPomiar.Location = new System.Drawing.Point(82, 3);
+            this.ribbonButtonWstawPomiar.MainButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonButtonWstawPomiar.MainButton.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonWstawPomiar.MainButton.IsFlat = true;
+            this.ribbonButtonWstawPomiar.MainButton.IsHover = false;
+            this.ribbonButtonWstawPomiar.MainButton.IsPressed = false;
+            this.ribbonButtonWstawPomiar.MainButton.Location = new System.Drawing.Point(0, 0);
+            this.ribbonButtonWstawPomiar.MainButton.Margin = new System.Windows.Forms.Padding(0);
+            this.ribbonButtonWstawPomiar.MainButton.Name = "_MainButton";
+            this.ribbonButtonWstawPomiar.MainButton.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonWstawPomiar.MainButton.Size = new System.Drawing.Size(70, 63);
+            this.ribbonButtonWstawPomiar.MainButton.TabIndex = 0;
+            this.ribbonButtonWstawPomiar.MainButton.Text = "MainButton";
+            this.ribbonButtonWstawPomiar.MainButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonWstawPomiar.Name = "ribbonButtonWstawPomiar";
+            this.ribbonButtonWstawPomiar.Size = new System.Drawing.Size(70, 78);
+            this.ribbonButtonWstawPomiar.TabIndex = 3;
+            // ribbonButtonDodajPomiar
+            this.ribbonButtonDodajPomiar.ChangeMainButton = false;
+            this.ribbonButtonDodajPomiar.ContexMenu.BackColor = System.Drawing.Color.FromArgb(191, 219, 255);
+            this.ribbonButtonDodajPomiar.ContexMenu.ImageScalingSize = new System.Drawing.Size(42, 42);
+            this.ribbonButtonDodajPomiar.ContexMenu.Name = "ContexMenu";
+            this.ribbonButtonDodajPomiar.ContexMenu.Size = new System.Drawing.Size(61, 4);
+            this.ribbonButtonDodajPomiar.ExpandMenuPosition = mRibbon.RibbonComboButton.PozycjaMenu.Dol;
+            this.ribbonButtonDodajPomiar.IdentycznaWielkoscItems = true;
+            this.ribbonButtonDodajPomiar.Location = new System.Drawing.Point(6, 3);
+            this.ribbonButtonDodajPomiar.MainButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonButtonDodajPomiar.MainButton.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonDodajPomiar.MainButton.IsFlat = true;
+            this.ribbonButtonDodajPomiar.MainButton.IsHover = false;
+            this.ribbonButtonDodajPomiar.MainButton.IsPressed = false;
+            this.ribbonButtonDodajPomiar.MainButton.Location = new System.Drawing.Point(0, 0);
+            this.ribbonButtonDodajPomiar.MainButton.Margin = new System.Windows.Forms.Padding(0);
+            this.ribbonButtonDodajPomiar.MainButton.Name = "_MainButton";
+            this.ribbonButtonDodajPomiar.MainButton.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonDodajPomiar.MainButton.Size = new System.Drawing.Size(70, 63);
+            this.ribbonButtonDodajPomiar.MainButton.TabIndex = 0;
+            this.ribbonButtonDodajPomiar.MainButton.Text = "MainButton";
+            this.ribbonButtonDodajPomiar.MainButton.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonDodajPomiar.Name = "ribbonButtonDodajPomiar";
+            this.ribbonButtonDodajPomiar.Size = new System.Drawing.Size(70, 78);
+            this.ribbonButtonDodajPomiar.TabIndex = 2;
+            // ribbonGroupTytul
+            this.ribbonGroupTytul.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupTytul.Controls.Add(this.labelJumptoGroup);
+            this.ribbonGroupTytul.Controls.Add(this.comboBoxJumpToGroup);
+            this.ribbonGroupTytul.Controls.Add(this.GlassButtonWstawTytul);
+            this.ribbonGroupTytul.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupTytul.Location = new System.Drawing.Point(2, 2);
+            this.ribbonGroupTytul.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupTytul.Name = "ribbonGroupTytul";
+            this.ribbonGroupTytul.Size = new System.Drawing.Size(168, 101);
+            this.ribbonGroupTytul.TabIndex = 0;
+            this.ribbonGroupTytul.TabStop = false;
+            this.ribbonGroupTytul.Text = "ribbonGroup1";
+            // labelJumptoGroup
+            this.labelJumptoGroup.AutoSize = true;
+            this.labelJumptoGroup.Location = new System.Drawing.Point(4, 49);
+            this.labelJumptoGroup.Name = "labelJumptoGroup";
+            this.labelJumptoGroup.Size = new System.Drawing.Size(92, 13);
+            this.labelJumptoGroup.TabIndex = 11;
+            this.labelJumptoGroup.Text = "labelJumptoGroup";
+            // comboBoxJumpToGroup
+            this.comboBoxJumpToGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxJumpToGroup.DropDownWidth = 400;
+            this.comboBoxJumpToGroup.FormattingEnabled = true;
+            this.comboBoxJumpToGroup.IntegralHeight = false;
+            this.comboBoxJumpToGroup.Location = new System.Drawing.Point(3, 62);
+            this.comboBoxJumpToGroup.MaxDropDownItems = 20;
+            this.comboBoxJumpToGroup.Name = "comboBoxJumpToGroup";
+            this.comboBoxJumpToGroup.Size = new System.Drawing.Size(161, 21);
+            this.comboBoxJumpToGroup.TabIndex = 10;
+            this.comboBoxJumpToGroup.SelectedValueChanged += new System.EventHandler(this.comboBoxJumpToGroup_SelectedValueChanged);
+            // GlassButtonWstawTytul
+            this.GlassButtonWstawTytul.ChangeMainButton = false;
+            this.GlassButtonWstawTytul.ContexMenu.BackColor = System.Drawing.Color.FromArgb(191, 219, 255);
+            this.GlassButtonWstawTytul.ContexMenu.ImageScalingSize = new System.Drawing.Size(42, 42);
+            this.GlassButtonWstawTytul.ContexMenu.Name = "ContexMenu";
+            this.GlassButtonWstawTytul.ContexMenu.Size = new System.Drawing.Size(61, 4);
+            this.GlassButtonWstawTytul.ExpandMenuPosition = mRibbon.RibbonComboButton.PozycjaMenu.Prawo;
+            this.GlassButtonWstawTytul.IdentycznaWielkoscItems = true;
+            this.GlassButtonWstawTytul.Location = new System.Drawing.Point(7, 3);
+            this.GlassButtonWstawTytul.MainButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.GlassButtonWstawTytul.MainButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.GlassButtonWstawTytul.MainButton.IsFlat = true;
+            this.GlassButtonWstawTytul.MainButton.IsHover = false;
+            this.GlassButtonWstawTytul.MainButton.IsPressed = false;
+            this.GlassButtonWstawTytul.MainButton.Location = new System.Drawing.Point(0, 0);
+            this.GlassButtonWstawTytul.MainButton.Margin = new System.Windows.Forms.Padding(0);
+            this.GlassButtonWstawTytul.MainButton.Name = "_MainButton";
+            this.GlassButtonWstawTytul.MainButton.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonWstawTytul.MainButton.Size = new System.Drawing.Size(136, 46);
+            this.GlassButtonWstawTytul.MainButton.TabIndex = 0;
+            this.GlassButtonWstawTytul.MainButton.Text = "MainButton";
+            this.GlassButtonWstawTytul.MainButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.GlassButtonWstawTytul.Name = "GlassButtonWstawTytul";
+            this.GlassButtonWstawTytul.Size = new System.Drawing.Size(156, 46);
+            this.GlassButtonWstawTytul.TabIndex = 1;
+            // tabPageFrmChild
+            this.tabPageFrmChild.Controls.Add(this.ribbonGroupOgledziny);
+            this.tabPageFrmChild.Controls.Add(this.ribbonGroupDomyslne);
+            this.tabPageFrmChild.Location = new System.Drawing.Point(4, 25);
+            this.tabPageFrmChild.Name = "tabPageFrmChild";
+            this.tabPageFrmChild.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageFrmChild.Size = new System.Drawing.Size(855, 105);
+            this.tabPageFrmChild.TabIndex = 4;
+            this.tabPageFrmChild.Text = "tabPageFrmChild";
+            // ribbonGroupOgledziny
+            this.ribbonGroupOgledziny.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupOgledziny.Controls.Add(this.ribbonButtonOgledzinaAdd);
+            this.ribbonGroupOgledziny.Controls.Add(this.ribbonButtonOgledzinaDelete);
+            this.ribbonGroupOgledziny.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupOgledziny.Location = new System.Drawing.Point(209, 3);
+            this.ribbonGroupOgledziny.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupOgledziny.Name = "ribbonGroupOgledziny";
+            this.ribbonGroupOgledziny.Size = new System.Drawing.Size(148, 99);
+            this.ribbonGroupOgledziny.TabIndex = 4;
+            this.ribbonGroupOgledziny.TabStop = false;
+            this.ribbonGroupOgledziny.Text = "ribbonGroupOgledziny";
+            // ribbonButtonOgledzinaAdd
+            this.ribbonButtonOgledzinaAdd.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonOgledzinaAdd.Image")));
+            this.ribbonButtonOgledzinaAdd.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonOgledzinaAdd.IsFlat = true;
+            this.ribbonButtonOgledzinaAdd.IsHover = false;
+            this.ribbonButtonOgledzinaAdd.IsPressed = false;
+            this.ribbonButtonOgledzinaAdd.Location = new System.Drawing.Point(5, 2);
+            this.ribbonButtonOgledzinaAdd.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonOgledzinaAdd.Name = "ribbonButtonOgledzinaAdd";
+            this.ribbonButtonOgledzinaAdd.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonOgledzinaAdd.Size = new System.Drawing.Size(74, 79);
+            this.ribbonButtonOgledzinaAdd.TabIndex = 4;
+            this.ribbonButtonOgledzinaAdd.Text = "ribbonButtonOgledzinaAdd";
+            this.ribbonButtonOgledzinaAdd.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonOgledzinaAdd.Click += new System.EventHandler(this.ribbonButtonOgledzinaAdd_Click);
+            // ribbonButtonOgledzinaDelete
+            this.ribbonButtonOgledzinaDelete.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonOgledzinaDelete.Image")));
+            this.ribbonButtonOgledzinaDelete.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonOgledzinaDelete.IsFlat = true;
+            this.ribbonButtonOgledzinaDelete.IsHover = false;
+            this.ribbonButtonOgledzinaDelete.IsPressed = false;
+            this.ribbonButtonOgledzinaDelete.Location = new System.Drawing.Point(81, 2);
+            this.ribbonButtonOgledzinaDelete.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonOgledzinaDelete.Name = "ribbonButtonOgledzinaDelete";
+            this.ribbonButtonOgledzinaDelete.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonOgledzinaDelete.Size = new System.Drawing.Size(61, 79);
+            this.ribbonButtonOgledzinaDelete.TabIndex = 3;
+            this.ribbonButtonOgledzinaDelete.Text = "ribbonButtonOgledzinaDelete";
+            this.ribbonButtonOgledzinaDelete.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonOgledzinaDelete.Click += new System.EventHandler(this.ribbonButtonOgledzinaDelete_Click);
+            // ribbonGroupDomyslne
+            this.ribbonGroupDomyslne.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupDomyslne.Controls.Add(this.GlassButtonDefault);
+            this.ribbonGroupDomyslne.Controls.Add(this.GlassButtonWczytajDefault);
+            this.ribbonGroupDomyslne.Controls.Add(this.GlassButtonZapiszDefault);
+            this.ribbonGroupDomyslne.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupDomyslne.Location = new System.Drawing.Point(3, 3);
+            this.ribbonGroupDomyslne.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupDomyslne.Name = "ribbonGroupDomyslne";
+            this.ribbonGroupDomyslne.Size = new System.Drawing.Size(206, 99);
+            this.ribbonGroupDomyslne.TabIndex = 3;
+            this.ribbonGroupDomyslne.TabStop = false;
+            this.ribbonGroupDomyslne.Text = "ribbonGroupDomyslne";
+            // GlassButtonDefault
+            this.GlassButtonDefault.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonDefault.Image")));
+            this.GlassButtonDefault.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonDefault.IsFlat = true;
+            this.GlassButtonDefault.IsHover = false;
+            this.GlassButtonDefault.IsPressed = false;
+            this.GlassButtonDefault.Location = new System.Drawing.Point(79, 43);
+            this.GlassButtonDefault.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonDefault.Name = "GlassButtonDefault";
+            this.GlassButtonDefault.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonDefault.Size = new System.Drawing.Size(112, 37);
+            this.GlassButtonDefault.TabIndex = 5;
+            this.GlassButtonDefault.Text = "ribbonButton3";
+            this.GlassButtonDefault.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonDefault.Click += new System.EventHandler(this.GlassButtonDefault_Click);
+            // GlassButtonWczytajDefault
+            this.GlassButtonWczytajDefault.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonWczytajDefault.Image")));
+            this.GlassButtonWczytajDefault.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonWczytajDefault.IsFlat = true;
+            this.GlassButtonWczytajDefault.IsHover = false;
+            this.GlassButtonWczytajDefault.IsPressed = false;
+            this.GlassButtonWczytajDefault.Location = new System.Drawing.Point(3, 2);
+            this.GlassButtonWczytajDefault.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonWczytajDefault.Name = "GlassButtonWczytajDefault";
+            this.GlassButtonWczytajDefault.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonWczytajDefault.Size = new System.Drawing.Size(74, 79);
+            this.GlassButtonWczytajDefault.TabIndex = 2;
+            this.GlassButtonWczytajDefault.Text = "ribbonButton1";
+            this.GlassButtonWczytajDefault.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonWczytajDefault.Click += new System.EventHandler(this.GlassButtonWczytajDefault_Click);
+            // GlassButtonZapiszDefault
+            this.GlassButtonZapiszDefault.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonZapiszDefault.Image")));
+            this.GlassButtonZapiszDefault.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.GlassButtonZapiszDefault.IsFlat = true;
+            this.GlassButtonZapiszDefault.IsHover = false;
+            this.GlassButtonZapiszDefault.IsPressed = false;
+            this.GlassButtonZapiszDefault.Location = new System.Drawing.Point(79, 2);
+            this.GlassButtonZapiszDefault.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonZapiszDefault.Name = "GlassButtonZapiszDefault";
+            this.GlassButtonZapiszDefault.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonZapiszDefault.Size = new System.Drawing.Size(112, 41);
+            this.GlassButtonZapiszDefault.TabIndex = 4;
+            this.GlassButtonZapiszDefault.Text = "ribbonButton2";
+            this.GlassButtonZapiszDefault.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonZapiszDefault.Click += new System.EventHandler(this.GlassButtonZapiszDefault_Click);
+            // tabPageData
+            this.tabPageData.Controls.Add(this.ribbonGroupConver);
+            this.tabPageData.Controls.Add(this.ribbonGroupBaza);
+            this.tabPageData.Controls.Add(this.ribbonGroupImport);
+            this.tabPageData.Location = new System.Drawing.Point(4, 25);
+            this.tabPageData.Name = "tabPageData";
+            this.tabPageData.Padding = new System.Windows.Forms.Padding(2);
+            this.tabPageData.Size = new System.Drawing.Size(855, 105);
+            this.tabPageData.TabIndex = 7;
+            this.tabPageData.Text = "tabPageData";
+            // ribbonGroupConver
+            this.ribbonGroupConver.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupConver.Controls.Add(this.ribbonButtonConvertBackup);
+            this.ribbonGroupConver.Controls.Add(this.ribbonButtonConvertDb);
+            this.ribbonGroupConver.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupConver.Location = new System.Drawing.Point(584, 2);
+            this.ribbonGroupConver.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupConver.Name = "ribbonGroupConver";
+            this.ribbonGroupConver.Size = new System.Drawing.Size(138, 101);
+            this.ribbonGroupConver.TabIndex = 5;
+            this.ribbonGroupConver.TabStop = false;
+            this.ribbonGroupConver.Text = "ribbonGroup10";
+            // ribbonButtonConvertBackup
+            this.ribbonButtonConvertBackup.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonConvertBackup.Image")));
+            this.ribbonButtonConvertBackup.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonConvertBackup.IsFlat = true;
+            this.ribbonButtonConvertBackup.IsHover = false;
+            this.ribbonButtonConvertBackup.IsPressed = false;
+            this.ribbonButtonConvertBackup.Location = new System.Drawing.Point(68, 3);
+            this.ribbonButtonConvertBackup.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonConvertBackup.Name = "ribbonButtonConvertBackup";
+            this.ribbonButtonConvertBackup.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonConvertBackup.Size = new System.Drawing.Size(64, 80);
+            this.ribbonButtonConvertBackup.TabIndex = 1;
+            this.ribbonButtonConvertBackup.Text = "ribbonButton3";
+            this.ribbonButtonConvertBackup.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonConvertBackup.Click += new System.EventHandler(this.ribbonButtonConvertBackup_Click);
+            // ribbonButtonConvertDb
+            this.ribbonButtonConvertDb.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonConvertDb.Image")));
+            this.ribbonButtonConvertDb.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonConvertDb.IsFlat = true;
+            this.ribbonButtonConvertDb.IsHover = false;
+            this.ribbonButtonConvertDb.IsPressed = false;
+            this.ribbonButtonConvertDb.Location = new System.Drawing.Point(2, 3);
+            this.ribbonButtonConvertDb.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonConvertDb.Name = "ribbonButtonConvertDb";
+            this.ribbonButtonConvertDb.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonConvertDb.Size = new System.Drawing.Size(64, 80);
+            this.ribbonButtonConvertDb.TabIndex = 0;
+            this.ribbonButtonConvertDb.Text = "ribbonButton3";
+            this.ribbonButtonConvertDb.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonConvertDb.Click += new System.EventHandler(this.ribbonButton37_Click);
+            // ribbonGroupBaza
+            this.ribbonGroupBaza.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupBaza.Controls.Add(this.ribbonButtonFuses);
+            this.ribbonGroupBaza.Controls.Add(this.ribbonButtonPunktyPomiarowe);
+            this.ribbonGroupBaza.Controls.Add(this.ribbonButtonMierniki);
+            this.ribbonGroupBaza.Controls.Add(this.ribbonButtonPomiarowcy);
+            this.ribbonGroupBaza.Controls.Add(this.ribbonButtonObiekty);
+            this.ribbonGroupBaza.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupBaza.Location = new System.Drawing.Point(221, 2);
+            this.ribbonGroupBaza.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupBaza.Name = "ribbonGroupBaza";
+            this.ribbonGroupBaza.Size = new System.Drawing.Size(363, 101);
+            this.ribbonGroupBaza.TabIndex = 4;
+            this.ribbonGroupBaza.TabStop = false;
+            this.ribbonGroupBaza.Text = "ribbonGroupBaza";
+            // ribbonButtonFuses
+            this.ribbonButtonFuses.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonFuses.Image")));
+            this.ribbonButtonFuses.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonFuses.IsFlat = true;
+            this.ribbonButtonFuses.IsHover = false;
+            this.ribbonButtonFuses.IsPressed = false;
+            this.ribbonButtonFuses.Location = new System.Drawing.Point(277, 3);
+            this.ribbonButtonFuses.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonFuses.Name = "ribbonButtonFuses";
+            this.ribbonButtonFuses.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonFuses.Size = new System.Drawing.Size(77, 81);
+            this.ribbonButtonFuses.TabIndex = 5;
+            this.ribbonButtonFuses.Text = "ribbonButtonFuses";
+            this.ribbonButtonFuses.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonFuses.Click += new System.EventHandler(this.ribbonButtonFuses_Click);
+            // ribbonButtonPunktyPomiarowe
+            this.ribbonButtonPunktyPomiarowe.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonPunktyPomiarowe.Image")));
+            this.ribbonButtonPunktyPomiarowe.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonPunktyPomiarowe.IsFlat = true;
+            this.ribbonButtonPunktyPomiarowe.IsHover = false;
+            this.ribbonButtonPunktyPomiarowe.IsPressed = false;
+            this.ribbonButtonPunktyPomiarowe.Location = new System.Drawing.Point(198, 2);
+            this.ribbonButtonPunktyPomiarowe.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonPunktyPomiarowe.Name = "ribbonButtonPunktyPomiarowe";
+            this.ribbonButtonPunktyPomiarowe.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonPunktyPomiarowe.Size = new System.Drawing.Size(77, 81);
+            this.ribbonButtonPunktyPomiarowe.TabIndex = 4;
+            this.ribbonButtonPunktyPomiarowe.Text = "ribbonButtonPunktyPomiarowe";
+            this.ribbonButtonPunktyPomiarowe.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonPunktyPomiarowe.Click += new System.EventHandler(this.ribbonButtonPunktyPomiarowe_Click);
+            // ribbonButtonMierniki
+            this.ribbonButtonMierniki.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonMierniki.Image")));
+            this.ribbonButtonMierniki.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonMierniki.IsFlat = true;
+            this.ribbonButtonMierniki.IsHover = false;
+            this.ribbonButtonMierniki.IsPressed = false;
+            this.ribbonButtonMierniki.Location = new System.Drawing.Point(137, 2);
+            this.ribbonButtonMierniki.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonMierniki.Name = "ribbonButtonMierniki";
+            this.ribbonButtonMierniki.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonMierniki.Size = new System.Drawing.Size(59, 81);
+            this.ribbonButtonMierniki.TabIndex = 3;
+            this.ribbonButtonMierniki.Text = "ribbonButtonMierniki";
+            this.ribbonButtonMierniki.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonMierniki.Click += new System.EventHandler(this.ribbonButtonMierniki_Click);
+            // ribbonButtonPomiarowcy
+            this.ribbonButtonPomiarowcy.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonPomiarowcy.Image")));
+            this.ribbonButtonPomiarowcy.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonPomiarowcy.IsFlat = true;
+            this.ribbonButtonPomiarowcy.IsHover = false;
+            this.ribbonButtonPomiarowcy.IsPressed = false;
+            this.ribbonButtonPomiarowcy.Location = new System.Drawing.Point(67, 2);
+            this.ribbonButtonPomiarowcy.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonPomiarowcy.Name = "ribbonButtonPomiarowcy";
+            this.ribbonButtonPomiarowcy.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonPomiarowcy.Size = new System.Drawing.Size(68, 81);
+            this.ribbonButtonPomiarowcy.TabIndex = 2;
+            this.ribbonButtonPomiarowcy.Text = "ribbonButtonPomiarowcy";
+            this.ribbonButtonPomiarowcy.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonPomiarowcy.Click += new System.EventHandler(this.ribbonButtonPomiarowcy_Click);
+            // ribbonButtonObiekty
+            this.ribbonButtonObiekty.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonObiekty.Image")));
+            this.ribbonButtonObiekty.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonObiekty.IsFlat = true;
+            this.ribbonButtonObiekty.IsHover = false;
+            this.ribbonButtonObiekty.IsPressed = false;
+            this.ribbonButtonObiekty.Location = new System.Drawing.Point(3, 2);
+            this.ribbonButtonObiekty.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonObiekty.Name = "ribbonButtonObiekty";
+            this.ribbonButtonObiekty.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonObiekty.Size = new System.Drawing.Size(62, 81);
+            this.ribbonButtonObiekty.TabIndex = 0;
+            this.ribbonButtonObiekty.Text = "ribbonButtonObiekty";
+            this.ribbonButtonObiekty.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonObiekty.Click += new System.EventHandler(this.ribbonButtonLudzie_Click);
+            // ribbonGroupImport
+            this.ribbonGroupImport.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.ribbonGroupImport.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupImport.Controls.Add(this.ribbonButtonImportFromSchematic);
+            this.ribbonGroupImport.Controls.Add(this.GlassButtonPrzegladDanych);
+            this.ribbonGroupImport.Dock = System.Windows.Forms.DockStyle.Left;
+            this.ribbonGroupImport.Location = new System.Drawing.Point(2, 2);
+            this.ribbonGroupImport.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupImport.Name = "ribbonGroupImport";
+            this.ribbonGroupImport.Size = new System.Drawing.Size(219, 101);
+            this.ribbonGroupImport.TabIndex = 1;
+            this.ribbonGroupImport.TabStop = false;
+            this.ribbonGroupImport.Text = "ribbonGroupImport";
+            // ribbonButtonImportFromSchematic
+            this.ribbonButtonImportFromSchematic.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonImportFromSchematic.Image")));
+            this.ribbonButtonImportFromSchematic.IsFlat = true;
+            this.ribbonButtonImportFromSchematic.IsHover = false;
+            this.ribbonButtonImportFromSchematic.IsPressed = false;
+            this.ribbonButtonImportFromSchematic.Location = new System.Drawing.Point(116, 2);
+            this.ribbonButtonImportFromSchematic.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonImportFromSchematic.Name = "ribbonButtonImportFromSchematic";
+            this.ribbonButtonImportFromSchematic.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonImportFromSchematic.Size = new System.Drawing.Size(98, 80);
+            this.ribbonButtonImportFromSchematic.TabIndex = 3;
+            this.ribbonButtonImportFromSchematic.Text = "ribbonButtonImportFromSchematic";
+            this.ribbonButtonImportFromSchematic.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonImportFromSchematic.Click += new System.EventHandler(this.ribbonButtonImportFromSchematic_Click);
+            // GlassButtonPrzegladDanych
+            this.GlassButtonPrzegladDanych.Image = ((System.Drawing.Image)(resources.GetObject("GlassButtonPrzegladDanych.Image")));
+            this.GlassButtonPrzegladDanych.IsFlat = true;
+            this.GlassButtonPrzegladDanych.IsHover = false;
+            this.GlassButtonPrzegladDanych.IsPressed = false;
+            this.GlassButtonPrzegladDanych.Location = new System.Drawing.Point(4, 2);
+            this.GlassButtonPrzegladDanych.Margin = new System.Windows.Forms.Padding(1);
+            this.GlassButtonPrzegladDanych.Name = "GlassButtonPrzegladDanych";
+            this.GlassButtonPrzegladDanych.Padding = new System.Windows.Forms.Padding(2);
+            this.GlassButtonPrzegladDanych.Size = new System.Drawing.Size(110, 80);
+            this.GlassButtonPrzegladDanych.TabIndex = 2;
+            this.GlassButtonPrzegladDanych.Text = "GlassButtonPrzegladDanych";
+            this.GlassButtonPrzegladDanych.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.GlassButtonPrzegladDanych.Click += new System.EventHandler(this.GlassButtonPrzegladDanych_Click);
+            // tabPageFrmR3Czesciowy2
+            this.tabPageFrmR3Czesciowy2.Controls.Add(this.ribbonGroupUstawienia);
+            this.tabPageFrmR3Czesciowy2.Controls.Add(this.ribbonGroupInne);
+            this.tabPageFrmR3Czesciowy2.Location = new System.Drawing.Point(4, 25);
+            this.tabPageFrmR3Czesciowy2.Name = "tabPageFrmR3Czesciowy2";
+            this.tabPageFrmR3Czesciowy2.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageFrmR3Czesciowy2.Size = new System.Drawing.Size(855, 105);
+            this.tabPageFrmR3Czesciowy2.TabIndex = 8;
+            this.tabPageFrmR3Czesciowy2.Text = "tabPageFrmR3Czesciowy2";
+            this.tabPageFrmR3Czesciowy2.UseVisualStyleBackColor = true;
+            // ribbonGroupUstawienia
+            this.ribbonGroupUstawienia.AutoSize = true;
+            this.ribbonGroupUstawienia.Controls.Add(this.ribbonButtonAutoFindFreeCell);
+            this.ribbonGroupUstawienia.Controls.Add(this.ribbonButtonAutoSymbol);
+            this.ribbonGroupUstawienia.Controls.Add(this.ribbonButtonOpcjeKolumn);
+            this.ribbonGroupUstawienia.Location = new System.Drawing.Point(84, 3);
+            this.ribbonGroupUstawienia.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupUstawienia.Name = "ribbonGroupUstawienia";
+            this.ribbonGroupUstawienia.Size = new System.Drawing.Size(231, 100);
+            this.ribbonGroupUstawienia.TabIndex = 8;
+            this.ribbonGroupUstawienia.TabStop = false;
+            this.ribbonGroupUstawienia.Text = "ribbonGroupUstawienia";
+            // ribbonButtonAutoFindFreeCell
+            this.ribbonButtonAutoFindFreeCell.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonAutoFindFreeCell.Image")));
+            this.ribbonButtonAutoFindFreeCell.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonAutoFindFreeCell.IsFlat = true;
+            this.ribbonButtonAutoFindFreeCell.IsHover = false;
+            this.ribbonButtonAutoFindFreeCell.IsPressed = false;
+            this.ribbonButtonAutoFindFreeCell.Location = new System.Drawing.Point(152, 3);
+            this.ribbonButtonAutoFindFreeCell.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonAutoFindFreeCell.Name = "ribbonButtonAutoFindFreeCell";
+            this.ribbonButtonAutoFindFreeCell.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonAutoFindFreeCell.Size = new System.Drawing.Size(74, 79);
+            this.ribbonButtonAutoFindFreeCell.TabIndex = 9;
+            this.ribbonButtonAutoFindFreeCell.Text = "ribbonButtonAutoFindFreeCell";
+            this.ribbonButtonAutoFindFreeCell.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonAutoFindFreeCell.Click += new System.EventHandler(this.ribbonButtonAutoFindFreeCell_Click);
+            // ribbonButtonAutoSymbol
+            this.ribbonButtonAutoSymbol.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonAutoSymbol.Image")));
+            this.ribbonButtonAutoSymbol.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonAutoSymbol.IsFlat = true;
+            this.ribbonButtonAutoSymbol.IsHover = false;
+            this.ribbonButtonAutoSymbol.IsPressed = false;
+            this.ribbonButtonAutoSymbol.Location = new System.Drawing.Point(69, 3);
+            this.ribbonButtonAutoSymbol.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonAutoSymbol.Name = "ribbonButtonAutoSymbol";
+            this.ribbonButtonAutoSymbol.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonAutoSymbol.Size = new System.Drawing.Size(82, 79);
+            this.ribbonButtonAutoSymbol.TabIndex = 8;
+            this.ribbonButtonAutoSymbol.Text = "ribbonButtonAutoSymbol";
+            this.ribbonButtonAutoSymbol.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonAutoSymbol.Click += new System.EventHandler(this.ribbonButtonAutoSymbol_Click);
+            // ribbonButtonOpcjeKolumn
+            this.ribbonButtonOpcjeKolumn.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonOpcjeKolumn.Image")));
+            this.ribbonButtonOpcjeKolumn.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonOpcjeKolumn.IsFlat = true;
+            this.ribbonButtonOpcjeKolumn.IsHover = false;
+            this.ribbonButtonOpcjeKolumn.IsPressed = false;
+            this.ribbonButtonOpcjeKolumn.Location = new System.Drawing.Point(2, 3);
+            this.ribbonButtonOpcjeKolumn.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonOpcjeKolumn.Name = "ribbonButtonOpcjeKolumn";
+            this.ribbonButtonOpcjeKolumn.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonOpcjeKolumn.Size = new System.Drawing.Size(66, 79);
+            this.ribbonButtonOpcjeKolumn.TabIndex = 7;
+            this.ribbonButtonOpcjeKolumn.Text = "ribbonButtonOpcjeKolumn";
+            this.ribbonButtonOpcjeKolumn.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonOpcjeKolumn.Click += new System.EventHandler(this.ribbonButtonOpcjeKolumn_Click);
+            // ribbonGroupInne
+            this.ribbonGroupInne.BackColor = System.Drawing.Color.Transparent;
+            this.ribbonGroupInne.Controls.Add(this.ribbonButtonImageList);
+            this.ribbonGroupInne.Location = new System.Drawing.Point(2, 3);
+            this.ribbonGroupInne.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonGroupInne.Name = "ribbonGroupInne";
+            this.ribbonGroupInne.Size = new System.Drawing.Size(80, 100);
+            this.ribbonGroupInne.TabIndex = 4;
+            this.ribbonGroupInne.TabStop = false;
+            this.ribbonGroupInne.Text = "ribbonGroupInne";
+            // ribbonButtonImageList
+            this.ribbonButtonImageList.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButtonImageList.Image")));
+            this.ribbonButtonImageList.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButtonImageList.IsFlat = true;
+            this.ribbonButtonImageList.IsHover = false;
+            this.ribbonButtonImageList.IsPressed = false;
+            this.ribbonButtonImageList.Location = new System.Drawing.Point(3, 2);
+            this.ribbonButtonImageList.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButtonImageList.Name = "ribbonButtonImageList";
+            this.ribbonButtonImageList.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButtonImageList.Size = new System.Drawing.Size(73, 79);
+            this.ribbonButtonImageList.TabIndex = 11;
+            this.ribbonButtonImageList.Text = "ribbonButtonImageList";
+            this.ribbonButtonImageList.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.ribbonButtonImageList.Click += new System.EventHandler(this.ribbonButtonImageList_Click);
+            // ribbonButton2
+            this.ribbonButton2.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButton2.Image")));
+            this.ribbonButton2.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton2.IsFlat = true;
+            this.ribbonButton2.IsHover = false;
+            this.ribbonButton2.IsPressed = false;
+            this.ribbonButton2.Location = new System.Drawing.Point(119, -1);
+            this.ribbonButton2.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton2.Name = "ribbonButton2";
+            this.ribbonButton2.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton2.Size = new System.Drawing.Size(120, 84);
+            this.ribbonButton2.TabIndex = 4;
+            this.ribbonButton2.Text = "ribbonButton2";
+            this.ribbonButton2.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // ribbonButton4
+            this.ribbonButton4.Image = ((System.Drawing.Image)(resources.GetObject("ribbonButton4.Image")));
+            this.ribbonButton4.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.ribbonButton4.IsFlat = true;
+            this.ribbonButton4.IsHover = false;
+            this.ribbonButton4.IsPressed = false;
+            this.ribbonButton4.Location = new System.Drawing.Point(0, 0);
+            this.ribbonButton4.Margin = new System.Windows.Forms.Padding(1);
+            this.ribbonButton4.Name = "ribbonButton4";
+            this.ribbonButton4.Padding = new System.Windows.Forms.Padding(2);
+            this.ribbonButton4.Size = new System.Drawing.Size(117, 84);
+            this.ribbonButton4.TabIndex = 2;
+            this.ribbonButton4.Text = "ribbonButton1";
+            this.ribbonButton4.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            // FrmMain
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScrollMinSize = new System.Drawing.Size(860, 500);
+            this.ClientSize = new System.Drawing.Size(863, 573);
+            this.Controls.Add(this.splitter);
+            this.Controls.Add(this.ribbonPanelBoczny);
+            this.Controls.Add(this.ribbonControl);
+            this.Controls.Add(this.menuStrip1);
+            this.DoubleBuffered = true;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.IsMdiContainer = true;
+            this.KeyPreview = true;
+            this.MainMenuStrip = this.menuStrip1;
+            this.MinimumSize = new System.Drawing.Size(800, 600);
+            this.Name = "FrmMain";
+            this.Text = "Telbetor Reports";
+            this.Load += new System.EventHandler(this.MDIParent1_Load);
+            this.SizeChanged += new System.EventHandler(this.FrmMain_SizeChanged);
+            this.Shown += new System.EventHandler(this.FrmMain_Shown);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.FrmMain_Layout);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmMain_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmMain_KeyDown);
+            this.ribbonPanel2.ResumeLayout(false);
+            this.ribbonPanelBoczny.ResumeLayout(false);
+            this.ribbonGroup2.ResumeLayout(false);
+            this.ribbonTab2.ResumeLayout(false);
+            this.ribbonGroup3.ResumeLayout(false);
+            this.ribbonGroup4.ResumeLayout(false);
+            this.ribbonTab3.ResumeLayout(false);
+            this.ribbonGroup5.ResumeLayout(false);
+            this.ribbonGroup6.ResumeLayout(false);
+            this.ribbonGroup7.ResumeLayout(false);
+            this.ribbonTab4.ResumeLayout(false);
+            this.ribbonGroup8.ResumeLayout(false);
+            this.ribbonTab5.ResumeLayout(false);
+            this.ribbonGroup9.ResumeLayout(false);
+            this.ribbonControl.ResumeLayout(false);
+            this.tabPageGlowne.ResumeLayout(false);
+            this.ribbonGroupTools.ResumeLayout(false);
+            this.ribbonGroupProtokol.ResumeLayout(false);
+            this.tabPageFrmR3Czesciowy.ResumeLayout(false);
+            this.ribbonGroupClipBoard.ResumeLayout(false);
+            this.ribbonGroupClipBoard.PerformLayout();
+            this.ribbonGroupWiersz.ResumeLayout(false);
+            this.ribbonGroupPomiar.ResumeLayout(false);
+            this.ribbonGroupTytul.ResumeLayout(false);
+            this.ribbonGroupTytul.PerformLayout();
+            this.tabPageFrmChild.ResumeLayout(false);
+            this.ribbonGroupOgledziny.ResumeLayout(false);
+            this.ribbonGroupDomyslne.ResumeLayout(false);
+            this.tabPageData.ResumeLayout(false);
+            this.ribbonGroupConver.ResumeLayout(false);
+            this.ribbonGroupBaza.ResumeLayout(false);
+            this.ribbonGroupImport.ResumeLayout(false);
+            this.tabPageFrmR3Czesciowy2.ResumeLayout(false);
+            this.tabPageFrmR3Czesciowy2.PerformLayout();
+            this.ribbonGroupUstawienia.ResumeLayout(false);
+            this.ribbonGroupInne.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
-        void frmDanych_CellCopyClick(MeterDataWindow.EventArgDaneZmiernika e)
-        {
-            if (Program.MainForm.ActiveMdiChild != null && Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null && e.dane.Count > 0 && e.dane[0].ContainsKey("Cell_0"))
-            {
-                (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszCell(e.dane[0]["Cell_0"]);
-            }           
-        }
 
-        void frmDanych_Faza1PomiarClick(MeterDataWindow.EventArgDaneZmiernika e)
-        {
-            Obwody1Fazowe(1, e.miernik, e.dane);
-        }
 
-        void frmDanych_Faza2PomiarClick(MeterDataWindow.EventArgDaneZmiernika e)
-        {
-            Obwody1Fazowe(2, e.miernik, e.dane);
-        }
 
-        void frmDanych_Faza3PomiarClick(MeterDataWindow.EventArgDaneZmiernika e)
-        {
-            Obwody1Fazowe(3, e.miernik, e.dane);
-        }
 
-        void frmDanych_Pomiar3FazowyClick(MeterDataWindow.EventArgDaneZmiernika e)
-        {
-            Obwody1Fazowe(4, e.miernik, e.dane);
-        }
-        private void Obwody1Fazowe(int linia, MeterDataWindow.TypyMiernikow miernik, List<Dictionary<string, string>> daneDoWstawienia)
-        {
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            if (Program.MainForm.ActiveMdiChild != null)
-            {
-                if (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR07 != null || Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR08 != null)
-                {
-                    Program.MainForm.protokol.SavePoint.DodajSavePoint(Program.lang.ReadString("UndoString", "Inser1LineFromMeter", "Inser1LineFromMeter") + linia.ToString());
-                    Program.MainForm.protokol.SavePoint.ZablokujNoweCofniecie();
-                
-                    if (daneDoWstawienia != null && daneDoWstawienia.Count != 0)
-                    {
-                    
-                        if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                        {
-                            Program.MainForm.GlassButtonDodajTytul_Click(Program.MainForm.GlassButtonWstawTytul, new EventArgs());
-                        }
-                    
-                        if ((Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                        {
-                            daneDoWstawienia = (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzypiszDaneFazowe(linia, daneDoWstawienia);
-                        
-                            int column = (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell.ColumnIndex;
 
-                            (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).NadpiszPomiarAutomatycznieBezMiernika(daneDoWstawienia, 1);
-
-                            (Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GoToNextRow(true, false, false, column);
-                        }
-                    }
-
-                    Program.MainForm.protokol.SavePoint.OdblokujNoweCofniecie();
-                }
-            }
-            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-        }
-
-        public void GlassButtonDodajTytul_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                string tekst;
-                DateTime? date = null;
-                int count = 0;
-                bool bylStart = false;
-
-                Harmonogram.Harmonogram harmonogram = new Harmonogram.Harmonogram();
-                harmonogram.OwnerName = protokol.DajWlasciciela();
-                harmonogram.PlaceName = protokol.DajNazweObiektu();
-                harmonogram.FilePath = protokol.Plik;
-                harmonogram.EnumRaport = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
-                harmonogram.RaportDescription = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
-
-                if (EditTytul.ShowEditTytul.ShowEditDialog(Program.lang.ReadString(this.Name, "DodajTytul", "WSTAW TYTUL"), Program.MainForm.imageList32.Images["AddTitle"], null, ref date, ref count, ref bylStart, out tekst, ref harmonogram) == DialogResult.OK)
-				{
-					this.Cursor = Cursors.WaitCursor;
-
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).DodajTytulSQL(tekst, date, count, bylStart, true);
-                    if (harmonogram.ToAdd)
-                    {
-                        Program.BazaData.AddHarmonogram(harmonogram);
-                    }
-                    this.Cursor = Cursors.Default;
-                }
-            }
-        }
-
-        private void GlassButtonWarning_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).DodajUwagi();
-            }
-        }
-        private void GlassButtonUP_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWGoreSQL();
-            }
-        }
-
-        private void GlassButtonDown_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzesunWDolSQL();
-            }
-        }
-        private void WstawPomiar(object sender, EventArgs e,int ilosc)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                if (!(Program.MainForm.ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                {
-                    GlassButtonDodajTytul_Click(GlassButtonWstawTytul, new EventArgs());
-                }
-
-                if ((ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).CzyJestGrupa())
-                {
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).WstawPomiarManualnieSQL(ilosc);
-                }
-            }
-        }
-
-        private void GlassButtonUsun_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-                {
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).UsunSQL();
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteError("Problem z usunięciem wierszy:" + ex.Message);
-            }
-        }
-
-        private void GlassButtonWstawTytul_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                string tekst;
-                DateTime? date = null;
-                int count = 0;
-                bool bylStart = false;
-
-                Harmonogram.Harmonogram harmonogram = new Harmonogram.Harmonogram();
-                harmonogram.OwnerName = protokol.DajWlasciciela();
-                harmonogram.PlaceName = protokol.DajNazweObiektu();
-                harmonogram.FilePath = protokol.Plik;
-                harmonogram.EnumRaport = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetEnumRaportow;
-                harmonogram.RaportDescription = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).GetRaportDescription;
-
-                if (EditTytul.ShowEditTytul.ShowEditDialog(Program.lang.ReadString(this.Name, "WstawTytul", "WSTAW TYTUL"), Program.MainForm.imageList32.Images["InsertTitle"], null, ref date, ref count, ref bylStart, out tekst, ref harmonogram) == DialogResult.OK)
-                {
-                    this.Cursor = Cursors.WaitCursor;
-
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).WstawTytulSQL(tekst, date, count, bylStart, true);
-
-                    if (harmonogram.ToAdd)
-                    {
-                        Program.BazaData.AddHarmonogram(harmonogram);
-                    }
-
-                    this.Cursor = Cursors.Default;
-                }
-            }
-        }
-
-        
-
-        private void GlassButtonWczytajDefault_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).WczytajdomyslneUstawienia();
-            }
-        }
-
-        private void GlassButtonZapiszDefault_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).ZapiszdomyslneUstawienia();
-            }
-        }
-
-        private void ribbonButtonOpcjeKolumn_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
-            {
-                RalneNex.Okno_Glowne.frmOpcjeKolumn opcjeKolumn = new RalneNex.Okno_Glowne.frmOpcjeKolumn();
-                opcjeKolumn.ZaladujUstawienia(Program.OpcjeKolumn, (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).TypRaportu());
-
-                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-                {
-                    DataGridViewCell cell = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CurrentCell;
-                    if (cell != null)
-                    {
-                        int columnIndex = cell.ColumnIndex;
-                        opcjeKolumn.selectedCell = (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.Columns[columnIndex].Name;
-                    }
-                }
-
-                if (opcjeKolumn.ShowDialog() == DialogResult.OK)
-                {
-                    protokol.Modified = true;
-                    if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-                    {
-                        (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PrzeliczDane(opcjeKolumn.DajInfoOZmianachWartosc());
-                        opcjeKolumn.ZaktualizujOpcje();
-                        (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ReloadOkno(); 
-                    }
-                }
-
-                opcjeKolumn.Dispose();    
-            }
-        }
-
-        private void GlassButtonDrukujSkrocony_Click(object sender, EventArgs e)
-        {
-            this.Cursor = Cursors.WaitCursor;
-
-            if (ActiveMdiChild != null && ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).Zapisz();
-            }
-
-            Wydruk.FrmChosePrintElements frmPrintElements = new RalneNex.Wydruk.FrmChosePrintElements(ZrobPrzekazanie(), DajTabeleMierniki(), DajTabelaGlobalne(), DajNosicieTlitle(), DajListaOsoby(), true);
-            frmPrintElements.ShowDialog();
-
-            this.Cursor = Cursors.Default;
-        }
-
-        private void comboBoxJumpToGroup_SelectedValueChanged(object sender, EventArgs e)
-        {
-            if (comboBoxJumpToGroup.SelectedValue != null && comboBoxJumpToGroup.SelectedValue.ToString() != "-1")
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ScrollToRowID(comboBoxJumpToGroup.SelectedValue.ToString());
-                comboBoxJumpToGroup.SelectedValueChanged -= comboBoxJumpToGroup_SelectedValueChanged;
-                comboBoxJumpToGroup.SelectedValue = "-1";
-                comboBoxJumpToGroup.SelectedValueChanged += comboBoxJumpToGroup_SelectedValueChanged;
-            }
-        }
-
-        private void ribbonButtonImageList_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-                {
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).ShowEditSchematy();
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteError("Przycisk Schematy:" + ex.Message);
-            }
-        }
-
-        private void ribbonButtonLudzie_Click(object sender, EventArgs e)
-        {
-            frmWlascicieleIMiejscaPomiarowe.OtworzOknoWlascicieli();
-        }
-
-        public void ribbonButtonHarmonogram_Click(object sender, EventArgs e)
-        {
-            FrmHarmonogram.OtworzOknoHarmonogram(Program.BazaData);
-        }
-
-        private void ribbonButtonPomiarowcy_Click(object sender, EventArgs e)
-        {
-            frmPomiarowcy.OtworzOknoPomiarowcow();
-        }
-
-        private void ribbonButtonMierniki_Click(object sender, EventArgs e)
-        {
-            frmMierniki.OtworzOknoMierniki();
-        }
-
-        private void ribbonButtonImportFromSchematic_Click(object sender, EventArgs e)
-        {
-            if (frmImportFromSchematic == null)
-            {
-                frmImportFromSchematic = new OknaDialogowe.ImportZSchematica.frmImporterSchematic();
-                frmImportFromSchematic.Closed += frmImportSchematicClose;
-                frmImportFromSchematic.TopLevel = true;
-                frmImportFromSchematic.Show(this);
-            }
-            else
-            {
-                frmImportFromSchematic.TopLevel = true;
-                frmImportFromSchematic.Show(this);
-                frmImportFromSchematic.Select();
-            }
-            
-        }
-
-        private void ribbonButton37_Click(object sender, EventArgs e)
-        {
-            if (ConvertDataFromPe3())
-            {
-                MessageBox.Show(Program.lang.ReadString("frmConvertFromPe3", "convDataOk", "!!! Convert OK"),"",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
-            }
-            else
-            {
-                MessageBox.Show(Program.lang.ReadString("frmConvertFromPe3", "convDataNo", "!!! Convert NOT OK"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-
-        private bool ConvertDataFromPe3()
-        {
-            OpenFileDialog o = new OpenFileDialog();
-            
-            string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-            string katalogProgramuTelbetorPe3 = "\\TelbetorPE3\\";
-            if (System.IO.Directory.Exists(programFiles + katalogProgramuTelbetorPe3))
-            {
-                o.InitialDirectory = programFiles + katalogProgramuTelbetorPe3;
-            }
-            else
-            {
-                o.InitialDirectory = programFiles;
-            }
-
-            o.CheckFileExists = false;
-            o.FileName = "[Telbetor PE 3]";
-            o.Filter = "TelbetorPE3.exe (TelbetorPE3.exe)|TelbetorPE3.exe";
-
-            if (o.ShowDialog() == DialogResult.OK)
-            {
-                if (System.IO.Path.GetFileName(o.FileName) == "TelbetorPE3.exe")
-                {
-                    string directory = System.IO.Path.GetDirectoryName(o.FileName);
-
-                    this.Cursor = Cursors.WaitCursor;
-                    Convertion.FrmConvertMain converted = new Convertion.FrmConvertMain(directory);
-                    bool ret = converted.StartConvert();
-                    this.Cursor = Cursors.Default;
-                    return ret;
-                }
-                return false;
-            }
-            return false;
-        }
-
-        private void FrmMain_KeyDown(object sender, KeyEventArgs e)
-        {
-            switch (e.KeyCode)
-            {
-                case Keys.F5:
-                    ribbonButtonDubluj_Click(ribbonComboButtonAutomatyzacje, new EventArgs());
-                    e.Handled = true;
-                    break;
-                case Keys.F6:
-                    ribbonButtonWypelnij_Click(ribbonComboButtonAutomatyzacje, new EventArgs());
-                    e.Handled = true;
-                    break;
-                case Keys.F4:
-                    ribbonButtonDublujEx_Click(ribbonComboButtonAutomatyzacje, new EventArgs());
-                    e.Handled = true;
-                    break;
-
-                case Keys.Z:
-                    if (e.Control == true && e.Alt == false && GlassButtonCofnij.Enabled == true)
-                    {
-                        if (ActiveMdiChild != null && ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-                        {
-                            (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).dataGridView1.CancelEdit();
-                        }
-                        if (MessageBox.Show(protokol.SavePoint.OpisCofniecia, GlassButtonCofnij.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
-                        {
-                            toolStripButtonCofnij_Click(GlassButtonCofnij, new EventArgs());
-                        }
-                        e.Handled = true;
-                    }
-                    break;
-
-                case Keys.P:
-                    if (e.Control == true && e.Alt == false && GlassButtonDrukuj.Enabled == true)
-                    {
-                        GlassButtonDrukuj_Click(GlassButtonDrukuj, new EventArgs());
-                        e.Handled = true;
-                    }
-                    break;
-            }   
-        }
-
-        public void OtwurzBazePunktowPomiarowych()
-        {   
-            OknoPunktyPomiarowev3.OknoPunktyPomiarowev3 okno = new OknoPunktyPomiarowev3.OknoPunktyPomiarowev3(null, Program.BazaData, false, "", false,false);
-            okno.zakladka = OknoPunktyPomiarowev3.OknoPunktyPomiaroweZakladka.Grupa;
-            okno.ShowDialog(Program.MainForm);
-            okno.Dispose();
-        }
-
-        public void OtwurzBazePunktowPomiarowych(string nazwaGrupy)
-        {
-            OknoPunktyPomiarowev3.OknoPunktyPomiarowev3 okno = new OknoPunktyPomiarowev3.OknoPunktyPomiarowev3(null, Program.BazaData, false, "", false,false);
-            okno.zakladka = OknoPunktyPomiarowev3.OknoPunktyPomiaroweZakladka.Grupa;
-            okno.nazwaGrupy = nazwaGrupy;
-            okno.ShowDialog(Program.MainForm);
-            okno.Dispose();
-        }
-
-        private void ribbonButtonPunktyPomiarowe_Click(object sender, EventArgs e)
-        {
-            OtwurzBazePunktowPomiarowych();
-        }
-
-        private void ribbonButtonConvertBackup_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                string args = "\"" + Program.KatalogRoboczyLocalData.TrimEnd(System.IO.Path.DirectorySeparatorChar) + "\"   " + System.Windows.Forms.Application.ExecutablePath;
-                // wywołanie zewnetrznego programu
-                System.Diagnostics.ProcessStartInfo pi = new System.Diagnostics.ProcessStartInfo();
-                pi.FileName = System.IO.Path.Combine(Program.KatalogRoboczy, "Ralnenex_Backup_Form.exe");
-                pi.Arguments = args;
-                System.Diagnostics.Process.Start(pi);
-                this.Close(); 
-            }
-            catch(Exception ex)
-            {
-                Logger.WriteError("Problem z otwarciem programu do kopji zapasowej:\n" + ex.Message);
-            }
-        }
-
-        private void ribbonButtonOgledzinaAdd_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny).Dodaj();
-            }
-        }
-
-        private void ribbonButtonOgledzinaDelete_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmOgledziny).Usun();
-            }
-        }
-
-        private void ribbonButtonCopy_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).Copy();
-            }
-        }
-
-        private void checkBoxIntelligentPast_CheckedChanged(object sender, EventArgs e)
-        {
-            Program.defaultSetting.IntellignetPast = checkBoxIntelligentPast.Checked;
-            Program.defaultSetting.Save();
-        }
-
-        private void ribbonButtonPast_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).PastIntelligent();
-                else
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).Past();
-            }
-        }
-
-        private void ribbonButtonInsert_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(false);                
-                else
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(false);
-            }
-        }
-
-        private void ribbonButtonInsertOnEnd_MouseEnter(object sender, EventArgs e)
-        {
-            ribbonButtonInsert.IsFlat = false;
-            ribbonButtonInsert.Refresh();
-        }
-
-        private void ribbonButtonInsertOnEnd_MouseLeave(object sender, EventArgs e)
-        {
-            ribbonButtonInsert.IsFlat = true;
-            ribbonButtonInsert.Refresh();
-        }
-
-        private void ribbonButtonInsert_MouseLeave(object sender, EventArgs e)
-        {
-            ribbonButtonInsertOnEnd.IsFlat = true;
-            ribbonButtonInsertOnEnd.Refresh();
-        }
-
-        private void ribbonButtonInsert_MouseEnter(object sender, EventArgs e)
-        {
-            ribbonButtonInsertOnEnd.IsFlat = false;
-            ribbonButtonInsertOnEnd.Refresh();
-        }
-
-        private void ribbonButtonInsertOnEnd_Click(object sender, EventArgs e)
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy != null)
-            {
-                if (checkBoxIntelligentPast.Checked == true)
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboardIntelligent(true);
-                else
-                    (ActiveMdiChild as RalneNex.Okna_Dzieci.classFrmR3Czesciowy).InsertFromClippboard(true);
-            }
-        }
-
-        private void ribbonButtonAutoSymbol_Click(object sender, EventArgs e)
-        {
-            Program.defaultSetting.AutoNumberSymbol = !Program.defaultSetting.AutoNumberSymbol;
-            Program.defaultSetting.Save();
-            ribbonButtonAutoSymbol.IsPressed = Program.defaultSetting.AutoNumberSymbol;
-        }
-
-        private void GlassButtonDefault_Click(object sender, EventArgs e)
-        {
-            RestartElements();
-        }       
-
-        private void RestartElements()
-        {
-            if (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport != null)
-            {
-                (ActiveMdiChild as RalneNex.Okna_Dzieci.classFormRaport).RestartujDomyslneUstawienia();
-            }
-        }
-
-        private void ribbonButtonStatystyki_Click(object sender, EventArgs e)
-        {
-            OknaDialogowe.frmStatystyki stat = new OknaDialogowe.frmStatystyki();
-            stat.ShowDialog();
-            stat.Dispose();
-        }
-
-        void splitter_DoubleClick(object sender, EventArgs e)
-        {
-            SchowajPasekBoczny_Click(null, null);
-        }
-
-        private void ribbonButtonFuses_Click(object sender, EventArgs e)
-        {
-            OpenFuzes();
-        }
-
-        private static void OpenFuzes()
-        {
-            try
-            {
-                Fusev2 fuse = new Fusev2();
-                fuse.RCD = true;
-                fuse.PreventMultimod = false;
-                fuse.GlobalMode = true;
-
-                if (Program.BazaFuses2 != null && fuse != null)
-                {
-                    FormFusev2.OpenFormFusev2(ref fuse, Program.BazaFuses2);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.WriteError("Problem z otwarciem okna bezpiecznikow\n" + ex.Message);
-            }
-        }
-
-        public void UstawEnable(bool stan)
-        {
-            ribbonControl.Enabled = stan;
-            ribbonPanelBoczny.Enabled = stan;
-            splitter.Enabled = stan;
-            if (MdiChildren.Length > 0)
-            {
-                MdiChildren[0].Enabled = stan;
-            }
-        }
-
-        private void ribbonButtonAutoFindFreeCell_Click(object sender, EventArgs e)
-        {
-            Program.defaultSetting.AutoFindNextFreeCell = !Program.defaultSetting.AutoFindNextFreeCell;
-            Program.defaultSetting.Save();
-            ribbonButtonAutoFindFreeCell.IsPressed = Program.defaultSetting.AutoFindNextFreeCell;
-        }		
-
-        #region Windows Forms Designer generated code
-        /// <summary>
-		/// Clean up any resources being used.
-		/// </summary>
-		[System.Diagnostics.DebuggerStepThrough]
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
-		}
-														
-		#endregion
-	}
+    }
 }
