@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Stand-in for the update server asked by About.About (001_About/src/About.cs) at the address of
+# Stand-in for the update server asked by About.About (About/src/About.cs) at the address of
 # the "UpdateServer" setting in Ralnenex.exe.config (http://localhost:8765/ by default).
 # Answers GET /<program>.txt with the lines read from its input: the first line is the version on
 # offer, the second (optional) a download address.

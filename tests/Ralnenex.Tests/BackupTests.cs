@@ -12,7 +12,7 @@ using Xunit;
 namespace Ralnenex.Tests
 {
     /// <summary>
-    /// The backup program (004 BelsaRen): packing the data folder and unpacking it back, and the
+    /// The backup program (BelsaRen): packing the data folder and unpacking it back, and the
     /// start-up argument rules of its Main.
     /// </summary>
     public class BackupTests : IDisposable

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Ralnenex.Tests
 {
-    // Lang: the program's translation file Data\lang.xml (004 Lang.cs).
+    // Lang: the program's translation file Data\lang.xml (BelsaRen's Lang.cs).
     public class LangTests
     {
         private const string PlikJezyka =

@@ -11,7 +11,7 @@ using Xunit;
 namespace Ralnenex.Tests
 {
     /// <summary>
-    /// The meter-data window (002): opening it, reading a meter into it, its files.
+    /// The meter-data window: opening it, reading a meter into it, its files.
     /// </summary>
     public class MeterDataWindowTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Ralnenex.Tests
 {
-    // NGridDrawer (003): a grid cut into printed pages, rows by the page height, columns by its width.
+    // NGridDrawer: a grid cut into printed pages, rows by the page height, columns by its width.
     public class NGridDrawerTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ralnenex.Tests
 {
-    // Napisy: the XML "ini" files of texts and column options (004 Napisy.cs).
+    // Napisy: the XML "ini" files of texts and column options (BelsaRen's Napisy.cs).
     public class NapisyTests
     {
         [Fact]
