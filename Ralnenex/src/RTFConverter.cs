@@ -346,14 +346,27 @@ public class RTFConverter
                 break;
             }
         }
+        // Left and Bottom above come from one row and one column; content further left or lower
+        // in other rows and columns widens them.
         for (int v = Top; v < bmp.Height; v++)
         {
-            for (int h = 0; h < Right; h++)
+            for (int h = 0; h < Left; h++)
             {
                 if (bmp.GetPixel(h, v).ToArgb() != MColor.ToArgb())
                 {
-                    Left = Math.Min(Left, h);
-                    Bottom = Math.Max(Bottom, v + 1);
+                    Left = h;
+                    break;
+                }
+            }
+        }
+        for (int h = Left; h < Right; h++)
+        {
+            for (int v = bmp.Height - 1; v >= Bottom; v--)
+            {
+                if (bmp.GetPixel(h, v).ToArgb() != MColor.ToArgb())
+                {
+                    Bottom = v + 1;
+                    break;
                 }
             }
         }
