@@ -1042,10 +1042,8 @@ namespace OknoZabezpieczenv2
                    }
                    com.Parameters.Add("@Nam_ID", OleDbType.Integer).Value = Nam_ID;
                    com.Parameters.Add("@Cha_In", OleDbType.Double).Value = Cha_In;
-                   if (_Transaction != null && _Transaction.Connection != null)
-                   {
-                       com.Transaction = _Transaction;
-                   }
+                   _Command = com;
+                   AddTransactionToCommand();
                    if (com.ExecuteNonQuery() > 0)
                    {
                        return true;
