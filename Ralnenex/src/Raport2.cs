@@ -34,14 +34,14 @@ class Raport2 : Raport
         if (!Raport.DajWartoscWJednostcePodstawowej(dane.Cell("R02_Ko"), out zaKo, out unit)) bo = false;
 
         int fuseSetup = 0;
-        if (!int.TryParse(dane.Cell("R01_FuseSetup"), out fuseSetup)) bo = false;
+        if (!int.TryParse(dane.Cell("R02_FuseSetup"), out fuseSetup)) bo = false;
         // Bit 0 of the setup value marks an RCD. The RCD formula divides Ul instead of Uo.
         if ((fuseSetup & 1) > 0) rcd = true;
 
         if (bo && zaFuseIa != 0)
         {
             // Each number is parsed again with its column unit, so every operand is in base units.
-            unit = zsRs.ToString() + " " + JednostkiKolumn.Cell("R01_Uo");
+            unit = zsRs.ToString() + " " + JednostkiKolumn.Cell("R02_Uo");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zsRs, out unit);
 
             unit = zsUl.ToString() + " " + JednostkiKolumn.Cell("R02_Ul");

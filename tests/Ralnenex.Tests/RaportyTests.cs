@@ -483,6 +483,28 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // R02 row with a fuse: Ra = Uo / Ia * Ko from the row's own setup and Uo unit (0.23 kV /
+    // 100 A = 2.3 Ω); with an RCD, UL 50 V / 0.5 A = 100 Ω.
+    [Fact]
+    public void R02LiczyRaZUstawieniaIJednostkiWlasnychKolumn()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R02, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R02);
+        okno.t.JednostkiKolumn.AddCell("R02_Uo", "kV");
+        foreach (string rcd in new[] { "0", "1" })
+        {
+            DataStorage dane = new DataStorage();
+            dane.AddCell("R02_Uo", "0.23");
+            dane.AddCell("R02_Ul", "50");
+            dane.AddCell("R02_FuseIa", rcd == "1" ? "0.5" : "100");
+            dane.AddCell("R02_Ko", "1");
+            dane.AddCell("R02_FuseSetup", rcd);
+            okno.t.WyliczPola(ref dane);
+            Assert.Equal(rcd == "1" ? 100 : 2.3, double.Parse(dane.Cell("R02_Ra")), 2);
+        }
+        okno.Zamknij();
+    }
+
     // J17: R04 row with only Zs entered (no Un, no fuse): Za stays empty and the row is not
     // rated failed.
     [Fact]
