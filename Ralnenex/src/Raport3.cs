@@ -247,7 +247,8 @@ internal class Raport3 : Raport
 
 
                 // If RaValue is "" (no device) it does not parse, so ra is NaN and the Ud check
-                // rates the row.
+                // rates the row. Ud, as in its own calculation above, is taken from this call when
+                // it was computed here, else from the row.
                 if (RaValue != null)
                 {
                     if (!double.TryParse(RaValue, out ra))
@@ -259,7 +260,7 @@ internal class Raport3 : Raport
 
                 if (!double.TryParse(ValueNeed("R03_Rs", ID), out rs))
                     rs = double.NaN;
-                if (!double.TryParse(ValueNeed("R03_Ud", ID), out ud))
+                if (!double.TryParse(UdValue, out ud) && !double.TryParse(ValueNeed("R03_Ud", ID), out ud))
                     ud = double.NaN;
                 if (!double.TryParse(ValueNeed("R03_Ul", ID), out ul))
                     ul = double.NaN;

@@ -165,14 +165,17 @@ public class RaportyTests : IDisposable
     }
 
     // R02/R03 po zmianie UL (Ra liczony od nowa): bez zabezpieczenia Ra pusty, ocenia sprawdzenie
-    // Ud ≤ UL (UL 50 V ze stałych); z zabezpieczeniem Ia 16 A Rs 1 Ω mieści się w Ra.
+    // Ud ≤ UL (UL 50 V ze stałych); z zabezpieczeniem Ia 16 A Rs 1 Ω mieści się w Ra. W R03 Ud
+    // liczone w tym samym wywołaniu (Ra·Ia) ocenia wiersz zamiast zapisanego: 2 Ω · 25 A = 50 V
+    // mieści się w UL, 3.13 Ω · 16 A = 50.08 V nie.
     [Theory]
     [InlineData(EnumRaportow.R02, "", "20", "1")]
     [InlineData(EnumRaportow.R02, "", "60", "-1")]
     [InlineData(EnumRaportow.R02, "16", "20", "1")]
     [InlineData(EnumRaportow.R03, "", "20", "1")]
     [InlineData(EnumRaportow.R03, "", "60", "-1")]
-    [InlineData(EnumRaportow.R03, "16", "20", "1")]
+    [InlineData(EnumRaportow.R03, "25", "60", "1")]
+    [InlineData(EnumRaportow.R03, "16", "20", "-1")]
     public void OcenaSamoczynnegoWylaczeniaBezZabezpieczeniaZUd(EnumRaportow raport, string ia, string ud, string ocena)
     {
         Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
