@@ -486,6 +486,22 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // A column of a type the window does not know is left out; the column before it keeps its
+    // name and header.
+    [Fact]
+    public void KolumnaNieznanegoTypuPominietaBezZmianyPoprzedniej()
+    {
+        string plik = Program.KatalogRoboczyLocalData + "ColumnsSetup.xml";
+        File.WriteAllText(plik, File.ReadAllText(plik).Replace("<R06_Rs name=\"Rs\"", "<R06_Rs name=\"Rs\" typ=\"nieznany\""));
+        Program.OpcjeKolumn = new Napisy(plik, false);
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R06, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R06);
+        Assert.Equal("Nazwa", okno.dataGridView1.Columns["R00_Name"].HeaderText);
+        Assert.Equal("R00_Name", okno.dataGridView1.Columns["R00_Name"].DataPropertyName);
+        Assert.False(okno.dataGridView1.Columns.Contains("R06_Rs"));
+        okno.Zamknij();
+    }
+
     // R02 row with a fuse: Ra = Uo / Ia * Ko from the row's own setup and Uo unit (0.23 kV /
     // 100 A = 2.3 Ω); with an RCD, UL 50 V / 0.5 A = 100 Ω.
     [Fact]

@@ -100,6 +100,7 @@ namespace RalneNex.Okna_Dzieci
                     t.JednostkiKolumn.AddCell(linia, defaultunits);
                     t.ZaokragleniaKolumn.AddCell(linia, round);
 
+                    dataGridColumn = null;
                     switch (tmptype)
                     {
                         case "text":
@@ -159,8 +160,8 @@ namespace RalneNex.Okna_Dzieci
                             break;
                     }
 
-                    // When the type is unknown, dataGridColumn still holds the previous column or
-                    // null; the catch below logs and skips the line.
+                    // When the type is unknown, dataGridColumn is null; the catch below logs and
+                    // skips the line, and the column added before stays as it was.
                     if (tmpedit == "const")
                     {
                         dataGridColumn.DefaultCellStyle.ForeColor = System.Drawing.Color.DarkGray;
