@@ -39,7 +39,8 @@ namespace Ralnenex.Tests
         [Fact]
         public void OknoZwracaRdopK20IParametryKabla()
         {
-            using (BazaDataMDB baza = new BazaDataMDB(Katalog()))
+            string katalog = Katalog();
+            using (BazaDataMDB baza = new BazaDataMDB(katalog))
             using (Timer ok = new Timer { Interval = 200 })
             {
                 // Okno zatwierdza się przyciskiem OK, jak robi to użytkownik.
@@ -59,13 +60,59 @@ namespace Ralnenex.Tests
                 Assert.Equal(new object[] { "PVC", 20.0, 0.4, 10.0, 120.0, 0.5, 2.5, 3, 6 },
                              new object[] { izolacja, ra, k20, temperatura, dlugosc, rs, przekroj, zyly, lista.Count });
 
-                // XLPE: jej Rdop i k20; 4 żyły grupami z PEN.
-                zyly = 4; nn = false; pe = false; pen = true; izolacja = "XLPE";
+                // XLPE bez k20: jej Rdop i k20; 4 żyły grupami z PEN.
+                zyly = 4; nn = false; pe = false; pen = true; izolacja = "XLPE"; k20 = double.NaN;
                 dlugosc = 35; rs = 1.25; przekroj = 16;
                 OknoPomiaryKabla.MakeOknoPomiaryKabla(baza, ref zyly, ref lista, ref nn, ref pe, ref n, ref pen,
                     ref trasa, ref izolacja, ref ra, ref k20, ref dlugosc, ref rs, ref przekroj, ref temperatura);
                 Assert.Equal(new object[] { "XLPE", 100.0, 0.69, 10.0, 35.0, 1.25, 16.0, 4, 5 },
                              new object[] { izolacja, ra, k20, temperatura, dlugosc, rs, przekroj, zyly, lista.Count });
+
+                // Zapisane XLPE z k20 1.2 (25 °C) zostaje, choć wybór izolacji wczytuje jej parametry.
+                k20 = 1.2;
+                OknoPomiaryKabla.MakeOknoPomiaryKabla(baza, ref zyly, ref lista, ref nn, ref pe, ref n, ref pen,
+                    ref trasa, ref izolacja, ref ra, ref k20, ref dlugosc, ref rs, ref przekroj, ref temperatura);
+                Assert.Equal(1.2, k20);
+
+                // Izolacja bez wartości Rdop: okno i tak oddaje wszystkie wyniki, Rdop jako NaN.
+                using (var polaczenie = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + katalog + "data.mdb"))
+                {
+                    polaczenie.Open();
+                    new Mono.Data.Sqlite.SqliteCommand("UPDATE Izolacja SET IZO_Wartosc = NULL", polaczenie).ExecuteNonQuery();
+                }
+                k20 = double.NaN; zyly = 3;
+                OknoPomiaryKabla.MakeOknoPomiaryKabla(baza, ref zyly, ref lista, ref nn, ref pe, ref n, ref pen,
+                    ref trasa, ref izolacja, ref ra, ref k20, ref dlugosc, ref rs, ref przekroj, ref temperatura);
+                Assert.Equal(new object[] { double.NaN, 0.69, 4 }, new object[] { ra, k20, lista.Count });
+            }
+        }
+
+        [Fact]
+        public void DlugoscIRezystancjaZeroweJakBrakWartosci()
+        {
+            using (BazaDataMDB baza = new BazaDataMDB(Katalog()))
+            using (Timer anuluj = new Timer { Interval = 200 })
+            {
+                // Okno z pustymi polami zamyka się przyciskiem Anuluj.
+                bool pokazane = false;
+                anuluj.Tick += delegate
+                {
+                    foreach (OknoPomiaryKabla f in Application.OpenForms.OfType<OknoPomiaryKabla>().ToArray())
+                    {
+                        pokazane = true;
+                        ((Button)typeof(OknoPomiaryKabla).GetField("ribbonButtonCancel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    }
+                };
+                anuluj.Start();
+
+                int zyly = 3; List<string> lista = new List<string>(); bool nn = true, pe = true, n = false, pen = false;
+                string trasa = "Hala A", izolacja = "PVC";
+                double ra = 20, k20 = double.NaN, dlugosc = 0, rs = 0, przekroj = 2.5, temperatura = double.NaN;
+                OknoPomiaryKabla.MakeOknoPomiaryKabla(baza, ref zyly, ref lista, ref nn, ref pe, ref n, ref pen,
+                    ref trasa, ref izolacja, ref ra, ref k20, ref dlugosc, ref rs, ref przekroj, ref temperatura);
+                Assert.True(pokazane);
+                Assert.Null(lista);
+                Assert.True(double.IsNaN(ra));
             }
         }
     }

@@ -127,8 +127,8 @@ namespace RalneNex.OknaDialogowe.OknopomiaryKabla
         }
         /// <summary>
         /// Every ref argument is both input and output. NaN for rs, lenght, przekroj, k20 or
-        /// temperature means no value. On OK all outputs are overwritten; on cancel only ra and
-        /// listaPomiarow change.
+        /// temperature means no value, as does zero for rs, lenght or przekroj. On OK all outputs
+        /// are overwritten; on cancel only ra and listaPomiarow change.
         /// </summary>
         public static void MakeOknoPomiaryKabla(BazaDataMDB obiektDostepuTMP, ref int iloscPomiarow,
             ref List<String> listaPomiarow, ref bool allForAll, ref bool pe, ref bool n, ref bool pen,
@@ -140,22 +140,19 @@ namespace RalneNex.OknaDialogowe.OknopomiaryKabla
                 if (obiektDostepuTMP == null) bazaDataTMP = Program.BazaData; else bazaDataTMP = obiektDostepuTMP;
                 OknoPomiaryKabla OknoPomiaryTMP = new OknoPomiaryKabla(bazaDataTMP, iloscPomiarow, allForAll, pe, n, pen);
 
-                // NaN means no value. Blanking the inner text box rather than Value keeps
-                // EnableOkButton from enabling OK until a number is typed. A value outside the
-                // control's Minimum..Maximum makes the Value setter throw, and the catch below
-                // then returns without showing the dialog.
-                if (!Double.IsNaN(rs))
+                // NaN, zero or less means no value. Blanking the inner text box rather than Value
+                // keeps EnableOkButton from enabling OK until a number is typed. A value above the
+                // control's Maximum makes the Value setter throw, and the catch below then returns
+                // without showing the dialog.
+                if (rs > 0)
                     OknoPomiaryTMP.numUpDownResistance.Value = (decimal)rs;
                 else OknoPomiaryTMP.numUpDownResistance.Controls[1].Text = "";
-                if (!Double.IsNaN(lenght))
+                if (lenght > 0)
                     OknoPomiaryTMP.numUpDownLenght.Value = (decimal)lenght;
                 else OknoPomiaryTMP.numUpDownLenght.Controls[1].Text = "";
-                if (!Double.IsNaN(przekroj))
+                if (przekroj > 0)
                     OknoPomiaryTMP.numUpDownSection.Value = (decimal)przekroj;
                 else OknoPomiaryTMP.numUpDownSection.Controls[1].Text = "";
-                if (!Double.IsNaN(k20))
-                    OknoPomiaryTMP.labComboBoxIzoPara.Text = k20.ToString();
-                else OknoPomiaryTMP.EnableK20();
 
                 // Without a temperature, the form assumes 20.
                 if (!Double.IsNaN(temperature))
@@ -165,6 +162,10 @@ namespace RalneNex.OknaDialogowe.OknopomiaryKabla
                 OknoPomiaryTMP.Ra = ra;
                 OknoPomiaryTMP.comboBIzoName.Text = Izolacja;
                 OknoPomiaryTMP.Izolacja = Izolacja;
+                // Set after the insulation, whose selection reloads its parameters and K20.
+                if (!Double.IsNaN(k20))
+                    OknoPomiaryTMP.labComboBoxIzoPara.Text = k20.ToString();
+                else OknoPomiaryTMP.EnableK20();
                 OknoPomiaryTMP.ParametrIzolacji = k20;
 
                 if (OknoPomiaryTMP.ShowDialog() == DialogResult.OK)
@@ -178,7 +179,9 @@ namespace RalneNex.OknaDialogowe.OknopomiaryKabla
                     pen = OknoPomiaryTMP.checkBPen.Checked;
                     Trasa = OknoPomiaryTMP.textBoxTrasa.Text;
                     Izolacja = OknoPomiaryTMP.comboBIzoName.Text;
-                    ra = Convert.ToDouble(OknoPomiaryTMP.labComboBoxIzo.Text);
+                    // An insulation without a value gives NaN, no value.
+                    if (!double.TryParse(OknoPomiaryTMP.labComboBoxIzo.Text, out ra))
+                        ra = double.NaN;
                     double k20TMP;
                     // A failed parse leaves 0, which is mapped to 1, so k20 is never 0 after OK.
                     double.TryParse(OknoPomiaryTMP.labComboBoxIzoPara.Text, out k20TMP);
