@@ -60,6 +60,28 @@ namespace Ralnenex.Tests
         }
 
         [Fact]
+        public void ABackupWithALockedFileReportsFailureAndStillPacksTheOtherFiles()
+        {
+            string dane = Path.Combine(_katalog, "Data");
+            Directory.CreateDirectory(dane);
+            File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "ustawienia");
+            File.WriteAllText(Path.Combine(dane, "data.mdb"), "slowniki");
+            string kopia = Path.Combine(_katalog, "kopia.pe4b");
+
+            var pasek = new VistaStyleProgressBar.ProgressBar();
+            var backup = new BelsaRenExe::DraviNex.Backup(dane, ref pasek, 6);
+
+            // The program holding data.mdb open for writing keeps the backup from reading it.
+            using (new FileStream(Path.Combine(dane, "data.mdb"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.False(backup.MakeBackupFolder(kopia));
+            using (var zip = new ZipFile(kopia))
+            {
+                Assert.NotNull(zip.GetEntry("Settings.mdb"));
+                Assert.Equal(1, zip.Count);
+            }
+        }
+
+        [Fact]
         public void TheMainWindowsBackupButtonHandsTheBackupProgramTheUsersDataFolder()
         {
             global::ProtokolTests.Przygotuj();

@@ -152,7 +152,7 @@ namespace DraviNex
 		// Create zip file with data
 		public bool MakeBackupFolder(string zipFile)
 		{
-			bool backupState = false;
+			bool backupState = true;
 			_zipFile = zipFile;
 			using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipFile)))
 			{
@@ -171,13 +171,13 @@ namespace DraviNex
 					// Filter compress of zip file into itself or to old zipfiles
 					if (!isZipFile(file))
 					{
-						// Write each file to the zip container
-						WriteFileToZip(file, zipStream);
+						// Write each file to the zip container; a file that cannot be read fails the
+						// backup, but the others are still written
+						if (!WriteFileToZip(file, zipStream)) backupState = false;
 					}
 				}
 				zipStream.Close();
 				_progressBar.Refresh();
-				backupState = true;
 			}
 			return backupState;
 		}
