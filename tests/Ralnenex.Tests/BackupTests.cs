@@ -35,28 +35,57 @@ namespace Ralnenex.Tests
         {
             string dane = Path.Combine(_katalog, "Data");
             Directory.CreateDirectory(Path.Combine(dane, "Protokoly"));
+            Directory.CreateDirectory(Path.Combine(dane, "Archiwum"));
             File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "ustawienia");
             File.WriteAllText(Path.Combine(dane, "Protokoly", "hala.dsl4"), "protokol");
+            File.WriteAllText(Path.Combine(dane, "Archiwum", "hala.dsl4"), "archiwum");
             string kopia = Path.Combine(_katalog, "kopia.pe4b");
 
             var pasek = new VistaStyleProgressBar.ProgressBar();
             var backup = new BelsaRenExe::DraviNex.Backup(dane, ref pasek, 6);
 
             Assert.True(backup.MakeBackupFolder(kopia));
-            // Entries are stored by file name only, so the subfolder's file sits at the top.
+            // Entries are stored by their path under the data folder, so same-named files in
+            // different subfolders stay apart.
             using (var zip = new ZipFile(kopia))
             {
                 Assert.NotNull(zip.GetEntry("Settings.mdb"));
-                Assert.NotNull(zip.GetEntry("hala.dsl4"));
-                Assert.Equal(2, zip.Count);
+                Assert.NotNull(zip.GetEntry("Protokoly/hala.dsl4"));
+                Assert.NotNull(zip.GetEntry("Archiwum/hala.dsl4"));
+                Assert.Equal(3, zip.Count);
             }
 
             File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "zmienione");
+            Directory.Delete(Path.Combine(dane, "Protokoly"), true);
             Assert.True(backup.LoadFromBackup(kopia));
 
             Assert.Equal("ustawienia", File.ReadAllText(Path.Combine(dane, "Settings.mdb")));
-            Assert.Equal("protokol", File.ReadAllText(Path.Combine(dane, "hala.dsl4")));
+            Assert.Equal("protokol", File.ReadAllText(Path.Combine(dane, "Protokoly", "hala.dsl4")));
+            Assert.Equal("archiwum", File.ReadAllText(Path.Combine(dane, "Archiwum", "hala.dsl4")));
+            Assert.False(File.Exists(Path.Combine(dane, "hala.dsl4")));
             Assert.Equal(pasek.MaxValue, pasek.Value);
+        }
+
+        [Fact]
+        public void AnOldBackupWithFileNamesOnlyRestoresIntoTheDataFolder()
+        {
+            string dane = Path.Combine(_katalog, "Data");
+            Directory.CreateDirectory(dane);
+            File.WriteAllText(Path.Combine(dane, "Settings.mdb"), "zmienione");
+            string kopia = Path.Combine(_katalog, "stara.pe4b");
+            using (var zip = new ZipOutputStream(File.Create(kopia)))
+                foreach (string plik in new[] { "Settings.mdb", "hala.dsl4" })
+                {
+                    zip.PutNextEntry(new ZipEntry(plik));
+                    byte[] tresc = System.Text.Encoding.ASCII.GetBytes("z kopii " + plik);
+                    zip.Write(tresc, 0, tresc.Length);
+                }
+
+            var pasek = new VistaStyleProgressBar.ProgressBar();
+            Assert.True(new BelsaRenExe::DraviNex.Backup(dane, ref pasek, 6).LoadFromBackup(kopia));
+
+            Assert.Equal("z kopii Settings.mdb", File.ReadAllText(Path.Combine(dane, "Settings.mdb")));
+            Assert.Equal("z kopii hala.dsl4", File.ReadAllText(Path.Combine(dane, "hala.dsl4")));
         }
 
         [Fact]

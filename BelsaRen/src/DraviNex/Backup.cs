@@ -91,9 +91,8 @@ namespace DraviNex
 			try
 			{
 				inputStream = new FileStream(file, FileMode.Open, FileAccess.Read);
-				// Only the file name is stored, so the folder structure is flattened and
-				// same-named files in different subfolders become duplicate entries.
-				string entryName = Path.GetFileName(file);
+				// The path under the data folder is stored, so restore recreates the subfolders.
+				string entryName = ZipEntry.CleanName(file.Substring(_dataPath.Length));
 				ZipEntry newEntry = new ZipEntry(entryName);
 				newEntry.DateTime = DateTime.Now;
 				zipStream.PutNextEntry(newEntry);
