@@ -815,8 +815,8 @@ internal class Napisy
         XmlNode root = doc.DocumentElement;
         XmlNode s = root.SelectSingleNode("/" + rootName + "/" + section);
 
-        // This needs the section to exist, and each listed node that is present to carry sortKey
-        // with a value Convert.ToInt16 accepts. A missing section or key throws.
+        // This needs the section to exist, and each sort value to be one Convert.ToInt16 accepts.
+        // A listed node that is missing, or has no sortKey attribute, is left out.
         foreach (string str in nods)
         {
             List<string> lista = new List<string>();
@@ -830,20 +830,21 @@ internal class Napisy
 
             foreach (XmlAttribute s2 in col)
             {
-                    // Checking sortKey in the else branch means an attribute named in both
-                    // attributList and sortKey is only listed, never used as the key.
+                    // The sort key is read whatever attributList holds; an attribute named in
+                    // both is listed and used as the key.
                     foreach (string attribut_name in attributList)
                     {
                         if (s2.Name == attribut_name)
                         {
                             lista.Add(s2.Value);
                         }
-                        else if (s2.Name == sortKey)
-                        {
-                            o = s2.Value;
-                        }
+                    }
+                    if (s2.Name == sortKey)
+                    {
+                        o = s2.Value;
                     }
             }
+            if (o == null) continue;
 
             // Entries whose sort value equals notThis are left out entirely.
             if (o.ToString() == notThis)

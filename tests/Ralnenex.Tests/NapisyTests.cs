@@ -37,6 +37,28 @@ namespace Ralnenex.Tests
         }
 
         [Fact]
+        public void SectionValuesLeaveOutEntriesWithoutTheSortKeyAndNeedNoListedAttribute()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(plik, "<Settings><Kolumny><A nr=\"2\" opis=\"a\"/><B opis=\"b\"/><C opis=\"c\" nr=\"1\"/></Kolumny></Settings>");
+            Napisy n = new Napisy(plik, false);
+            var nazwy = new System.Collections.Generic.List<string> { "A", "B", "C", "D" };
+
+            // B has no sort key and D is missing: both are left out.
+            var wartosci = n.ReadSectionValues("nr", new System.Collections.Generic.List<string> { "opis" }, "Kolumny", nazwy, "");
+            Assert.Equal(new object[] { (short)1, (short)2 }, wartosci.Keys);
+            Assert.Equal(new[] { "C", "c" }, wartosci[(short)1]);
+            Assert.Equal(new[] { "A", "a" }, wartosci[(short)2]);
+
+            // With no attribute to list, each entry holds its name only, still sorted by the key.
+            wartosci = n.ReadSectionValues("nr", new System.Collections.Generic.List<string>(), "Kolumny", nazwy, "");
+            Assert.Equal(new object[] { (short)1, (short)2 }, wartosci.Keys);
+            Assert.Equal(new[] { "C" }, wartosci[(short)1]);
+            Assert.Equal(new[] { "A" }, wartosci[(short)2]);
+            File.Delete(plik);
+        }
+
+        [Fact]
         public void DamagedFileIsReportedAndBusyFileIsReadOnceFree()
         {
             string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
