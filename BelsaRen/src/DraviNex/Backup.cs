@@ -91,9 +91,8 @@ namespace DraviNex
 			try
 			{
 				inputStream = new FileStream(file, FileMode.Open, FileAccess.Read);
-				// Only the file name is stored, so the folder structure is flattened and
-				// same-named files in different subfolders become duplicate entries.
-				string entryName = Path.GetFileName(file);
+				// The path under the data folder is stored, so restore recreates the subfolders.
+				string entryName = ZipEntry.CleanName(file.Substring(_dataPath.Length));
 				ZipEntry newEntry = new ZipEntry(entryName);
 				newEntry.DateTime = DateTime.Now;
 				zipStream.PutNextEntry(newEntry);
@@ -152,7 +151,7 @@ namespace DraviNex
 		// Create zip file with data
 		public bool MakeBackupFolder(string zipFile)
 		{
-			bool backupState = false;
+			bool backupState = true;
 			_zipFile = zipFile;
 			using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(zipFile)))
 			{
@@ -171,13 +170,13 @@ namespace DraviNex
 					// Filter compress of zip file into itself or to old zipfiles
 					if (!isZipFile(file))
 					{
-						// Write each file to the zip container
-						WriteFileToZip(file, zipStream);
+						// Write each file to the zip container; a file that cannot be read fails the
+						// backup, but the others are still written
+						if (!WriteFileToZip(file, zipStream)) backupState = false;
 					}
 				}
 				zipStream.Close();
 				_progressBar.Refresh();
-				backupState = true;
 			}
 			return backupState;
 		}
