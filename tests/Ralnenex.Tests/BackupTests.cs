@@ -86,6 +86,11 @@ namespace Ralnenex.Tests
 
             Assert.Equal("z kopii Settings.mdb", File.ReadAllText(Path.Combine(dane, "Settings.mdb")));
             Assert.Equal("z kopii hala.dsl4", File.ReadAllText(Path.Combine(dane, "hala.dsl4")));
+
+            // A file that is no backup is reported as not loaded.
+            string zepsuta = Path.Combine(_katalog, "zepsuta.pe4b");
+            File.WriteAllText(zepsuta, "to nie jest kopia");
+            Assert.False(new BelsaRenExe::DraviNex.Backup(dane, ref pasek, 6).LoadFromBackup(zepsuta));
         }
 
         [Fact]

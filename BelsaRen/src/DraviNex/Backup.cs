@@ -139,8 +139,16 @@ namespace DraviNex
 			FastZip fastZip = new FastZip(events);
 			fastZip.RestoreAttributesOnExtract = true;
 			fastZip.RestoreDateTimeOnExtract = true;
-			// An empty filter extracts every entry into the data folder.
-			fastZip.ExtractZip(zipFile, _dataPath, "");
+			// An empty filter extracts every entry into the data folder. A file that is not a
+			// readable backup is reported as not loaded.
+			try
+			{
+				fastZip.ExtractZip(zipFile, _dataPath, "");
+			}
+			catch
+			{
+				return false;
+			}
             // The final partial interval may not be reported, so the bar is forced full.
             _progressBar.Value = _progressBar.MaxValue;
             _progressBar.Refresh();
