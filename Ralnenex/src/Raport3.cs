@@ -93,8 +93,7 @@ internal class Raport3 : Raport
 
         if (sukces && Rs!=0)
         {
-            // This uses the lowercase key "R03_rs", while WyliczWynik uses "R03_Rs".
-            unit = Rs.ToString() + " " + JednostkiKolumn.Cell("R03_rs");
+            unit = Rs.ToString() + " " + JednostkiKolumn.Cell("R03_Rs");
             Raport.DajWartoscWJednostcePodstawowej(unit, out Rs, out unit);
             unit = Uo.ToString() + " " + JednostkiKolumn.Cell("R03_Uo");
             Raport.DajWartoscWJednostcePodstawowej(unit, out Uo, out unit);

@@ -524,6 +524,21 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
+    // R03 row with Rs in mΩ: Ik = Uo / Rs in base units (230 V / 0.5 Ω = 460 A).
+    [Fact]
+    public void R03LiczyIkZRsWJednostceKolumny()
+    {
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R03, true));
+        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R03);
+        okno.t.JednostkiKolumn.AddCell("R03_Rs", "mΩ");
+        DataStorage dane = new DataStorage();
+        dane.AddCell("R03_Uo", "230");
+        dane.AddCell("R03_Rs", "500");
+        okno.t.WyliczPola(ref dane);
+        Assert.Equal(460, double.Parse(dane.Cell("R03_Ik")), 1);
+        okno.Zamknij();
+    }
+
     // J17: R04 row with only Zs entered (no Un, no fuse): Za stays empty and the row is not
     // rated failed.
     [Fact]
