@@ -87,7 +87,7 @@ class Raport2 : Raport
         double Ik;
         if (bo && zsUl != 0)
         {
-            unit = zsUl.ToString() + " " + JednostkiKolumn.Cell("R02_rs");
+            unit = zsUl.ToString() + " " + JednostkiKolumn.Cell("R02_Rs");
             Raport.DajWartoscWJednostcePodstawowej(unit, out zsUl, out unit);
 
             unit = zsRs.ToString() + " " + JednostkiKolumn.Cell("R02_Uo");

@@ -524,18 +524,20 @@ public class RaportyTests : IDisposable
         okno.Zamknij();
     }
 
-    // R03 row with Rs in mΩ: Ik = Uo / Rs in base units (230 V / 0.5 Ω = 460 A).
-    [Fact]
-    public void R03LiczyIkZRsWJednostceKolumny()
+    // R02/R03 row with Rs in mΩ: Ik = Uo / Rs in base units (230 V / 0.5 Ω = 460 A).
+    [Theory]
+    [InlineData(EnumRaportow.R02)]
+    [InlineData(EnumRaportow.R03)]
+    public void IkZRsWJednostceKolumny(EnumRaportow raport)
     {
-        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(EnumRaportow.R03, true));
-        classFrmR3Czesciowy okno = OtworzRaport(EnumRaportow.R03);
-        okno.t.JednostkiKolumn.AddCell("R03_Rs", "mΩ");
+        Assert.True(Program.MainForm.protokol.UtworzNowyRaport(raport, true));
+        classFrmR3Czesciowy okno = OtworzRaport(raport);
+        okno.t.JednostkiKolumn.AddCell(raport + "_Rs", "mΩ");
         DataStorage dane = new DataStorage();
-        dane.AddCell("R03_Uo", "230");
-        dane.AddCell("R03_Rs", "500");
+        dane.AddCell(raport + "_Uo", "230");
+        dane.AddCell(raport + "_Rs", "500");
         okno.t.WyliczPola(ref dane);
-        Assert.Equal(460, double.Parse(dane.Cell("R03_Ik")), 1);
+        Assert.Equal(460, double.Parse(dane.Cell(raport + "_Ik")), 1);
         okno.Zamknij();
     }
 
