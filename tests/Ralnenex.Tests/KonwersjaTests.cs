@@ -1,3 +1,4 @@
+using System.Data;
 using System.IO;
 using Mono.Data.Sqlite;
 using OknoZabezpieczenv2;
@@ -74,6 +75,39 @@ namespace Ralnenex.Tests
                 Program.BazaData.Dispose();
                 Program.BazaData = null;
                 Program.BazaFuses2 = null;
+            }
+        }
+
+        // Stary protokół (.dsl, ConvertionFromPe3): pomiarowiec bez stanowiska zostaje osobą
+        // protokołu, nie ginie ani nie zlewa się z następnym.
+        [Fact]
+        public void KonwersjaStaregoProtokoluZachowujeOsobeBezStanowiska()
+        {
+            string katalog = global::ProtokolTests.Przygotuj();
+            Program.slowniki = new ClassSlowniki(katalog + "Data" + Path.DirectorySeparatorChar + "slownik.xml");
+            string stary = katalog + "stary.dsl";
+            global::ProtokolTests.ZrobStaryProtokol(stary);
+            Baza(stary, "UPDATE Tb_00 SET Person1_Position = '', Person2_Surname = 'Kowalska', Person2_Name = 'Anna', Person2_Licence = 'E/13', Person2_Position = 'kierownik'");
+            RalneNex.FrmMain zapamietane = Program.MainForm;
+            using (var test = new global::ProtokolTests.OknoTestowe())
+            {
+                Program.MainForm = test.Okno;
+                try
+                {
+                    new ConvertionFromPe3(stary).ChangeName();
+                    DataTable osoby = test.Okno.protokol.DajOsoby();
+                    Assert.Equal(2, osoby.Rows.Count);
+                    Assert.Equal("Nowak", osoby.Rows[0]["OSO_Nazwisko"]);
+                    Assert.Equal("E/12", osoby.Rows[0]["OSO_NrUprawnien"]);
+                    Assert.Equal("Kowalska", osoby.Rows[1]["OSO_Nazwisko"]);
+                    Assert.Equal("kierownik", osoby.Rows[1]["OSO_Stanowisko"]);
+                    test.Okno.protokol.Close(false, null);
+                    test.Okno.protokol = null;
+                }
+                finally
+                {
+                    Program.MainForm = zapamietane;
+                }
             }
         }
     }

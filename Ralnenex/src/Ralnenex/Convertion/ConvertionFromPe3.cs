@@ -229,16 +229,16 @@ namespace RalneNex.Convertion
                                                 wartosc = wartosc.Substring(0, 50);
                                             }
                                             danetTitle.AddCell(slowo, wartosc); //wpisz osoby
+                                        }
 
-                                            // Same grouping as the meters, but iii also counts
-                                            // keys whose value is empty and skipped, so a group
-                                            // can close with fewer cells; fewer than four person
-                                            // mappings make the divisor zero.
-                                            if (iii % (w_os / 4) == 0)
-                                            {
-                                                Program.MainForm.protokol.AddOsoby(danetTitle);
-                                                danetTitle = new DataStorage(); 
-                                            }
+                                        // Same grouping as the meters, checked for every key, so
+                                        // a person closes even when its last value is empty and
+                                        // skipped; a person with no value adds nothing. Fewer
+                                        // than four person mappings make the divisor zero.
+                                        if (iii % (w_os / 4) == 0)
+                                        {
+                                            Program.MainForm.protokol.AddOsoby(danetTitle);
+                                            danetTitle = new DataStorage(); 
                                         }
                                     }
                                 }
