@@ -2360,6 +2360,14 @@ internal class Raport : IDisposable
                 return false;
             }
 
+            // "---" to brak odczytu miernika
+            if (wartosc.Trim() == "---")
+            {
+                liczba = 0;
+                jednostka = "";
+                return false;
+            }
+
             if (wartosc.IndexOf("OFL") > -1 || wartosc.IndexOf("∞") > -1 ||
                 wartosc.IndexOf(Double.PositiveInfinity.ToString()) > -1)
             {
@@ -2372,8 +2380,8 @@ internal class Raport : IDisposable
             jednostka = "";
             wartosc = wartosc.Replace("Ohm","Ω");
             wartosc = wartosc.Replace("Ω","Ω");
+            // usuwane są "+", ">" i "<"; minus zostaje przy liczbie
             wartosc = wartosc.Replace("+", null);
-            wartosc = wartosc.Replace("-", null);
             wartosc = wartosc.Replace(">", null);
             wartosc = wartosc.Replace("<", null);
             wartosc = wartosc.Trim();

@@ -614,4 +614,22 @@ public class EdycjaWierszyTests : IDisposable
         Assert.StartsWith(">999", okno.t.ValueNeed("R08_L1PE", 1));
         okno.Zamknij();
     }
+
+    // R08, wartość ujemna wpisana do fazy (Ctrl+1) zostaje ujemna; "---" (brak odczytu) jak było.
+    [Fact]
+    public void FazaR08ZWartosciaUjemnaZachowujeZnak()
+    {
+        classFrmR08 okno = (classFrmR08)OtworzRaport(EnumRaportow.R08);
+        Grupa(okno, "RG", "A");
+        Wskaz(okno, 1, "R08_L1PE");
+        ((CheckBox)Pole(okno, "checkBoxAddAsNewRow")).Checked = false;
+        okno.checkBoxOdchylenie.Checked = false;
+        okno.textBoxFazaValue.Text = "-5";
+        Wywolaj(typeof(classFrmR08), okno, "ribbonButtonFaza1_Click", null, EventArgs.Empty);
+        Assert.StartsWith("-5", okno.t.ValueNeed("R08_L1PE", 1));
+        double liczba;
+        string jednostka;
+        Assert.False(Raport.DajWartoscWJednostcePodstawowej("---", out liczba, out jednostka));
+        okno.Zamknij();
+    }
 }

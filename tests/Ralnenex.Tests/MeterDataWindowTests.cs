@@ -373,5 +373,22 @@ namespace Ralnenex.Tests
                 }
             }
         }
+
+        // A meter's negative reading keeps its sign; "---" (no reading) gives NaN and false.
+        [Fact]
+        public void WartoscUjemnaMiernikaZachowujeZnak()
+        {
+            double liczba;
+            string jednostka;
+            Assert.True(EuroSkaner.ValueOperation.DajWartoscWJednostcePodstawowej("-12.5 V", out liczba, out jednostka));
+            Assert.Equal(-12.5, liczba);
+            Assert.Equal("V", jednostka);
+            Assert.True(EuroSkaner.ValueOperation.DajWartoscWJednostcePodstawowej("-1,5kΩ", out liczba, out jednostka));
+            Assert.Equal(-1500, liczba);
+            Assert.True(EuroSkaner.ValueOperation.DajWartoscWJednostcePodstawowej(">+999 MΩ", out liczba, out jednostka));
+            Assert.Equal(999e6, liczba);
+            Assert.False(EuroSkaner.ValueOperation.DajWartoscWJednostcePodstawowej("---", out liczba, out jednostka));
+            Assert.True(double.IsNaN(liczba));
+        }
     }
 }

@@ -40,9 +40,8 @@ namespace EuroSkaner
                 // Both spellings are folded into one ohm character so the unit check below matches
                 // a single symbol.
                 wartosc = wartosc.Replace("Ω", "Ω");
+                // "+", ">" and "<" are removed; a minus sign stays with the number.
                 wartosc = wartosc.Replace("+", null);
-                // Signs are removed, so a negative reading is returned as positive.
-                wartosc = wartosc.Replace("-", null);
                 wartosc = wartosc.Replace(">", null);
                 wartosc = wartosc.Replace("<", null);
                 wartosc = wartosc.Trim();
