@@ -101,6 +101,8 @@ namespace Ralnenex.Tests
                     Assert.Equal("E/12", osoby.Rows[0]["OSO_NrUprawnien"]);
                     Assert.Equal("Kowalska", osoby.Rows[1]["OSO_Nazwisko"]);
                     Assert.Equal("kierownik", osoby.Rows[1]["OSO_Stanowisko"]);
+                    // Only the one meter of the old file; its empty slots add no rows.
+                    Assert.Equal(1, test.Okno.protokol.DajMierniki().Rows.Count);
                     test.Okno.protokol.Close(false, null);
                     test.Okno.protokol = null;
                 }

@@ -195,7 +195,10 @@ namespace RalneNex.Convertion
                                         {
                                             Program.slowniki.DodajDoSlownika("Mierniki", wartosc);
                                         }
-                                        danetTitle.AddCell(slowo, wartosc); //wpisz mierniki
+                                        // As for the persons, empty values are skipped, so an
+                                        // unused meter slot adds no meter.
+                                        if (wartosc != "")
+                                            danetTitle.AddCell(slowo, wartosc); //wpisz mierniki
 
                                         // w_p / 4 is integer division, so with fewer than four
                                         // meter mappings the divisor is zero and the modulo
